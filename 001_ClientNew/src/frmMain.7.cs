@@ -1,0 +1,111 @@
+using System;
+using System.Windows.Forms;
+using Client_New.Validation;
+using ClientInterface.ZALVIVEL.CTSBcastPackets;
+using ClientInterface.ZALVIVEL.CTSPackets;
+using ClientInterface.Interface;
+using ClientInterface.Logger;
+using ClientInterface.Serialization;
+using GaldeRia.Factories;
+using Chat;
+using SriClocks;
+using ClientInterface.ZALVIVEL.CTSCancelOrder;
+using Microsoft.VisualBasic;
+using TalvaVia;
+
+
+namespace Client_New
+{
+    public partial class frmMain : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Status change delegate
+        /// </summary>
+        /// <param name="isStatusChanged">boolean</param>
+        /// <returns>void</returns>
+        public delegate void dlSetStatus(bool isStatusChanged);
+
+        /// <summary>
+        /// Form Close  Delegate
+        /// </summary>
+        public delegate void dlCloseAllOpenForm();
+
+        /// <summary>
+        /// The flag reports whether the download has completed, so forms opened at login can depend
+        /// on downloaded data.
+        /// </summary>
+        public delegate void dlOpenFormOnlogin(bool isDownloaded);
+
+        /// <summary>
+        /// Called on logon.
+        /// </summary>
+        /// <param name="isLogin">If set to <c>true</c> [is login].</param>
+        public delegate void dlChangeStatus(bool isLogin);
+
+         /// <summary>
+         /// Matches methods that take no arguments and return nothing, so one delegate serves any
+         /// parameterless handler that must be marshalled onto the UI thread.
+         /// </summary>
+         private delegate void dlgNoPara();
+        #region WSEClient TableMethods delegate
+
+        /// <summary>
+        /// The parameter named SellOty carries the sell quantity; the Oty spelling is kept in this
+        /// signature.
+        /// </summary>
+        private delegate void dlOrderTableMethods_OnOrderCount(
+            int BuyOrder, int SellOrder, int BuyQty, int SellOty);
+
+        private delegate void dlNetTableMethods_OnTurnOverNotification(
+            decimal BuyTurnOver, decimal SellTurnOver);
+
+        private delegate void dlTradeTableMethods_OnTradeCount(
+            int BuyTrade, int SellTrade, int BuyTradeQty, int SellTradeOty);
+        private delegate  void dlNetTableMethods_OnM2mNotification(decimal M2M);
+
+        #endregion WSEClient TableMethods delegate
+
+        #region WSEClient delegate
+
+        /// <summary>
+        /// Broadcast and interactive connection status each have their own delegate, so the two
+        /// links report their state separately.
+        /// </summary>
+        private delegate void dlCTSClient_OnBcastConnectSatusChange(bool IsConnect);
+
+        private delegate void dlCTSClient_OnDownLoadNotification(
+            DownLoadData objDownLoadData);
+
+        private delegate void dlCTSClient_OnDprChange(
+            ChangeOfDPRForBroadCast DprChange);
+
+        private delegate void dlCTSClient_OnInteractiveConnectStatusChange(
+            bool IsConnect);
+
+        private delegate void dlCTSClient_OnLogOffResponse(
+            LogoffResponse LogOffResponse);
+
+        private delegate void dlCTSClient_OnLogOnResponse(
+            LogonResponse LogOnResponse);
+
+        private delegate void dlCTSClient_OnMarketNotification();
+
+        private delegate void dlCTSClient_OnMarketPictureReceive(
+            MarketPicture marketPicture);
+
+        private delegate void dlCTSClient_OnOrderUpdate(OrderRequest Order);
+
+        private delegate void dlCTSClient_OnTradeRecive(TradeConfirmation Trade);
+
+        private delegate void dlCTSClient_OnTriggerRecive(
+            StopLossTriggerNotification OrderTriger);
+
+        /// <summary>
+        /// Shares its MarketPicture parameter with the market picture delegate but is a separate
+        /// type, so live mark-to-market updates are invoked apart from market picture display.
+        /// </summary>
+        private delegate void dlLiveM2M(MarketPicture mktpicture);
+        private delegate void dlClearCounter();
+        #endregion WSEClient delegate
+    }
+}
