@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 using System.Runtime.InteropServices;
-using CTSPackets;
+using static ZALVIVEL.CTSPackets;
 namespace ZALVIVEL
 {
     public class CTSAdminPackets

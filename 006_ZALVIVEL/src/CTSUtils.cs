@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.IO;
 using System.Runtime.InteropServices;
-using CTSCommon;
+using ClientInterface.CTSCommon;
 
 namespace ZALVIVEL
 {

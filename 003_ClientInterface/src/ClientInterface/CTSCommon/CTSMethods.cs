@@ -9,9 +9,9 @@ using Microsoft.Win32;
 using System.Security.Cryptography;
 
 
-namespace ClientInterface.WELVANIXCommon
+namespace ClientInterface.CTSCommon
 {
-    public class WELVANIXMethods
+    public class CTSMethods
     {
         /// <summary>
         /// Turns a count of seconds from the server's epoch, midnight 1 Jan 2000, into a local-kind
@@ -278,7 +278,7 @@ namespace ClientInterface.WELVANIXCommon
         }
     }
 
-    public class WELVANIXEnums
+    public class CTSEnums
     {
 
 
@@ -297,7 +297,9 @@ namespace ClientInterface.WELVANIXCommon
         {
             Client = 1,
             Pro = 2,
-            Dealer = 3           
+            Dealer = 3,
+            ClientCode = Client,
+            PrincipalCode = Pro
         };
 
         [Flags]
@@ -321,14 +323,23 @@ namespace ClientInterface.WELVANIXCommon
             /// <summary>
             /// Implicitly 11, one more than the member above.
             /// </summary>
-            AucTradingSellIn
-
+            AucTradingSellIn,
+            RegularLotOrder = RL,
+            StopLoss = SL,
+            AtMarket = 12,
+            AcrossTheSpread = 13,
+            CoveredOrder = 14,
+            Iceberg = 15,
+            MarketOrder = 16,
+            SpoofOrder = 17
         }
 
         public enum BuySell : Int16
         {
             Buy = 1,
-            Sell = 2
+            Sell = 2,
+            BUY = Buy,
+            SELL = Sell
         }
 
         public enum ChangeInitiator : byte
@@ -367,7 +378,40 @@ namespace ClientInterface.WELVANIXCommon
             Nsel = 256,
             Icex = 512,
             CME = 1024,
-            WELVANIX = 2048
+            WELVANIX = 2048,
+            NSEFO = NseFO,
+            NSE_FO = NseFO,
+            NSECM = NseCM,
+            NSE = NseCM,
+            NSECDS = NseCD,
+            NSE_CD = NseCD,
+            NCDEX = Ncdex,
+            BSE = Bse,
+            BSE_CD = Use,
+            MCX = Mcx,
+            MCXSX = McxSx,
+            NMCE = Nsel,
+            ICEX = Icex,
+            ACE = CME,
+            IDXDRV = 4096,
+            IDXOPT = 8192,
+            INDVIX = 16384
+        }
+        public enum FileId : int
+        {
+            ORDER_BOOK_FILE = FileTrasnfer.Order,
+            TRADE_BOOK_FILE = FileTrasnfer.Trade,
+            NETPOSITION_FILE = FileTrasnfer.NetPosition,
+            BHAV_COPY_FILE = FileTrasnfer.Bhavcopy,
+            CONTRACT_FILE = FileTrasnfer.ScriptMaster
+        }
+        public enum FileTransferStructSize : int
+        {
+            Chunk = 1024
+        }
+        public enum FileTransferError : short
+        {
+            FileNotFound = 107
         }
         public enum FileTrasnfer : int
         {
@@ -395,6 +439,7 @@ namespace ClientInterface.WELVANIXCommon
             Open = 1,
             PostClose = 4,
             Close = 0,
+            ClOSE = Close,
             PreopenEnded = 3,
             Suspended = 5,
             Undefined = -1
@@ -455,7 +500,12 @@ namespace ClientInterface.WELVANIXCommon
             WELVANIXPending = 1 << 11, //2048  
             CancellRejected = 1 << 12, //4096  
             ModifyRejected = 1 << 13, //8192
-            Modify = 1 << 14 //16384
+            Modify = 1 << 14, //16384
+            NEW = EPending,
+            OP = EPending,
+            PENDING = EPending,
+            Pending = EPending,
+            COMPLETED = Executed
         }
 
         public enum ParameterSettings : int
@@ -528,7 +578,61 @@ namespace ClientInterface.WELVANIXCommon
             SL = 40,
             Day = 0x08,
             IOC = 0x02,
-            GTD = 0x10
+            GTD = 0x10,
+            GoodTillDay = Day,
+            Immediate = IOC
+        }
+
+        public enum ValidationErrorCode : short
+        {
+            NoError = 0,
+            InvalidMessage = 100,
+            InvalidLogin = 101,
+            ForceToChangePassword = 102,
+            SimultaneousLogin = 103,
+            invalidStatus = 104,
+            ClientInfoMismatch = 105,
+            IPMismatch = 106,
+            PasswordMissMatch = 108,
+            ClientVersionMismatch = 109,
+            ChangePasswordError = 113,
+            ChangePasswordSuccess = 115,
+            PasswordMismatch = 116
+        }
+
+        public enum ExchValidationErrorCode : short
+        {
+            InvalidMessage = 400,
+            MarketClosed = 401,
+            OrderQtyLsThnZero = 402,
+            InvalidUniqueId = 403,
+            CtclIdNotAssign = 404,
+            MemberIdNotAssign = 405,
+            InvalidLoginId = 406,
+            InvalidLocateId = 407,
+            InvalidBookType = 408,
+            InvalidOrderType = 409,
+            BuyOrSellNotAssign = 410,
+            LocateIdNotRegitered = 411,
+            PriceGrtThnHighPrice = 412,
+            PriceLsThnLowPrice = 413,
+            InvalidExpiryDate = 414,
+            InvalidSymbol = 415,
+            InvalidInstrumnetName = 416,
+            InValidScriptCode = 417,
+            OrderNotPresent = 419,
+            InvalidQtyForMod = 420,
+            OrderQtyExceeded = 421,
+            OrderValueExceeded = 422,
+            BuyTurnOverExceeded = 423,
+            SellTurnOverExceeded = 424,
+            TotalTurnOverExceeded = 425,
+            UtilizeExpExceeded = 427,
+            UtilizeMarginExceeded = 428,
+            GrossLimitExceeded = 429,
+            MTMLimitExceeded = 430,
+            RMSNotSet = 431,
+            TradingNotAllowed = 450
         }
 
         #endregion

@@ -7,7 +7,7 @@ namespace ClientInterface.ZALVIVEL
     /// Fixed-layout wire messages; every packet begins with MessageHeader, and each struct is
     /// turned into bytes by StructureToByte using its marshalled size.
     /// </summary>
-    public class WELVANIXPackets
+    public class CTSPackets
     {
         /// <summary>
         /// Pack = 1 removes padding, so field offsets follow declaration order byte for byte;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using ClientInterface.WELVANIXCommon;
+using ClientInterface.CTSCommon;
 
 namespace ClientInterface.ZALVIVEL
 {
@@ -8,7 +8,7 @@ namespace ClientInterface.ZALVIVEL
     /// Admin record layouts are read from raw bytes with RawDataToObject. Pack = 1 removes padding,
     /// so field order and sizes must match the sender's bytes exactly.
     /// </summary>
-    public class WelvanixAdmin
+    public class CtsAdmin
     {
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct AClientMaster
@@ -17,7 +17,7 @@ namespace ClientInterface.ZALVIVEL
             /// The shared message header always comes first, so the message code can be read before
             /// the record type is chosen.
             /// </summary>
-            public WELVANIXPackets.MessageHeader MsgHeader;
+            public CTSPackets.MessageHeader MsgHeader;
 
             /// <summary>
             /// Signon User ID for member ::=>
@@ -77,7 +77,7 @@ namespace ClientInterface.ZALVIVEL
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct AContractMaster
         {
-            public WELVANIXPackets.MessageHeader MsgHeader;
+            public CTSPackets.MessageHeader MsgHeader;
 
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 12)]
             public string InstrumentName;
@@ -140,7 +140,7 @@ namespace ClientInterface.ZALVIVEL
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct AIntOrderNoDetail
         {
-            public WELVANIXPackets.MessageHeader MsgHeader;
+            public CTSPackets.MessageHeader MsgHeader;
 
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 26)]
             public string LocationID;
@@ -151,7 +151,7 @@ namespace ClientInterface.ZALVIVEL
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct AMemberMaster
         {
-            public WELVANIXPackets.MessageHeader MsgHeader;
+            public CTSPackets.MessageHeader MsgHeader;
 
             /// <summary>
             /// Signon User ID for member ::=>
@@ -186,7 +186,7 @@ namespace ClientInterface.ZALVIVEL
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct AUserMaster
         {
-            public WELVANIXPackets.MessageHeader MsgHeader;
+            public CTSPackets.MessageHeader MsgHeader;
 
             /// <summary>
             /// Signon User ID for member ::=>
@@ -237,7 +237,7 @@ namespace ClientInterface.ZALVIVEL
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct ContractAllocation
         {
-            public WELVANIXPackets.MessageHeader MsgHeader;
+            public CTSPackets.MessageHeader MsgHeader;
 
             /// <summary>
             /// Signon User ID for member ::=>
@@ -262,7 +262,7 @@ namespace ClientInterface.ZALVIVEL
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct OnlineOffLineClient
         {
-            public WELVANIXPackets.MessageHeader MsgHeader;
+            public CTSPackets.MessageHeader MsgHeader;
 
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 11)]
             public string MenberID;
@@ -289,7 +289,7 @@ namespace ClientInterface.ZALVIVEL
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct OnlineOffLineManager
         {
-            public WELVANIXPackets.MessageHeader MsgHeader;
+            public CTSPackets.MessageHeader MsgHeader;
 
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 11)]
             public string MenberID;

@@ -6,7 +6,7 @@ namespace ClientInterface.ZALVIVEL
     /// layout, so their order is the byte order; reordering or retyping one shifts every field
     /// after it. Every packet begins with a BroadcastMessageHeader.
     /// </summary>
-    public class WELVANIXBcastPackets
+    public class CTSBcastPackets
     {
         public struct BestFive
         {
