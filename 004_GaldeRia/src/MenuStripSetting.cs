@@ -20,7 +20,7 @@ namespace GaldeRia
                 // by an earlier style.
                 case PrefrenceSettings.MenuStyle.Default:
                     {
-                        ((MenuStrip)ctrl).BackgroundImage = welvanixResource.GlossyGray1;
+                        ((MenuStrip)ctrl).BackgroundImage = ctsResource.GlossyGray1;
                         ((MenuStrip)ctrl).BackgroundImageLayout = ImageLayout.Stretch;
                         ((MenuStrip)ctrl).ForeColor = prefrenceSettings.ForeColor;
                     }
@@ -29,45 +29,45 @@ namespace GaldeRia
                 // DarkBlue and Blue stretch it across the bar.
                 case PrefrenceSettings.MenuStyle.pink1:
                     {
-                        ((MenuStrip)ctrl).BackgroundImage = welvanixResource.Pink1;
+                        ((MenuStrip)ctrl).BackgroundImage = ctsResource.Pink1;
                         ((MenuStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                     }
                     break;
                 case PrefrenceSettings.MenuStyle.DarkBlue:
                     {
-                        ((MenuStrip)ctrl).BackgroundImage = welvanixResource.DBlue;
+                        ((MenuStrip)ctrl).BackgroundImage = ctsResource.DBlue;
                         ((MenuStrip)ctrl).BackgroundImageLayout = ImageLayout.Stretch;
                     }
                     break;
                 case PrefrenceSettings.MenuStyle.Blue:
                     {
-                        ((MenuStrip)ctrl).BackgroundImage = welvanixResource.Blue;
+                        ((MenuStrip)ctrl).BackgroundImage = ctsResource.Blue;
                         ((MenuStrip)ctrl).BackgroundImageLayout = ImageLayout.Stretch;
                     }
                     break;
                 case PrefrenceSettings.MenuStyle.Maroon:
                     {
-                        ((MenuStrip)ctrl).BackgroundImage = welvanixResource.Maroon;
+                        ((MenuStrip)ctrl).BackgroundImage = ctsResource.Maroon;
                         ((MenuStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                     }
                     break;
                 case PrefrenceSettings.MenuStyle.T5:
                     {
-                        ((MenuStrip)ctrl).BackgroundImage = welvanixResource.T5;
+                        ((MenuStrip)ctrl).BackgroundImage = ctsResource.T5;
                         ((MenuStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                         ((MenuStrip)ctrl).ForeColor = prefrenceSettings.ForeColor;
                     }
                     break;
                 case PrefrenceSettings.MenuStyle.MmBlackshade:
                     {
-                        ((MenuStrip)ctrl).BackgroundImage = welvanixResource.MmBlackshade;
+                        ((MenuStrip)ctrl).BackgroundImage = ctsResource.MmBlackshade;
                         ((MenuStrip)ctrl).ForeColor = prefrenceSettings.ForeColor;
                         ((MenuStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                     }
                     break;
                 case PrefrenceSettings.MenuStyle.Polarize:
                     {
-                        ((MenuStrip)ctrl).BackgroundImage = welvanixResource.PolarizeT;
+                        ((MenuStrip)ctrl).BackgroundImage = ctsResource.PolarizeT;
                         ((MenuStrip)ctrl).ForeColor = prefrenceSettings.ForeColor;
                         ((MenuStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                     }

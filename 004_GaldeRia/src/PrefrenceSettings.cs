@@ -62,8 +62,8 @@ namespace GaldeRia
         private SerializableFont _sFormFont = SerializableFont.FromFont(_GridGeneralFont);
 
         /// <summary>
-        /// Each construction makes sure the PrefErr folder exists next to the executable and opens
-        /// today's log file in append mode, creating it if absent. The file name uses a
+        /// Each construction makes sure the PrefErr folder exists next to the executable; the first
+        /// one opens today's log file in append mode, creating it if absent, and keeps it open. The file name uses a
         /// day-month-year stamp, such as PrefErr_05-Mar-24.txt.
         /// </summary>
         public PrefrenceSettings()
@@ -71,8 +71,8 @@ namespace GaldeRia
             string BackGaldeRiaerenceFilePath = Application.StartupPath + "\\PrefErr";
             if (!Directory.Exists(BackGaldeRiaerenceFilePath))
                 Directory.CreateDirectory(BackGaldeRiaerenceFilePath);
-            sw = new StreamWriter(BackGaldeRiaerenceFilePath + "\\PrefErr_" + DateTime.Now.ToString("dd-MMM-yy") + ".txt", true);
-            sw.Close();
+            if (sw == null)
+                sw = new StreamWriter(BackGaldeRiaerenceFilePath + "\\PrefErr_" + DateTime.Now.ToString("dd-MMM-yy") + ".txt", true) { AutoFlush = true };
         }
 
         /// <summary>
@@ -721,39 +721,39 @@ namespace GaldeRia
 
                 foreach (Control item in objform.Controls)
                 {
-                    if (item is TalvaVia.IxleRix.IxleRix)
+                    if (item is global::IxleRix.IxleRix)
                     {
-                        TalvaVia.IxleRix.IxleRix btn = item as TalvaVia.IxleRix.IxleRix;
+                        global::IxleRix.IxleRix btn = item as global::IxleRix.IxleRix;
                         // Reset to the default image first so styles with no case below, such as
                         // pink, DarkBlue, Blue or Maroon, fall back to it instead of keeping a
                         // previous theme's image.
-                        btn.ButtonImage = TalvaVia.IxleRix.BackImage.Default;
+                        btn.ButtonImage = global::IxleRix.BackImage.Default;
                         switch (prefrenceSettings.ToolStripImage)
                         {
                             case PrefrenceSettings.ToolStripStyle.Default:
-                                btn.ButtonImage = TalvaVia.IxleRix.BackImage.Default;
+                                btn.ButtonImage = global::IxleRix.BackImage.Default;
                                 break;
                             case PrefrenceSettings.ToolStripStyle.T5m:
-                                btn.ButtonImage = TalvaVia.IxleRix.BackImage.theam3backcolor;
+                                btn.ButtonImage = global::IxleRix.BackImage.theam3backcolor;
                                 btn.BackgroundImageLayout = ImageLayout.Tile;
                                 btn.ForeColor = prefrenceSettings.ForeColor;
                                 btn.FlatAppearance.BorderSize = 1;
                                 btn.FlatAppearance.BorderColor = Color.DarkGray;
-                                btn.MouseHoverColor = TalvaVia.IxleRix.HoverColor.theam3HoverColor;
+                                btn.MouseHoverColor = global::IxleRix.HoverColor.theam3HoverColor;
                                 break;
                             case PrefrenceSettings.ToolStripStyle.MmBlackshade:
-                                btn.ButtonImage = TalvaVia.IxleRix.BackImage.BlackbackColor;
+                                btn.ButtonImage = global::IxleRix.BackImage.BlackbackColor;
                                 btn.FlatStyle = FlatStyle.Flat;
                                 btn.FlatAppearance.BorderSize = 1;
                                 btn.FlatAppearance.BorderColor = Color.Black;
-                                btn.MouseHoverColor = TalvaVia.IxleRix.HoverColor.BlackHoverColor;
+                                btn.MouseHoverColor = global::IxleRix.HoverColor.BlackHoverColor;
                                 break;
                             case PrefrenceSettings.ToolStripStyle.PolarizeT:
-                                btn.ButtonImage = TalvaVia.IxleRix.BackImage.PolarizedbackColor;
+                                btn.ButtonImage = global::IxleRix.BackImage.PolarizedbackColor;
                                 btn.FlatStyle = FlatStyle.Flat;
                                 btn.FlatAppearance.BorderSize = 0;
                                 btn.FlatAppearance.BorderColor = Color.Black;
-                                btn.MouseHoverColor = TalvaVia.IxleRix.HoverColor.Polarized;
+                                btn.MouseHoverColor = global::IxleRix.HoverColor.Polarized;
                                 break;
                         }
                         // Called after the switch so the image chosen above is the one the button

@@ -20,13 +20,13 @@ namespace GaldeRia
                 // MmBlackshade and PolarizeT tile it.
                 case PrefrenceSettings.ToolStripStyle.Default:
                     {
-                        ((ToolStrip)ctrl).BackgroundImage = welvanixResource.GrayBack1;
+                        ((ToolStrip)ctrl).BackgroundImage = ctsResource.GrayBack1;
                         ((ToolStrip)ctrl).BackgroundImageLayout = ImageLayout.Stretch;
                     }
                     break;
                 case PrefrenceSettings.ToolStripStyle.pink:
                     {
-                        ((ToolStrip)ctrl).BackgroundImage = welvanixResource.PinkTS;
+                        ((ToolStrip)ctrl).BackgroundImage = ctsResource.PinkTS;
                         ((ToolStrip)ctrl).BackgroundImageLayout = ImageLayout.Stretch;
                     }
                     break;
@@ -34,37 +34,37 @@ namespace GaldeRia
                 // the matching menu styles.
                 case PrefrenceSettings.ToolStripStyle.DarkBlue:
                     {
-                        ((ToolStrip)ctrl).BackgroundImage = welvanixResource.DBlue;
+                        ((ToolStrip)ctrl).BackgroundImage = ctsResource.DBlue;
                         ((ToolStrip)ctrl).BackgroundImageLayout = ImageLayout.Stretch;
                     }
                     break;
                 case PrefrenceSettings.ToolStripStyle.Blue:
                     {
-                        ((ToolStrip)ctrl).BackgroundImage = welvanixResource.Blue;
+                        ((ToolStrip)ctrl).BackgroundImage = ctsResource.Blue;
                         ((ToolStrip)ctrl).BackgroundImageLayout = ImageLayout.Stretch;
                     }
                     break;
                 case PrefrenceSettings.ToolStripStyle.Maroon:
                     {
-                        ((ToolStrip)ctrl).BackgroundImage = welvanixResource.Maroon;
+                        ((ToolStrip)ctrl).BackgroundImage = ctsResource.Maroon;
                         ((ToolStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                     }
                     break;
                 case PrefrenceSettings.ToolStripStyle.T5m:
                     {
-                        ((ToolStrip)ctrl).BackgroundImage = welvanixResource.T5m;
+                        ((ToolStrip)ctrl).BackgroundImage = ctsResource.T5m;
                         ((ToolStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                     }
                     break;
                 case PrefrenceSettings.ToolStripStyle.MmBlackshade:
                     {
-                        ((ToolStrip)ctrl).BackgroundImage = welvanixResource.MmBlackshade;
+                        ((ToolStrip)ctrl).BackgroundImage = ctsResource.MmBlackshade;
                         ((ToolStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                     }
                     break;
                 case PrefrenceSettings.ToolStripStyle.PolarizeT:
                     {
-                        ((ToolStrip)ctrl).BackgroundImage = welvanixResource.PolarizeT;
+                        ((ToolStrip)ctrl).BackgroundImage = ctsResource.PolarizeT;
                         ((ToolStrip)ctrl).BackgroundImageLayout = ImageLayout.Tile;
                     }
                     break;

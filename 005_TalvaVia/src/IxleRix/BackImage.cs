@@ -8,7 +8,12 @@ namespace IxleRix
         GlossyGray1,
         BlackShade,
         T5BImg,
-        PolarizeButton
+        PolarizeButton,
+        Default = GlossyGray1,
+        theam3backcolor = T5BImg,
+        BlackbackColor = BlackShade,
+        PolarizedbackColor = PolarizeButton,
+        overview = GlossyGray1
     }
 
     public enum HoverColor
@@ -20,12 +25,17 @@ namespace IxleRix
         Black,
         BlackShade,
         T5Img,
-        polarizedHover
+        polarizedHover,
+        theam3HoverColor = T5Img,
+        BlackHoverColor = BlackShade,
+        Polarized = polarizedHover,
+        Theame = Blue
     }
 
     public enum TheameClickImage
     {
         Tm5BClick,
-        ClkBShade
+        ClkBShade,
+        overview = ClkBShade
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using TalvaVia.Properties;
 using System.ComponentModel;
-using WELVANIXCommon;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
