@@ -364,7 +364,8 @@ namespace ClientInterface
         {
             string sLogFolderName = Application.StartupPath + "\\dilog";
             if (!Directory.Exists(sLogFolderName)) Directory.CreateDirectory(sLogFolderName);
-            sw = new StreamWriter(sLogFolderName + "\\dilog_log" + DateTime.Now.ToString("dd-MMM-yy") + ".txt", true);
+            // Shared so that a second CTSClient in the same process (a new login) can open the day's log too.
+            sw = new StreamWriter(new FileStream(sLogFolderName + "\\dilog_log" + DateTime.Now.ToString("dd-MMM-yy") + ".txt", FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
             sw.AutoFlush = true;
             DsContract = new DataSet();
             TcpInteractive = new TcpScoket();
