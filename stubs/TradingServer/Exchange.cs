@@ -509,7 +509,9 @@ namespace TradingServer
                 string[] part = column.Split(':');
                 Type type = part[1] == "i" ? typeof(int) : part[1] == "l" ? typeof(long) : part[1] == "h" ? typeof(short)
                     : part[1] == "d" ? typeof(decimal) : part[1] == "t" ? typeof(DateTime) : typeof(string);
-                t.Columns.Add(part[0], type);
+                DataColumn c = t.Columns.Add(part[0], type);
+                if (type == typeof(DateTime))
+                    c.DateTimeMode = DataSetDateTime.Unspecified;
             }
             return t;
         }
