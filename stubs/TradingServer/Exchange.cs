@@ -17,24 +17,11 @@ namespace TradingServer
 {
     public class Contract
     {
-        public int Token;
-        public string Symbol;
-        public string Instrument;
+        public int Token, LotSize, Tick, Multiplier;
+        public string Symbol, Instrument;
         public DateTime Expiry;
-        public int LotSize;
-        public int Tick;
-        public int Multiplier;
-        public int DprLow;
-        public int DprHigh;
-        public int Close;
-        public int Ltp;
-        public int Ltq;
-        public int Open;
-        public int High;
-        public int Low;
+        public int DprLow, DprHigh, Close, Ltp, Ltq, Open, High, Low, Trades, LastTradeTime;
         public long Volume;
-        public int Trades;
-        public int LastTradeTime;
 
         public int Bid { get { return Math.Max(DprLow, Ltp - Tick); } }
         public int Ask { get { return Math.Min(DprHigh, Ltp + Tick); } }
@@ -42,12 +29,7 @@ namespace TradingServer
 
     public class User
     {
-        public string LoginId;
-        public string Password;
-        public string Name;
-        public string MemberId;
-        public string CtclId;
-        public string LocationId;
+        public string LoginId, Password, Name, MemberId, CtclId, LocationId;
         public char Status;
         public Dictionary<string, string> Limit;
     }
@@ -442,34 +424,10 @@ namespace TradingServer
 
         private DataRow OrderRow(DataTable t, CTSPackets.OrderRequest p)
         {
-            DataRow r = t.NewRow();
-            r["ID"] = t.Rows.Count + 1;
-            r["IntOrderNo"] = p.IntOrderNo;
-            r["ExchangeOrderNo"] = p.ExchangeOrderNo;
-            r["ExchangeId"] = Flag;
-            r["UniqueId"] = p.UniqueId;
-            r["LoginId"] = p.LoginId;
-            r["TokenNo"] = p.ContractInfo.TokenNo;
-            r["Symbol"] = p.ContractInfo.Symbol;
-            r["InstrumentName"] = p.ContractInfo.InstrumentName;
-            r["Series"] = p.ContractInfo.Series ?? "";
-            r["ExpiryDate"] = CTSMethods.SecondsToDateTime(p.ContractInfo.ExpiryDate);
-            r["StrikePrice"] = Money(p.ContractInfo.StrikePrice);
-            r["BookType"] = p.BookType;
-            r["ValidityType"] = p.ValidityType;
-            r["BuyorSell"] = p.BuySell;
-            r["AccountType"] = p.AccountType;
-            r["Price"] = Money(p.Price);
-            r["TriggerPrice"] = Money(p.TriggerPrice);
-            r["PriceDivisor"] = Divisor;
-            if (p.GtdTime != 0)
-                r["GtdTime"] = CTSMethods.SecondsToDateTime(p.GtdTime);
-            r["ClientCode"] = p.Clientcode ?? "";
-            r["MemberId"] = p.MemberId ?? "";
-            r["CtclId"] = p.CtclId ?? "";
-            r["LocationId"] = p.LocationId ?? "";
-            r["UserRemarks"] = p.UserRemarks ?? "";
-            t.Rows.Add(r);
+            CTSPackets.ContractInformation i = p.ContractInfo;
+            DataRow r = t.Rows.Add(t.Rows.Count + 1, p.IntOrderNo, p.ExchangeOrderNo, Flag, p.UniqueId, p.LoginId, i.TokenNo, i.Symbol, i.InstrumentName, i.Series ?? "",
+                CTSMethods.SecondsToDateTime(i.ExpiryDate), Money(i.StrikePrice), p.BookType, p.ValidityType, p.BuySell, p.AccountType, Money(p.Price), Money(p.TriggerPrice), Divisor,
+                p.GtdTime == 0 ? (object)DBNull.Value : CTSMethods.SecondsToDateTime(p.GtdTime), p.Clientcode ?? "", p.MemberId ?? "", p.CtclId ?? "", p.LocationId ?? "", p.UserRemarks ?? "");
             return r;
         }
 

@@ -30,7 +30,6 @@ namespace TradingServer
             public Stream Stream;
             public bool Broadcast;
             public User User;
-            public short UniqueId;
             public string Name;
             public readonly HashSet<int> Tokens = new HashSet<int>();
         }
@@ -111,10 +110,7 @@ namespace TradingServer
                         new Thread(() => Run(s)) { IsBackground = true }.Start();
                     }
                 }
-                catch (SocketException)
-                {
-                }
-                catch (ObjectDisposedException)
+                catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
                 {
                 }
             });
@@ -145,10 +141,7 @@ namespace TradingServer
                     }
                 }
             }
-            catch (IOException)
-            {
-            }
-            catch (ObjectDisposedException)
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
             {
             }
             lock (gate)
@@ -266,12 +259,11 @@ namespace TradingServer
             }
             s.User = u;
             s.Name = u.LoginId;
-            s.UniqueId = ++lastUniqueId;
             r.Name = u.Name;
             r.NewPassword = u.Password;
             r.ExchangesAllowed = Exchange.Flag;
             r.Status = u.Status;
-            r.UniqueId = s.UniqueId;
+            r.UniqueId = ++lastUniqueId;
             r.MgrMajorVersion = request.MajorVersion;
             r.MgrMinorVersion = request.MinorVersion;
             r.LastOrderNo = Exchange.LastOrderNo(u.LoginId);
