@@ -1,7 +1,9 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using GaldeRia;
 using TalvaVia.RalrevanGrid;
 using Xunit;
@@ -22,6 +24,59 @@ namespace Tests
             new PrefrenceSettings();
             new PrefrenceSettings();
             PrefrenceSettings.WriteToErrorLogFile("LibraryTests");
+        }
+
+        [Fact]
+        public void AltDownListsFilterTheBoundViewAndRemoveFilterRestoresIt()
+        {
+            using (Form form = new Form())
+            {
+                RalrevanDataGridView grid = ShownGrid(form);
+                Assert.Equal(new[] { "(All)", "ABC", "XYZ" }, Choose(grid, "Symbol", "ABC"));
+                Assert.Equal(2, grid._BindingSource.Count);
+                Choose(grid, "Qty", "3");
+                Assert.Equal("ABC", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Symbol"].Value);
+                grid.RemoveFilter();
+                Assert.Equal(3, grid._BindingSource.Count);
+            }
+        }
+
+        // Opens the column's list with Alt+Down as a user would, picks the value with Enter and
+        // returns what the list offered.
+        private static string[] Choose(RalrevanDataGridView grid, string column, string value)
+        {
+            ((DataGridViewAutoFilterTextBoxColumn)grid.Columns[column]).FilteringEnabled = true;
+            grid.CurrentCell = grid.Rows[0].Cells[column];
+            Press(grid, Keys.Alt | Keys.Down);
+            ListBox list = grid.Controls.OfType<ListBox>().Single();
+            string[] offered = list.Items.Cast<string>().ToArray();
+            list.SelectedItem = value;
+            Press(list, Keys.Enter);
+            Assert.Empty(grid.Controls.OfType<ListBox>());
+            return offered;
+        }
+
+        // Without a window manager Xvfb has no active window for SendKeys, so the key is raised
+        // on the control the way its window procedure would.
+        private static void Press(Control control, Keys keys)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new KeyEventArgs(keys) });
+        }
+
+        private static RalrevanDataGridView ShownGrid(Form form)
+        {
+            RalrevanDataGridView grid = new RalrevanDataGridView { Name = "dgvTest", AllowUserToAddRows = false, Dock = DockStyle.Fill };
+            form.Controls.Add(grid);
+            form.Show();
+            DataTable table = new DataTable();
+            table.Columns.Add("Symbol");
+            table.Columns.Add("Qty", typeof(int));
+            table.Columns.Add("Price", typeof(double));
+            table.Rows.Add("XYZ", 1, 10.5);
+            table.Rows.Add("ABC", 2, 11.0);
+            table.Rows.Add("ABC", 3, 12.5);
+            grid.BindSource = table;
+            return grid;
         }
     }
 }

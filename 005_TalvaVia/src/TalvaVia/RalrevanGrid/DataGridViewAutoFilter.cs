@@ -124,7 +124,7 @@ namespace TalvaVia.RalrevanGrid
                 return;
             string filter = view.RowFilter ?? string.Empty;
             if (_Clause != null)
-                filter = filter.Replace(" AND " + _Clause, string.Empty).Replace(_Clause, string.Empty).Trim();
+                filter = filter.Replace(" AND " + _Clause, string.Empty).Replace(_Clause + " AND ", string.Empty).Replace(_Clause, string.Empty).Trim();
             _Clause = null;
             if (value != null)
             {

@@ -57,10 +57,10 @@ namespace TalvaVia.RalrevanGrid
                             Columns.Add(column);
                         }
                     }
-                    // The grid is pointed at the binding source before the source gets its table,
-                    // so the grid binds to the columns added above by DataPropertyName.
-                    DataSource = _BindingSource;
+                    // The binding source gets its table before the grid is pointed at it: under
+                    // Mono a shown grid bound the other way round leaves the columns above empty.
                     _BindingSource.DataSource = _BindSource;
+                    DataSource = _BindingSource;
                 }
             }
         }
