@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -39,6 +40,41 @@ namespace Tests
                 grid.RemoveFilter();
                 Assert.Equal(3, grid._BindingSource.Count);
             }
+        }
+
+        [Fact]
+        public void ColumnProfileSavedFromOneGridRestoresOnAnotherAndListsInDisplayOrder()
+        {
+            string name = "LibraryTests" + Guid.NewGuid().ToString("N");
+            string[] saved;
+            using (Form form = new Form())
+            {
+                RalrevanDataGridView grid = ShownGrid(form);
+                grid.Columns["Symbol"].DisplayIndex = 2;
+                grid.Columns["Symbol"].HeaderText = "Scrip";
+                grid.Columns["Symbol"].Width = 77;
+                grid.Columns["Price"].Visible = false;
+                saved = DisplayOrder(grid);
+                ColumnProfile.SaveColumnProfile(grid, name);
+            }
+            Assert.StartsWith("Qty ", saved[0]);
+            using (Form form = new Form())
+            {
+                RalrevanDataGridView grid = ShownGrid(form);
+                ColumnProfile.LoadColumnsProfile(grid, name);
+                File.Delete(Path.Combine(Application.StartupPath, "CProfile", name));
+                Assert.Equal(saved, DisplayOrder(grid));
+                using (frmColumnProfile dialog = new frmColumnProfile(ref grid))
+                {
+                    TreeView tree = (TreeView)dialog.Controls.Find("tv_col", true).Single();
+                    Assert.Equal(saved.Select(s => s.Split(' ')[0]), tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                }
+            }
+        }
+
+        private static string[] DisplayOrder(DataGridView grid)
+        {
+            return grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name + " " + c.HeaderText + " " + c.Width + " " + c.Visible).ToArray();
         }
 
         // Opens the column's list with Alt+Down as a user would, picks the value with Enter and

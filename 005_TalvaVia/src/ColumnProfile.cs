@@ -57,6 +57,10 @@ public class ColumnProfile
                 for (int i = 0; i < dtColProfile.Rows.Count; i++)
                 {
                     dgvColProfile.Columns[dtColProfile.Rows[i]["ColName"].ToString().Trim()].DisplayIndex = i;
+                    // Mono sorts a DisplayIndex tie by column index instead of moving the column to
+                    // i; then the column left at i is put behind it.
+                    if (dgvColProfile.Columns[dtColProfile.Rows[i]["ColName"].ToString().Trim()].DisplayIndex != i)
+                        dgvColProfile.Columns.Cast<DataGridViewColumn>().First(c => c.DisplayIndex == i).DisplayIndex = i + 2;
                     dgvColProfile.Columns[dtColProfile.Rows[i]["ColName"].ToString().Trim()].HeaderText = dtColProfile.Rows[i]["ColText"].ToString().Trim();
                     dgvColProfile.Columns[dtColProfile.Rows[i]["ColName"].ToString().Trim()].Width = Convert.ToInt32(dtColProfile.Rows[i]["ColWidth"].ToString().Trim());
                     // Visible is stored as 1 or 0; any non-zero value shows the column.
@@ -90,11 +94,8 @@ public class ColumnProfile
             dtColProfile.Columns.Add("ColWidth");
             dtColProfile.Columns.Add("Visible");
 
-            // Walks columns in display order, so saved row order matches what the user sees; cnt
-            // caps the loop at the column count.
-            DataGridViewColumn col = dgvSaveColProfile.Columns.GetFirstColumn(DataGridViewElementStates.None);
-            int cnt = 0;
-            do
+            // Walks columns in display order, so saved row order matches what the user sees.
+            foreach (DataGridViewColumn col in dgvSaveColProfile.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
             {
                 DataRow row = dtColProfile.NewRow();
                 row["ColName"] = col.Name;
@@ -105,10 +106,7 @@ public class ColumnProfile
                 else
                     row["Visible"] = 0;
                 dtColProfile.Rows.Add(row);
-                col = dgvSaveColProfile.Columns.GetNextColumn(col, DataGridViewElementStates.None, DataGridViewElementStates.None);
-                cnt = cnt + 1;
             }
-            while (cnt < dgvSaveColProfile.Columns.Count);
             dtColProfile.WriteXml(tblFile);
         }
         catch (Exception)

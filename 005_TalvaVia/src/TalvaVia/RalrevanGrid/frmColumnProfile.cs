@@ -2,6 +2,7 @@ namespace TalvaVia.RalrevanGrid
 {
     using System;
     using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
@@ -47,13 +48,10 @@ namespace TalvaVia.RalrevanGrid
             {
                 this.dgvApply = dgvCol;
                 this.tv_col.Nodes.Add(dgvCol.Name, dgvCol.Name);
-                // GetFirstColumn with no state filter starts from the lowest DisplayIndex, so node
-                // order matches what the user sees, not Columns order.
-                DataGridViewColumn firstColumn = dgvCol.Columns.GetFirstColumn(DataGridViewElementStates.None);
+                // Columns are walked by DisplayIndex, so node order matches what the user sees,
+                // not Columns order.
                 int num = 0;
-                // With zero columns firstColumn is null and the first Add throws; the empty catch
-                // then leaves only the root node.
-                while (true)
+                foreach (DataGridViewColumn firstColumn in dgvCol.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
                 {
                     this.tv_col.Nodes[dgvCol.Name].Nodes.Add(firstColumn.Name, firstColumn.Name);
                     this.tv_col.Nodes[dgvCol.Name].Nodes[num].Tag =
@@ -65,13 +63,9 @@ namespace TalvaVia.RalrevanGrid
                         // keeps in sync later.
                         this.tv_col.Nodes[0].Nodes[num].ForeColor = Color.Red;
                     }
-                    firstColumn = dgvCol.Columns.GetNextColumn(firstColumn, DataGridViewElementStates.None, DataGridViewElementStates.None);
-                    if (++num >= dgvCol.Columns.Count)
-                    {
-                        this.tv_col.Nodes[0].ExpandAll();
-                        break;
-                    }
+                    num++;
                 }
+                this.tv_col.Nodes[0].ExpandAll();
             }
             catch (Exception)
             {
