@@ -32,6 +32,11 @@ namespace Stubs
             Extender.WindowSplitterControlFactory = f;
         }
 
+        const ControlStyles OwnPaint = ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
+                                       ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw;
+        const TextFormatFlags TextFlags = TextFormatFlags.VerticalCenter | TextFormatFlags.Left |
+                                          TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine;
+
         internal static void Fill(Graphics g, Rectangle r, DockPanelGradient gradient, Color fallback)
         {
             if (r.Width <= 0 || r.Height <= 0) return;
@@ -77,14 +82,45 @@ namespace Stubs
             public DockPane.SplitterControlBase CreateSplitterControl(DockPane pane) { return new DockPane.SplitterControlBase(pane); }
             public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new Strip(pane, skin.DockPaneStripSkin); }
             public DockWindow CreateDockWindow(DockPanel panel, DockState state) { return new SkinDockWindow(panel, state); }
-            public DockPanel.IPaneIndicator CreatePaneIndicator(ThemeBase theme) { return new PaneIndicator(); }
-            public DockPanel.IPanelIndicator CreatePanelIndicator(DockStyle style, ThemeBase theme) { return new PanelIndicator(style); }
-            public SplitterBase CreateSplitterControl(ISplitterHost host) { return new SplitterBase(); }
+            public DockPanel.IPaneIndicator CreatePaneIndicator(ThemeBase theme) { return new Indicator(); }
+            public DockPanel.IPanelIndicator CreatePanelIndicator(DockStyle style, ThemeBase theme) { return new Indicator(style); }
+            public SplitterBase CreateSplitterControl(ISplitterHost host) { return new WindowSplitter(host); }
         }
 
         class SkinDockWindow : DockWindow
         {
             public SkinDockWindow(DockPanel panel, DockState state) : base(panel, state) { }
+        }
+
+        /// <summary>Edge of a docked tool window: drag it to resize. The library's own drag handler
+        /// hooks the form's native window, which does nothing under Mono, so the drag is done here.</summary>
+        class WindowSplitter : SplitterBase
+        {
+            readonly ISplitterDragSource source;
+            Point dragStart;
+            bool dragging;
+
+            public WindowSplitter(ISplitterHost host) { source = host as ISplitterDragSource; }
+
+            protected override int SplitterSize { get { return 4; } }
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                dragStart = e.Location;
+                base.OnMouseDown(e);  // calls StartDrag for the left button
+            }
+
+            protected override void StartDrag() { dragging = source != null; }
+
+            protected override void OnMouseUp(MouseEventArgs e)
+            {
+                base.OnMouseUp(e);
+                if (!dragging) return;
+                dragging = false;
+                bool vertical = Dock == DockStyle.Left || Dock == DockStyle.Right;
+                int offset = vertical ? e.X - dragStart.X : e.Y - dragStart.Y;
+                if (offset != 0) source.MoveSplitter(offset);
+            }
         }
 
         class NoOutline : DockOutlineBase
@@ -111,14 +147,12 @@ namespace Stubs
         class Strip : DockPaneStripBase
         {
             const int Pad = 6, CloseSize = 14;
-
             readonly DockPaneStripSkin skin;
 
             public Strip(DockPane pane, DockPaneStripSkin skin) : base(pane)
             {
                 this.skin = skin ?? new DockPaneStripSkin();
-                SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
-                         ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+                SetStyle(OwnPaint, true);
             }
 
             bool IsDocument { get { return Appearance == DockPane.AppearanceStyle.Document; } }
@@ -176,18 +210,11 @@ namespace Stubs
                         textRect.Width -= CloseSize;
                         DrawCross(e.Graphics, CloseBounds(rects[i]), text);
                     }
-                    TextRenderer.DrawText(e.Graphics, content.DockHandler.TabText, TabFont, textRect, text,
-                        TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+                    TextRenderer.DrawText(e.Graphics, content.DockHandler.TabText, TabFont, textRect, text, TextFlags);
                 }
             }
 
-            protected override int HitTest(Point point)
-            {
-                var rects = LayoutTabs();
-                for (int i = 0; i < rects.Length; i++)
-                    if (rects[i].Contains(point)) return i;
-                return -1;
-            }
+            protected override int HitTest(Point point) { return Array.FindIndex(LayoutTabs(), r => r.Contains(point)); }
 
             protected override void OnMouseDown(MouseEventArgs e)
             {
@@ -228,17 +255,14 @@ namespace Stubs
         class Caption : DockPaneCaptionBase
         {
             const int CloseSize = 14;
-
             readonly DockPaneStripSkin skin;
 
             public Caption(DockPane pane, DockPaneStripSkin skin) : base(pane)
             {
                 this.skin = skin ?? new DockPaneStripSkin();
-                SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
-                         ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+                SetStyle(OwnPaint, true);
             }
 
-            DockPaneStripToolWindowGradient Gradient { get { return skin.ToolWindowGradient; } }
             Font CaptionFont { get { return skin.TextFont ?? Font; } }
 
             bool HasCloseButton
@@ -252,13 +276,12 @@ namespace Stubs
 
             protected override void OnPaint(PaintEventArgs e)
             {
-                var g = Gradient;
+                var g = skin.ToolWindowGradient;
                 TabGradient tg = g == null ? null : DockPane.IsActivated ? g.ActiveCaptionGradient : g.InactiveCaptionGradient;
                 Fill(e.Graphics, ClientRectangle, tg, DockPane.IsActivated ? SystemColors.ActiveCaption : SystemColors.InactiveCaption);
                 Color text = tg != null ? tg.TextColor : SystemColors.ActiveCaptionText;
                 var textRect = new Rectangle(4, 0, Width - 8 - (HasCloseButton ? CloseSize + 4 : 0), Height);
-                TextRenderer.DrawText(e.Graphics, DockPane.CaptionText, CaptionFont, textRect, text,
-                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+                TextRenderer.DrawText(e.Graphics, DockPane.CaptionText, CaptionFont, textRect, text, TextFlags);
                 if (HasCloseButton) DrawCross(e.Graphics, CloseBounds, text);
             }
 
@@ -272,59 +295,47 @@ namespace Stubs
             protected override void OnRefreshChanges() { base.OnRefreshChanges(); Invalidate(); }
         }
 
-        /// <summary>Drop target on a DockPanel edge while dragging; hit-tested in screen coordinates.</summary>
-        class PanelIndicator : Control, DockPanel.IPanelIndicator, DockPanel.IHitTest
-        {
-            readonly DockStyle dock;
-
-            public PanelIndicator(DockStyle dock)
-            {
-                this.dock = dock;
-                Size = new Size(28, 28);
-                BackColor = SystemColors.Highlight;
-            }
-
-            public DockStyle Status { get; set; }
-
-            public DockStyle HitTest(Point screenPoint)
-            {
-                return Visible && ClientRectangle.Contains(PointToClient(screenPoint)) ? dock : DockStyle.None;
-            }
-        }
-
-        /// <summary>Drop target over a pane: a 3x3 cross of left/top/fill/bottom/right cells.</summary>
-        class PaneIndicator : Control, DockPanel.IPaneIndicator, DockPanel.IHitTest
+        /// <summary>Drop target shown while a window is dragged: one square on a DockPanel edge, or a
+        /// cross of left/top/fill/bottom/right squares over a pane. Hit-tested in screen coordinates.</summary>
+        class Indicator : Control, DockPanel.IPanelIndicator, DockPanel.IPaneIndicator, DockPanel.IHitTest
         {
             const int Cell = 28;
-            static readonly Point[] Cells = { new Point(0, 1), new Point(1, 0), new Point(1, 1), new Point(1, 2), new Point(2, 1) };
-            static readonly DockStyle[] Styles = { DockStyle.Left, DockStyle.Top, DockStyle.Fill, DockStyle.Bottom, DockStyle.Right };
+            readonly Point[] cells;
+            readonly DockStyle[] styles;
 
-            public PaneIndicator()
+            public Indicator(DockStyle dock) : this(new[] { Point.Empty }, new[] { dock }) { }
+
+            public Indicator() : this(
+                new[] { new Point(0, 1), new Point(1, 0), new Point(1, 1), new Point(1, 2), new Point(2, 1) },
+                new[] { DockStyle.Left, DockStyle.Top, DockStyle.Fill, DockStyle.Bottom, DockStyle.Right }) { }
+
+            Indicator(Point[] cells, DockStyle[] styles)
             {
-                Size = new Size(3 * Cell, 3 * Cell);
+                this.cells = cells;
+                this.styles = styles;
+                Size = cells.Length == 1 ? new Size(Cell, Cell) : new Size(3 * Cell, 3 * Cell);
                 BackColor = SystemColors.Highlight;
             }
 
             public DockStyle Status { get; set; }
 
-            static Rectangle CellBounds(int i) { return new Rectangle(Cells[i].X * Cell, Cells[i].Y * Cell, Cell, Cell); }
+            Rectangle CellBounds(int i) { return new Rectangle(cells[i].X * Cell, cells[i].Y * Cell, Cell, Cell); }
 
             public GraphicsPath DisplayingGraphicsPath
             {
                 get
                 {
                     var path = new GraphicsPath();
-                    for (int i = 0; i < Cells.Length; i++) path.AddRectangle(CellBounds(i));
+                    for (int i = 0; i < cells.Length; i++) path.AddRectangle(CellBounds(i));
                     return path;
                 }
             }
 
             public DockStyle HitTest(Point screenPoint)
             {
-                if (!Visible) return DockStyle.None;
                 var p = PointToClient(screenPoint);
-                for (int i = 0; i < Cells.Length; i++)
-                    if (CellBounds(i).Contains(p)) return Styles[i];
+                for (int i = 0; i < cells.Length; i++)
+                    if (Visible && CellBounds(i).Contains(p)) return styles[i];
                 return DockStyle.None;
             }
         }
