@@ -1,6 +1,5 @@
 using ClientInterface.CTSCommon;
 using Client_New.AppClass;
-using Client_New.BOSchema;
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -11,7 +10,8 @@ using System.Drawing;
 using System.Reflection;
 using System.Collections.Generic;
 using Chat;
-using ClientInterface.ZALVIVEL.CTSBcastPackets;
+using static ClientInterface.ZALVIVEL.CTSBcastPackets;
+using AppGlobal = Client_New.AppClass.AppGlobal;
 using Microsoft.VisualBasic;
 using SelteLor;
 
@@ -201,7 +201,7 @@ namespace Client_New
 
                 if (Chat.AppGlobal.frmChatting == null)
                 {
-                    Chat.AppGlobal.frmChatting = new Chat.FrmChatting(Chat.AppGlobal.ApplicationType.General);
+                    Chat.AppGlobal.frmChatting = new Chat.FrmChatting(Chat.AppGlobal.ApplicationType.Client);
                     // The chat window is filled with data before it is first shown, and only when
                     // it is created.
                     ChatBox_FillData(Chat.AppGlobal.frmChatting);

@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using ClientInterface.ZALVIVEL;
-using ClientInterface.ZALVIVEL.CTSPackets;
+using static ClientInterface.ZALVIVEL.CTSPackets;
 using Client_New.AppClass;
 using ClientInterface.CTSCommon;
 using System.Drawing.Design;
@@ -420,8 +420,6 @@ namespace Client_New
         #region -- Private Method Section -------------------------------------
 
         #region -- IUD Methods --
-
-        private readonly Object LockIUDParameter = new Object();
 
         void IUDParameter(Parameter objParameter)
         {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
 using Client_New.AppClass;
-using Client_New.Usercontrol;
 using ClientInterface.CTSCommon;
 using ClientInterface.ZALVIVEL;
 using WeifenLuo.WinFormsUI.Docking;

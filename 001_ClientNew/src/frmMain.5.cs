@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ClientInterface.ZALVIVEL;
-using ClientInterface.ZALVIVEL.CTSPackets;
+using static ClientInterface.ZALVIVEL.CTSPackets;
 using Chat;
 using Client_New.AppClass;
 
@@ -11,8 +11,6 @@ namespace Client_New
 {
 	public partial class frmMain : Form
 	{
-		private IContainer components = null;
-
 		/// <summary>
 		/// Returns a default ChatMessage if any step throws, so callers still get a packet and send
 		/// it.

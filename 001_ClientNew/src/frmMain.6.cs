@@ -1160,7 +1160,7 @@ namespace Client_New
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockMain.Skin = dockPanelSkin1;
+            this.dockMain.Theme = new Stubs.SkinTheme(dockPanelSkin1);
             this.dockMain.TabIndex = 94;
             // 
             // aboutToolStripMenuItem

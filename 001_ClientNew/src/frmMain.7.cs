@@ -1,15 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Client_New.Validation;
-using ClientInterface.ZALVIVEL.CTSBcastPackets;
-using ClientInterface.ZALVIVEL.CTSPackets;
-using ClientInterface.Interface;
-using ClientInterface.Logger;
-using ClientInterface.Serialization;
-using GaldeRia.Factories;
+using static ClientInterface.ZALVIVEL.CTSBcastPackets;
+using static ClientInterface.ZALVIVEL.CTSPackets;
 using Chat;
 using SriClocks;
-using ClientInterface.ZALVIVEL.CTSCancelOrder;
 using Microsoft.VisualBasic;
 using TalvaVia;
 
@@ -71,13 +65,8 @@ namespace Client_New
         /// Broadcast and interactive connection status each have their own delegate, so the two
         /// links report their state separately.
         /// </summary>
-        private delegate void dlCTSClient_OnBcastConnectSatusChange(bool IsConnect);
-
         private delegate void dlCTSClient_OnDownLoadNotification(
             DownLoadData objDownLoadData);
-
-        private delegate void dlCTSClient_OnDprChange(
-            ChangeOfDPRForBroadCast DprChange);
 
         private delegate void dlCTSClient_OnInteractiveConnectStatusChange(
             bool IsConnect);
@@ -88,17 +77,6 @@ namespace Client_New
         private delegate void dlCTSClient_OnLogOnResponse(
             LogonResponse LogOnResponse);
 
-        private delegate void dlCTSClient_OnMarketNotification();
-
-        private delegate void dlCTSClient_OnMarketPictureReceive(
-            MarketPicture marketPicture);
-
-        private delegate void dlCTSClient_OnOrderUpdate(OrderRequest Order);
-
-        private delegate void dlCTSClient_OnTradeRecive(TradeConfirmation Trade);
-
-        private delegate void dlCTSClient_OnTriggerRecive(
-            StopLossTriggerNotification OrderTriger);
 
         /// <summary>
         /// Shares its MarketPicture parameter with the market picture delegate but is a separate

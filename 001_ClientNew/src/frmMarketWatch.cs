@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using ClientInterface;
-using ClientInterface.ZALVIVEL.CTSRequest;
 using Client_New.AppClass;
 using TalvaVia.RalrevanGrid;
 using ClientInterface.CTSCommon;
 using System.Reflection;
 using ClientInterface.ZALVIVEL;
-using ClientInterface.ZALVIVEL.CTSBcastPackets;
+using static ClientInterface.ZALVIVEL.CTSBcastPackets;
 using System.Drawing;
 using System.ComponentModel;
 
@@ -829,14 +828,14 @@ namespace Client_New
         /// </summary>
         public void loadScript()
         {
-            DataTable dtContractData = AppGlobal.CTSClient.DsContract.Tables["CTS"];
             if (AppGlobal.MarketWatchStruct != null && AppGlobal.MarketWatchStruct.Length >= 0)
             {
                 for (int i = 0; i < AppGlobal.MarketWatchStruct.Length; i++)
                 {
-                    // Any saved token that no longer appears in the contract table is unsubscribed
-                    // and dropped.
-                    DataRow[] drr = dtContractData.Select("TokenNo='" + AppGlobal.MarketWatchStruct[i].TokenNo + "'");
+                    // Any saved token that no longer appears in its exchange's contract table is
+                    // unsubscribed and dropped.
+                    DataTable dtContractData = AppGlobal.CTSClient.DsContract.Tables[Convert.ToString(AppGlobal.MarketWatchStruct[i].Exchange)];
+                    DataRow[] drr = dtContractData == null ? new DataRow[0] : dtContractData.Select("TokenNo='" + AppGlobal.MarketWatchStruct[i].TokenNo + "'");
                     if (drr.Length == 0)
                     {
                         GlobalFunctions.SendDeleteTokenRequest(AppGlobal.MarketWatchStruct[i].TokenNo.ToString(), AppGlobal.MarketWatchStruct[i].Exchange);
@@ -890,6 +889,8 @@ namespace Client_New
                     if (flg)
                     {
                         dgvPortFolio.Rows.Add();
+                        // A saved row is subscribed again so its prices move.
+                        GlobalFunctions.SendAddTokenRequest(Convert.ToString(AppGlobal.MarketWatchStruct[i].TokenNo), AppGlobal.MarketWatchStruct[i].Exchange);
                         foreach (FieldInfo f in fKey)
                         {
                             // Only these fields are filled on load; prices fill in when broadcasts

@@ -349,6 +349,15 @@ namespace Client_New
         #endregion
         #region public and private methods
         /// <summary>
+        /// One entry per field in the tree's order, joined by '#': name, hint text, checked and
+        /// position, split by the separator, as NewPrefrence.MessageSettings holds them.
+        /// </summary>
+        private string getMessageSettings()
+        {
+            string seperator = tbSeperator.Text.Trim();
+            return string.Join("#", tvMessageList.Nodes.Cast<TreeNode>().Select(node => node.Name + seperator + Convert.ToString(node.Tag) + seperator + node.Checked + seperator + node.Index));
+        }
+        /// <summary>
         /// This loads saved settings into the tree and the separator box. It does nothing when
         /// there are no preferences or the saved string is empty.
         /// </summary>

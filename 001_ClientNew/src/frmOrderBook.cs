@@ -229,7 +229,7 @@ namespace Client_New
                             iExchID = Convert.ToInt32(dgvOrderBook.Rows[iCtr].Cells["ExchangeId"].Value);
                             // When the market is closed, nothing is sent and nothing is logged for
                             // that row.
-                            if (AppGlobal.CTSClient.MarketStatus != CTSEnums.MarketStatus.ClOSE)
+                            if (AppGlobal.CTSClient.MarketStatus != (short)CTSEnums.MarketStatus.ClOSE)
                             {
                                 if (AppGlobal.dctOrdPacket.ContainsKey(OrdNo))
                                 {
@@ -326,7 +326,7 @@ namespace Client_New
                         #region
 
                         int iExchID = Convert.ToInt32(dgvOrderBook.SelectedRows[0].Cells["ExchangeId"].Value);
-                        if (AppGlobal.CTSClient.MarketStatus != CTSEnums.MarketStatus.ClOSE)
+                        if (AppGlobal.CTSClient.MarketStatus != (short)CTSEnums.MarketStatus.ClOSE)
                         {
                             if (Convert.ToInt16(dgvOrderBook.SelectedRows[0].Cells["OrderStatus"].Value) == (short)CTSEnums.OrderStatus.NEW || Convert.ToInt16(dgvOrderBook.SelectedRows[0].Cells["OrderStatus"].Value) == (short)CTSEnums.OrderStatus.PENDING)
                             {
@@ -408,7 +408,7 @@ namespace Client_New
                             int iExchID = Convert.ToInt32(dgvOrderBook.SelectedRows[iCtr].Cells["ExchangeId"].Value);
                             // The closed check reads the global market status, and iExchID is used
                             // only to name the exchange in the log.
-                            if (AppGlobal.CTSClient.MarketStatus != CTSEnums.MarketStatus.ClOSE)
+                            if (AppGlobal.CTSClient.MarketStatus != (short)CTSEnums.MarketStatus.ClOSE)
                             {
                                 if (AppGlobal.dctOrdPacket.ContainsKey(OrdNo))
                                 {
@@ -465,7 +465,7 @@ namespace Client_New
                         int OrdNo = Convert.ToInt32(dgvOrderBook.Rows[iCtr].Cells["IntOrderNo"].Value);
                         int iExchID = Convert.ToInt32(dgvOrderBook.Rows[iCtr].Cells["ExchangeId"].Value);
 
-                        if (AppGlobal.CTSClient.MarketStatus != CTSEnums.MarketStatus.ClOSE)
+                        if (AppGlobal.CTSClient.MarketStatus != (short)CTSEnums.MarketStatus.ClOSE)
                         {
                             if (AppGlobal.dctOrdPacket.ContainsKey(OrdNo))
                             {

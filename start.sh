@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Builds the solution, starts the trading-server stand-in, then the client under Mono.
+# Lines typed in this terminal go to the stand-in (see README); closing the client stops it.
+cd "$(dirname "$0")" || exit 1
+dotnet build TradingClient.slnx -v q -nologo || exit 1
+export MONO_IOMAP=all
+root=$PWD
+(cd "$root/stubs/TradingServer/bin/Debug/net48" && exec mono TradingServer.exe) &
+server=$!
+sleep 2
+(cd "$root/001_ClientNew/bin/Debug/net48" && mono SelteLor.exe)
+kill $server 2>/dev/null
