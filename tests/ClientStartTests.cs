@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Client_New;
+using Client_New.AppClass;
+using TradingServer;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program's own start: frmMain opens the login dialog, logs in to the stand-in through
+    /// CTSClient, downloads, logs out and exits.
+    /// </summary>
+    public class ClientStartTests
+    {
+        private static void PumpUntil(Func<bool> done, int milliseconds = 15000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        private static ToolStripMenuItem MenuItem(frmMain main, string name)
+        {
+            return (ToolStripMenuItem)typeof(frmMain).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+        }
+
+        [Fact]
+        public void StartLoginLogoutAndExit()
+        {
+            Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "server.xml"), 0, 0);
+            server.Start();
+            try
+            {
+                frmMain main = new frmMain();
+                bool dialogSeen = false;
+                // The login dialog is modal inside Load; the user's typing is played from a timer.
+                Timer user = new Timer { Interval = 300 };
+                user.Tick += delegate
+                {
+                    if (AppGlobal.FrmLogin == null || !AppGlobal.FrmLogin.Visible)
+                        return;
+                    user.Stop();
+                    dialogSeen = true;
+                    // Application Setting points both links at the stand-in; the login uses them.
+                    Client_New.UI.frmApplicationSetting settings = new Client_New.UI.frmApplicationSetting();
+                    settings.Show();
+                    TextBox[] ips = settings.Controls.OfType<TextBox>().ToArray();
+                    NumericUpDown[] ports = settings.Controls.OfType<NumericUpDown>().ToArray();
+                    ips[0].Text = ips[1].Text = "127.0.0.1";
+                    ports[0].Value = server.InteractivePort;
+                    ports[1].Value = server.BroadcastPort;
+                    settings.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                    Assert.Equal(server.InteractivePort, AppSettings.ReadClientScriptFile("Setting.MAS").InteractivePort);
+                    // An empty password is not sent.
+                    AppGlobal.FrmLogin.txtUserId.Text = "U1";
+                    AppGlobal.FrmLogin.txtPassword.Text = "pass1";
+                    AppGlobal.FrmLogin.btnLogin.PerformClick();
+                };
+                user.Start();
+                main.Show();
+                Assert.True(dialogSeen);
+                PumpUntil(() => MenuItem(main, "tlsmlogout").Enabled && AppGlobal.frmProgressGif.IsDisposed && AppGlobal.FrmMessage != null);
+                Assert.StartsWith("SelteLor Client : U1 || Ctcl : C001 || Membr : M001", main.Text);
+                Assert.NotNull(AppGlobal.CTSClient.DtOrderBook);
+                Assert.EndsWith("( " + System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frmMain).Assembly.Location).FileVersion + " )", MenuItem(main, "tlsmiVersion").Text);
+
+                // Closing is refused while logged in.
+                main.Close();
+                Assert.False(main.IsDisposed);
+
+                AppGlobal.CTSClient.Disconnect();
+                PumpUntil(() => MenuItem(main, "tlsmilogin").Enabled && !AppGlobal.IsLogin);
+                main.Close();
+                Assert.True(main.IsDisposed);
+            }
+            finally
+            {
+                File.Delete(Application.StartupPath + "\\Data\\Setting.MAS");
+                server.Stop();
+            }
+        }
+    }
+}
