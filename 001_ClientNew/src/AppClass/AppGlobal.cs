@@ -24,8 +24,8 @@ namespace Client_New.AppClass
         public static int BestFiveCounter;
         public static DataTable DtMapClient;
         public static MarketWatchStructure[] MarketWatchStruct;
-        public static Dictionary<int, StrClientLimit> dctClientLimit = new Dictionary<int, StrClientLimit>();
-        public static Dictionary<string, CTSPackets.Parameter> dctParametersRef = new Dictionary<string, CTSPackets.Parameter>();
+        public static Dictionary<int, StrClientLimit> dctClientLimit;
+        public static Dictionary<string, CTSPackets.Parameter> dctParametersRef;
         /// <summary>
         /// Fresh, modify and cancel packets of each open order, by IntOrderNo.
         /// </summary>
