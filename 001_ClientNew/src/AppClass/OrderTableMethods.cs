@@ -117,25 +117,26 @@ namespace Client_New.AppClass
             DataTable table = AppGlobal.CTSClient.DtOrderBook;
             if (table == null || OnOrderCount == null)
                 return;
-            int buyOrder = 0, sellOrder = 0, buyQty = 0, sellQty = 0;
+            int[] counts;
             lock (LockOrderTable)
+                counts = CountBySide(table, "Qty");
+            OnOrderCount(counts[0], counts[1], counts[2], counts[3]);
+        }
+
+        /// <summary>
+        /// Buy rows, sell rows, buy quantity and sell quantity of a book table.
+        /// </summary>
+        internal static int[] CountBySide(DataTable table, string qtyColumn)
+        {
+            int[] counts = new int[4];
+            foreach (DataRow row in table.Rows)
             {
-                foreach (DataRow row in table.Rows)
-                {
-                    int qty = row.Table.Columns.Contains("Qty") && row["Qty"] != DBNull.Value ? Convert.ToInt32(row["Qty"]) : 0;
-                    if (Convert.ToInt16(row["BuyorSell"]) == (short)CTSEnums.BuySell.Buy)
-                    {
-                        buyOrder++;
-                        buyQty += qty;
-                    }
-                    else
-                    {
-                        sellOrder++;
-                        sellQty += qty;
-                    }
-                }
+                int side = Convert.ToInt16(row["BuyorSell"]) == (short)CTSEnums.BuySell.Buy ? 0 : 1;
+                counts[side]++;
+                if (table.Columns.Contains(qtyColumn) && row[qtyColumn] != DBNull.Value)
+                    counts[side + 2] += Convert.ToInt32(row[qtyColumn]);
             }
-            OnOrderCount(buyOrder, sellOrder, buyQty, sellQty);
+            return counts;
         }
 
         private static DataRow FindOrder(long intOrderNo)

@@ -61,25 +61,10 @@ namespace Client_New.AppClass
             DataTable table = AppGlobal.CTSClient.DtTradeBook;
             if (table == null || OnTradeCount == null)
                 return;
-            int buyTrade = 0, sellTrade = 0, buyQty = 0, sellQty = 0;
+            int[] counts;
             lock (LockTradeTable)
-            {
-                foreach (DataRow row in table.Rows)
-                {
-                    int qty = row.Table.Columns.Contains("QtyTraded") && row["QtyTraded"] != DBNull.Value ? Convert.ToInt32(row["QtyTraded"]) : 0;
-                    if (Convert.ToInt16(row["BuyorSell"]) == (short)CTSEnums.BuySell.Buy)
-                    {
-                        buyTrade++;
-                        buyQty += qty;
-                    }
-                    else
-                    {
-                        sellTrade++;
-                        sellQty += qty;
-                    }
-                }
-            }
-            OnTradeCount(buyTrade, sellTrade, buyQty, sellQty);
+                counts = OrderTableMethods.CountBySide(table, "QtyTraded");
+            OnTradeCount(counts[0], counts[1], counts[2], counts[3]);
         }
     }
 }
