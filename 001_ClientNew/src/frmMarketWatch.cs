@@ -615,7 +615,7 @@ namespace Client_New
                                 if (AppGlobal.MarketWatchStruct[i].TokenNo == Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["TokenNo"]))
                                 {
                                     iflag = true;
-                                    dgvPortFolio.CurrentCell = dgvPortFolio.Rows[i].Cells[dgvPortFolio.Columns.GetFirstColumn(DataGridViewElementStates.Displayed).Index];
+                                    dgvPortFolio.CurrentCell = dgvPortFolio.Rows[i].Cells["Symbol"];
                                 }
                             }
                         }
@@ -965,11 +965,10 @@ namespace Client_New
                                 if (AppGlobal.MarketWatchStruct[i] != null && AppGlobal.MarketWatchStruct[i].Exchange == Exchange && AppGlobal.MarketWatchStruct[i].TokenNo == DprChange.TokenNo)
                                 {
                                     // Band limits arrive as raw integers and are divided by the
-                                    // packet's own Divisor. The grid value here is an unformatted
-                                    // decimal, unlike the N2/N4 string written when the row was
-                                    // added.
-                                    dgvPortFolio["DprHigh", i].Value = AppGlobal.MarketWatchStruct[i].DprHigh = (decimal)DprChange.HighPrice / DprChange.Divisor;
-                                    dgvPortFolio["DprLow", i].Value = AppGlobal.MarketWatchStruct[i].DprLow = (decimal)DprChange.LowPrice / DprChange.Divisor;
+                                    // packet's own Divisor. The grid has no band columns, so only
+                                    // the structure (read by order entry) holds them.
+                                    AppGlobal.MarketWatchStruct[i].DprHigh = (decimal)DprChange.HighPrice / DprChange.Divisor;
+                                    AppGlobal.MarketWatchStruct[i].DprLow = (decimal)DprChange.LowPrice / DprChange.Divisor;
                                 }
                             }
                         }
