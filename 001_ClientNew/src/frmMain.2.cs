@@ -254,15 +254,15 @@ namespace Client_New
                         }
 
                         // Each best-five window keeps its token in Tag and its exchange in the
-                        // combo text, and both are used for the request. Only MDI children are
-                        // scanned.
+                        // combo text, and both are used for the request. They are shown with
+                        // Show(owner), so the owned forms are scanned.
                         if (AppGlobal.BestFiveCounter > 0)
                         {
-                            for (int i = 0; i < AppGlobal.frmMain.MdiChildren.Length; i++)
+                            for (int i = 0; i < AppGlobal.frmMain.OwnedForms.Length; i++)
                             {
-                                if (AppGlobal.frmMain.MdiChildren[i].GetType() == typeof(frmBestFive))
+                                if (AppGlobal.frmMain.OwnedForms[i].GetType() == typeof(frmBestFive))
                                 {
-                                    AppGlobal.CTSClient.TokenRequest(true, Convert.ToString(AppGlobal.frmMain.MdiChildren[i].Tag), ((frmBestFive)AppGlobal.frmMain.MdiChildren[i]).contractPanel1.cmbExchange.Text);
+                                    AppGlobal.CTSClient.TokenRequest(true, Convert.ToString(AppGlobal.frmMain.OwnedForms[i].Tag), ((frmBestFive)AppGlobal.frmMain.OwnedForms[i]).contractPanel1.cmbExchange.Text);
                                 }
                             }
                         }

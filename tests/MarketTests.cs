@@ -1,0 +1,154 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Client_New;
+using Client_New.AppClass;
+using TradingServer;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>One logged-in frmMain against the stand-in, shared by the market tests.</summary>
+    public class MarketFixture : IDisposable
+    {
+        public readonly Server Server;
+        public readonly frmMain Main;
+
+        public MarketFixture()
+        {
+            Server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "server.xml"), 0, 0);
+            Server.Start();
+            Main = new frmMain();
+            AppGlobal.AppSettings.InteractiveIP = AppGlobal.AppSettings.TCPBroadcastIP = "127.0.0.1";
+            AppGlobal.AppSettings.InteractivePort = Server.InteractivePort;
+            AppGlobal.AppSettings.TCPBroadcastPort = Server.BroadcastPort;
+            EventHandler login = null;
+            login = (s, e) =>
+            {
+                if (AppGlobal.FrmLogin == null || !AppGlobal.FrmLogin.Visible)
+                    return;
+                Application.Idle -= login;
+                AppGlobal.FrmLogin.txtUserId.Text = "U1";
+                AppGlobal.FrmLogin.txtPassword.Text = "pass1";
+                AppGlobal.FrmLogin.btnLogin.PerformClick();
+            };
+            Application.Idle += login;
+            Main.Show();
+            Assert.True(Pump(() => AppGlobal.IsLogin && AppGlobal.CTSClient.DsContract.Tables["Bse"] != null), "no login");
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+
+        public static bool Pump(Func<bool> done, int ms = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public void Click(string item)
+        {
+            Field<ToolStripMenuItem>(Main, item).PerformClick();
+            Pump(() => false, 300);
+        }
+    }
+
+    public class MarketTests : IClassFixture<MarketFixture>
+    {
+        private readonly MarketFixture f;
+
+        public MarketTests(MarketFixture fixture)
+        {
+            f = fixture;
+        }
+
+        /// <summary>Opens the watch and adds the Bse contract with this symbol through its panel.</summary>
+        private DataGridView Watch(string symbol)
+        {
+            f.Click("tlsmimarketWatch");
+            frmMarketWatch mw = AppGlobal.frmMarketWatch;
+            ContractPanel panel = MarketFixture.Field<ContractPanel>(mw, "contractPanel1");
+            panel.cmbExchange.Text = "Bse";
+            panel.cmbSymbol.Text = symbol;
+            panel.btnAdd.PerformClick();
+            return MarketFixture.Field<DataGridView>(mw, "dgvPortFolio");
+        }
+
+        private static int Row(DataGridView grid, string symbol)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells["Symbol"].Value) == symbol).Select(r => r.Index).DefaultIfEmpty(-1).First();
+        }
+
+        [Fact]
+        public void AddedContractGetsLivePrices()
+        {
+            DataGridView grid = Watch("TCS");
+            int row = Row(grid, "TCS");
+            Assert.True(row >= 0, "no row");
+            int rows = grid.Rows.Count;
+            Watch("TCS");
+            Assert.Equal(rows, grid.Rows.Count);
+            Assert.True(MarketFixture.Pump(() => Convert.ToDecimal(grid["BuyPrice", row].Value ?? 0m) > 0), "no price");
+        }
+
+        [Fact]
+        public void DeletedContractLeavesTheWatch()
+        {
+            DataGridView grid = Watch("INFY");
+            int row = Row(grid, "INFY");
+            Assert.True(row >= 0, "no row");
+            grid.CurrentCell = grid["Symbol", row];
+            EventHandler yes = (s, e) => { Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x != AppGlobal.FrmLogin); if (box != null) box.AcceptButton.PerformClick(); };
+            Application.Idle += yes;
+            typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { grid, new KeyEventArgs(Keys.Delete) });
+            Application.Idle -= yes;
+            Assert.Equal(-1, Row(grid, "INFY"));
+            Assert.DoesNotContain(AppGlobal.MarketWatchStruct, m => m.Symbol == "INFY");
+        }
+
+        [Fact]
+        public void WatchListComesBackAfterClose()
+        {
+            Watch("HDFCBANK");
+            AppGlobal.frmMarketWatch.Close();
+            MarketFixture.Pump(() => AppGlobal.frmMarketWatch == null, 2000);
+            Assert.Null(AppGlobal.frmMarketWatch);
+            f.Click("tlsmimarketWatch");
+            DataGridView grid = MarketFixture.Field<DataGridView>(AppGlobal.frmMarketWatch, "dgvPortFolio");
+            int row = Row(grid, "HDFCBANK");
+            Assert.True(row >= 0, "not restored");
+            Assert.True(MarketFixture.Pump(() => Convert.ToDecimal(grid["BuyPrice", row].Value ?? 0m) > 0), "no price after reload");
+        }
+
+        [Fact]
+        public void BestFiveFillsFromTheBroadcast()
+        {
+            f.Click("tlsmimarketpicture");
+            frmBestFive bf = AppGlobal.frmBestFive;
+            Assert.Equal(1, AppGlobal.BestFiveCounter);
+            bf.contractPanel1.cmbExchange.Text = "Bse";
+            bf.contractPanel1.cmbSymbol.Text = "RELIANCE";
+            bf.contractPanel1.btnAdd.PerformClick();
+            Assert.True(MarketFixture.Pump(() => Convert.ToDecimal(bf.dgvBestFive["BuyPrice", 0].Value ?? 0m) > 0), "no depth");
+            Assert.Contains("@", bf.lblLastTrdQty.Text);
+            bf.Close();
+            Assert.Equal(0, AppGlobal.BestFiveCounter);
+            Assert.Null(AppGlobal.frmBestFive);
+        }
+    }
+}
