@@ -389,18 +389,15 @@ namespace Client_New
             {
                 if (global::Chat.AppGlobal.frmChatting == null)
                 {
-                    // When no chat window exists, the menu handler is invoked to create it. The
-                    // short sleep comes before the null check below decides whether the message
-                    // can be delivered.
-                    tlsmiCheckBox_Click(new object(), new EventArgs());
-                    System.Threading.Thread.Sleep(100);
+                    // When no chat window exists, the menu handler creates it on the UI thread;
+                    // Invoke waits for it, so the first message is delivered.
+                    Invoke((MethodInvoker)delegate { tlsmiCheckBox_Click(new object(), new EventArgs()); });
                 }
                 else
                 {
                     tlsmiCheckBox_Click(new object(), new EventArgs());
                 }
 
-                // If the chat window still does not exist, the message is only written to the log.
                 if(global::Chat.AppGlobal.frmChatting!=null)
                 {
                     global::Chat.AppGlobal.frmChatting.ReceiveMsgProcess(chatmessage.message, chatmessage.From);

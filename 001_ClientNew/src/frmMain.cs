@@ -442,10 +442,8 @@ namespace Client_New
                 {
                     AppGlobal.frmMargineWatch = new frmMargineWatch();
 
-                    // MdiParent needs this window to be an MDI container.
-                    AppGlobal.frmMargineWatch.MdiParent = AppGlobal.frmMain;
-
-                    AppGlobal.frmMargineWatch.Show();
+                    // Shown as an owned window: an MDI child stays hidden behind the DockPanel.
+                    AppGlobal.frmMargineWatch.Show(AppGlobal.frmMain);
                 }
                 else
                 {
@@ -523,6 +521,7 @@ namespace Client_New
         {
             try
             {
+                OpenMessageLog();
             }
             catch (Exception ex)
             {

@@ -50,7 +50,7 @@ namespace Client_New
             try
             {
                 // The node order here is the default message field order. Each key and text is the
-                // field name, and saved settings are matched to nodes by this position.
+                // field name, and saved settings are matched to nodes by this name.
                 tvMessageList.Nodes.Add("ExchangeId", "ExchangeId");
                 tvMessageList.Nodes.Add("EntryTime", "EntryTime");
                 tvMessageList.Nodes.Add("TradeTime", "TradeTime");
@@ -84,6 +84,7 @@ namespace Client_New
                     // colours each node black.
                     tvMessageList.Nodes[i].Checked = true;
                 }
+                ApplyPrefSetting();
 
                 // The shared preference styling is applied to the global instance of this form.
                 Client_New.AppClass.AppGlobal.PrefSettings.FormStyle(Client_New.AppClass.AppGlobal.frmMessageSetting, Client_New.AppClass.AppGlobal.PrefSettings);
@@ -324,6 +325,8 @@ namespace Client_New
                     // preferences, then closes the dialog. Nothing is saved when the separator
                     // check fails.
                     AppGlobal.PS.MessageSettings = getMessageSettings();
+                    AppGlobal.PS.MessageSettingsSeperator = tbSeperator.Text.Trim();
+                    NewPrefrence.WriteXml(ref AppGlobal.PS, "PS.MAS");
                     this.Close();
                 }
                 else
@@ -377,19 +380,23 @@ namespace Client_New
                     // matches the character used to split them.
                     tbSeperator.Text = AppGlobal.PS.MessageSettingsSeperator;
 
+                    int pos = 0;
                     for (int i = 0; i < inputarr.Length; i++)
                     {
                         // Convert.ToChar on a string accepts exactly one character. A longer or
                         // empty saved separator throws, and the catch below logs it, so the tree
                         // keeps its defaults.
                         string[] s = inputarr[i].Split(Convert.ToChar(AppGlobal.PS.MessageSettingsSeperator));
-                        // Entries are applied to nodes by position. Entry i sets node i in the
-                        // order built in Load, so the saved list must be in that order and must
-                        // not have more entries than there are nodes.
-                        tvMessageList.Nodes[i].Tag = s[1];
+                        // Entries are applied to nodes by name and the node is moved to the entry's
+                        // place, so the saved order comes back; unknown names are skipped.
+                        TreeNode node = tvMessageList.Nodes[s[0]];
+                        if (node == null) continue;
+                        node.Remove();
+                        tvMessageList.Nodes.Insert(pos++, node);
+                        node.Tag = s[1];
                         // Convert.ToBoolean accepts "True"/"False" in any letter case. Any other
                         // text throws, and the remaining entries are skipped.
-                        tvMessageList.Nodes[i].Checked = Convert.ToBoolean(s[2]);
+                        node.Checked = Convert.ToBoolean(s[2]);
                     }
 
                     string output = string.Join("#", inputarr);
@@ -461,6 +468,7 @@ namespace Client_New
             this.tvMessageList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tvMessageList.Location = new System.Drawing.Point(3, 3);
             this.tvMessageList.Name = "tvMessageList";
+            this.tvMessageList.AllowDrop = true;
             this.tableLayoutPanel1.SetRowSpan(this.tvMessageList, 6);
             this.tvMessageList.Size = new System.Drawing.Size(148, 372);
             this.tvMessageList.TabIndex = 0;

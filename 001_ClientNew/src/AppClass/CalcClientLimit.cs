@@ -103,6 +103,8 @@ namespace Client_New.AppClass
                     // they are.
                     if (tokenNo == -1)
                     {
+                       AppGlobal.dctClientLimit[-1].BuyTurnOver = AppGlobal.dctClientLimit[-1].SellTurnOver = 0;
+                       AppGlobal.dctClientLimit[-1].BuyTradedQuantity = AppGlobal.dctClientLimit[-1].SellTradedQuantity = 0;
                        for (int a = 0; a < AppGlobal.CTSClient.DtNetPosition.Rows.Count; a++)
                         {
                             AppGlobal.dctClientLimit[tokenNo].BuyTurnOver += Convert.ToDecimal(AppGlobal.CTSClient.DtNetPosition.Rows[a]["BuyAmount"]);
