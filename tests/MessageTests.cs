@@ -93,6 +93,7 @@ namespace Tests
             c.Wait(() => AppGlobal.frmMargineWatch != null && AppGlobal.frmMargineWatch.Visible);
             Assert.Equal(AppGlobal.dctClientLimit.Count, c.Ui(() => AppGlobal.frmMargineWatch.Controls.Find("dgvMargineWatch", true).Cast<DataGridView>().Single().Rows.Count));
             Assert.Equal(AppGlobal.dctClientLimit[-1].Deposit.ToString(), c.Ui(() => c.Item("tlsDeposit").Text));
+            Assert.True(c.Ui(() => c.Main.Controls.Find("ssMargineWatch", true).Single().Visible));
         }
 
         [Fact]

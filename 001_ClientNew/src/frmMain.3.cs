@@ -548,11 +548,11 @@ namespace Client_New
                         // record just stored.
                         CalcClientLimit.CalculateParameter(objClientLimit.TokenNo);
 
-                        // A record with TokenNo -1 switches the status bar from the RMS watch to
-                        // the margin watch. If every margin field is also -1, both are hidden.
+                        // A record with TokenNo -1 shows the margin strip; per-token records show
+                        // the RMS watch. If every margin field is also -1, both are hidden.
                         if (objClientLimit.TokenNo == -1)
                         {
-                            tlsRMSWatch.Visible = false;
+                            tlsRMSWatch.Visible = AppGlobal.dctClientLimit.Count > 1;
                             ssMargineWatch.Visible = true;
                             if (objClientLimit.Deposit == -1 && objClientLimit.Percentage == -1 &&
                                 objClientLimit.MarginPerLot == -1 && objClientLimit.UtilizeMargin == -1 &&
@@ -565,7 +565,7 @@ namespace Client_New
                         else
                         {
                             tlsRMSWatch.Visible = true;
-                            ssMargineWatch.Visible = false;
+                            ssMargineWatch.Visible = AppGlobal.dctClientLimit.ContainsKey(-1);
                         }
                         break;
 

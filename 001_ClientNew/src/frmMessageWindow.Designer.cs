@@ -70,6 +70,7 @@ namespace Client_New
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "frmMessageWindow";
+            this.KeyPreview = true;
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
