@@ -389,18 +389,15 @@ namespace Client_New
             {
                 if (global::Chat.AppGlobal.frmChatting == null)
                 {
-                    // When no chat window exists, the menu handler is invoked to create it. The
-                    // short sleep comes before the null check below decides whether the message
-                    // can be delivered.
-                    tlsmiCheckBox_Click(new object(), new EventArgs());
-                    System.Threading.Thread.Sleep(100);
+                    // When no chat window exists, the menu handler creates it on the UI thread;
+                    // Invoke waits for it, so the first message is delivered.
+                    Invoke((MethodInvoker)delegate { tlsmiCheckBox_Click(new object(), new EventArgs()); });
                 }
                 else
                 {
                     tlsmiCheckBox_Click(new object(), new EventArgs());
                 }
 
-                // If the chat window still does not exist, the message is only written to the log.
                 if(global::Chat.AppGlobal.frmChatting!=null)
                 {
                     global::Chat.AppGlobal.frmChatting.ReceiveMsgProcess(chatmessage.message, chatmessage.From);
@@ -551,11 +548,11 @@ namespace Client_New
                         // record just stored.
                         CalcClientLimit.CalculateParameter(objClientLimit.TokenNo);
 
-                        // A record with TokenNo -1 switches the status bar from the RMS watch to
-                        // the margin watch. If every margin field is also -1, both are hidden.
+                        // A record with TokenNo -1 shows the margin strip; per-token records show
+                        // the RMS watch. If every margin field is also -1, both are hidden.
                         if (objClientLimit.TokenNo == -1)
                         {
-                            tlsRMSWatch.Visible = false;
+                            tlsRMSWatch.Visible = AppGlobal.dctClientLimit.Count > 1;
                             ssMargineWatch.Visible = true;
                             if (objClientLimit.Deposit == -1 && objClientLimit.Percentage == -1 &&
                                 objClientLimit.MarginPerLot == -1 && objClientLimit.UtilizeMargin == -1 &&
@@ -568,7 +565,7 @@ namespace Client_New
                         else
                         {
                             tlsRMSWatch.Visible = true;
-                            ssMargineWatch.Visible = false;
+                            ssMargineWatch.Visible = AppGlobal.dctClientLimit.ContainsKey(-1);
                         }
                         break;
 
