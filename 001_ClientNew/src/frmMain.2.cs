@@ -102,7 +102,7 @@ namespace Client_New
                 // this click. A first open, or activating it from another window, always passes
                 // false. Clicking the menu again while it is in front switches to the all-user
                 // filter.
-                if ((AppGlobal.frmMain.dockMain.ActiveContent != null) && ((AppGlobal.frmMain.dockMain.ActiveContent).GetType().Name.Equals("frmOrderBook")))
+                if ((AppGlobal.frmMain.dockMain.ActiveDocument != null) && ((AppGlobal.frmMain.dockMain.ActiveDocument).GetType().Name.Equals("frmOrderBook")))
                     blnAllUser = true;
                 else
                     blnAllUser = false;
@@ -131,7 +131,7 @@ namespace Client_New
                 bool blnAllUser;
                 // Same rule as the order book: the flag is true only when the trade book is
                 // already the active document.
-                if ((AppGlobal.frmMain.dockMain.ActiveContent != null) && ((AppGlobal.frmMain.dockMain.ActiveContent).GetType().Name.Equals("frmTradeBook")))
+                if ((AppGlobal.frmMain.dockMain.ActiveDocument != null) && ((AppGlobal.frmMain.dockMain.ActiveDocument).GetType().Name.Equals("frmTradeBook")))
                     blnAllUser = true;
                 else
                     blnAllUser = false;

@@ -598,15 +598,22 @@ namespace Client_New
         /// <param name="e"></param>
         void tlsmisell_Click(object sender, EventArgs e)
         {
+            OpenOrderEntry(sender, e, Color.LightCoral);
         }
         void tlsmibuy_Click(object sender, EventArgs e)
         {
+            OpenOrderEntry(sender, e, Color.LightSkyBlue);
+        }
+        /// <summary>
+        /// Opens order entry for a buy (LightSkyBlue) or a sell (LightCoral): the window takes its
+        /// side from its colour.
+        /// </summary>
+        public void OpenOrderEntry(object sender, EventArgs e, Color side)
+        {
             try
             {
-                // Buy does nothing while the order book is the active docked content. The docked
-                // content's type name is compared with the order book form's Name, so frmOrderBook
-                // must not be null here.
-                if (AppGlobal.frmMain.dockMain.ActiveContent != null && AppGlobal.frmMain.dockMain.ActiveContent.GetType().Name == AppGlobal.frmOrderBook.Name)
+                // Nothing opens while the order book is the active document.
+                if (AppGlobal.frmMain.dockMain.ActiveDocument is frmOrderBook)
                     return;
 
                 // Only one order entry window is kept and reused. An existing one is recoloured
@@ -616,13 +623,13 @@ namespace Client_New
                     AppGlobal.frmOrderEntry = new frmOrderEntry();
                     AppGlobal.frmOrderEntry.ShowInTaskbar = false;
                     AppGlobal.frmOrderEntry.StartPosition = FormStartPosition.CenterScreen;
-                    AppGlobal.frmOrderEntry.BackColor = Color.LightSkyBlue;
+                    AppGlobal.frmOrderEntry.BackColor = side;
                     AppGlobal.frmOrderEntry.Show();
                 }
                 else
                 {
                     AppGlobal.frmOrderEntry.StartPosition = FormStartPosition.CenterScreen;
-                    AppGlobal.frmOrderEntry.BackColor = Color.LightSkyBlue;
+                    AppGlobal.frmOrderEntry.BackColor = side;
                     AppGlobal.frmOrderEntry.BringToFront();
                     // The flag is set before the activation handler is called directly, so the
                     // handler sees that entry was reopened.

@@ -1151,7 +1151,7 @@ namespace Client_New
                     Text = "Buy Order";
                 else
                     Text = "Sell Order";
-                if (AppClass.AppGlobal.frmOrderBook != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent.GetType().Name == AppClass.AppGlobal.frmOrderBook.Name
+                if (AppClass.AppGlobal.frmOrderBook != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument.GetType().Name == AppClass.AppGlobal.frmOrderBook.Name
                     && AppClass.AppGlobal.CTSClient.DtOrderBook != null && AppClass.AppGlobal.CTSClient.DtOrderBook.Rows.Count > 0 && AppClass.AppGlobal.frmOrderBook.dgvOrderBook.Rows.Count > 0)
                 {
                     drModify = new DataRow[0];
@@ -1235,7 +1235,7 @@ namespace Client_New
                         }
                     }
                 }
-                else if (AppClass.AppGlobal.frmTradeBook != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent.GetType().Name == AppClass.AppGlobal.frmTradeBook.Name
+                else if (AppClass.AppGlobal.frmTradeBook != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument.GetType().Name == AppClass.AppGlobal.frmTradeBook.Name
                     && AppClass.AppGlobal.CTSClient.DtTradeBook != null && AppClass.AppGlobal.CTSClient.DtTradeBook.Rows.Count > 0 && AppClass.AppGlobal.frmTradeBook.dgvTradeBook.SelectedRows.Count > 0)
                 {
                     DataRow[] drTradeBook = new DataRow[0];
@@ -1268,7 +1268,7 @@ namespace Client_New
                             drModify = null;
                     }
                 }
-                else if (AppClass.AppGlobal.frmNetPosition != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent.GetType().Name == AppClass.AppGlobal.frmNetPosition.Name
+                else if (AppClass.AppGlobal.frmNetPosition != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument.GetType().Name == AppClass.AppGlobal.frmNetPosition.Name
                     && AppClass.AppGlobal.CTSClient.DtNetPosition != null && AppClass.AppGlobal.CTSClient.DtNetPosition.Rows.Count > 0 && AppClass.AppGlobal.frmNetPosition.dgvNetPosition.SelectedRows.Count > 0)
                 {
                     DataRow[] drNetPosition = new DataRow[0];
