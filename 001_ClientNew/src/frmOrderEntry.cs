@@ -109,6 +109,14 @@ namespace Client_New
         {
             try
             {
+                // Only one contract may match the panel's choice, as for the market watch's Add;
+                // any other count is only logged and nothing is sent.
+                int iScriptCount = contractPanel1.dtGetData == null ? 0 : contractPanel1.dtGetData.Rows.Count;
+                if (iScriptCount != 1)
+                {
+                    AppClass.LogWriter.WriteLog("Selected  Script  Count : " + iScriptCount);
+                    return;
+                }
                 // LTP is refreshed from the market watch on every submit. A zero LTP in the watch
                 // leaves the value from the last refresh in place. The immediate-trigger prompt
                 // and the offset rules below both compare against this value.
@@ -1332,7 +1340,7 @@ namespace Client_New
                         contractPanel1.cmbInstrument.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].InstrumentName;
                     if (string.IsNullOrEmpty(AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].Symbol) == false)
                         contractPanel1.cmbSymbol.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].Symbol;
-                    contractPanel1.cmbExpiry.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].ExpiryDate.ToString();
+                    contractPanel1.cmbExpiry.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].ExpiryDate.ToString("ddMMMyyyy");
                     if (string.IsNullOrEmpty(AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].Series) == false)
                         contractPanel1.cmbOption.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].Series;
                     if (AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].TokenNo != 0)
