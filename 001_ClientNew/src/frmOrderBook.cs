@@ -219,16 +219,15 @@ namespace Client_New
 
                     int OrdNo;
                     int iExchID;
-                    // Rows are read by loop position, and only rows in the NEW state are
-                    // cancelled.
+                    // Each selected row is read, and only rows in the NEW state are cancelled.
                     for (int iCtr = 0; iCtr < dgvOrderBook.SelectedRows.Count; iCtr++)
                     {
-                        if (Convert.ToInt16(dgvOrderBook["OrderStatus", iCtr].Value) == (short)CTSEnums.OrderStatus.NEW)
+                        DataGridViewRow row = dgvOrderBook.SelectedRows[iCtr];
+                        if (Convert.ToInt16(row.Cells["OrderStatus"].Value) == (short)CTSEnums.OrderStatus.NEW)
                         {
-                            OrdNo = Convert.ToInt32(dgvOrderBook.Rows[iCtr].Cells["IntOrderNo"].Value);
-                            iExchID = Convert.ToInt32(dgvOrderBook.Rows[iCtr].Cells["ExchangeId"].Value);
-                            // When the market is closed, nothing is sent and nothing is logged for
-                            // that row.
+                            OrdNo = Convert.ToInt32(row.Cells["IntOrderNo"].Value);
+                            iExchID = Convert.ToInt32(row.Cells["ExchangeId"].Value);
+                            // When the market is closed, nothing is sent and the row is logged.
                             if (AppGlobal.CTSClient.MarketStatus != (short)CTSEnums.MarketStatus.ClOSE)
                             {
                                 if (AppGlobal.dctOrdPacket.ContainsKey(OrdNo))
@@ -247,10 +246,10 @@ namespace Client_New
                                     LogWriter.WriteLog("IntOrdNo : " + OrdNo + " not in dictionary");
                                 }
                             }
-                        }
-                        else
-                        {
-                            LogWriter.WriteLog(Convert.ToString((CTSEnums.ExchangeId)Convert.ToInt16(dgvOrderBook["ExchangeId", iCtr].Value)) + "Market Closed");
+                            else
+                            {
+                                LogWriter.WriteLog(Convert.ToString((CTSEnums.ExchangeId)iExchID) + "Market Closed");
+                            }
                         }
                     }
                 }
