@@ -158,9 +158,6 @@ namespace Client_New
                 if (AppGlobal.frmNetPosition == null)
                 {
                     AppGlobal.frmNetPosition = new frmNetPosition();
-                    // MdiParent is set before docking, so this form is also listed in the main
-                    // window's MdiChildren.
-                    AppGlobal.frmNetPosition.MdiParent = AppGlobal.frmMain;
                     AppGlobal.frmNetPosition.Show(AppGlobal.frmMain.dockMain, DockState.Document);
                 }
                 else

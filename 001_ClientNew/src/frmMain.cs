@@ -606,9 +606,9 @@ namespace Client_New
         }
         /// <summary>
         /// Opens order entry for a buy (LightSkyBlue) or a sell (LightCoral): the window takes its
-        /// side from its colour.
+        /// side from its colour. squareOff fills it from the active net-position row.
         /// </summary>
-        public void OpenOrderEntry(object sender, EventArgs e, Color side)
+        public void OpenOrderEntry(object sender, EventArgs e, Color side, bool squareOff = false)
         {
             try
             {
@@ -624,12 +624,14 @@ namespace Client_New
                     AppGlobal.frmOrderEntry.ShowInTaskbar = false;
                     AppGlobal.frmOrderEntry.StartPosition = FormStartPosition.CenterScreen;
                     AppGlobal.frmOrderEntry.BackColor = side;
+                    AppGlobal.frmOrderEntry.IsSquareOff = squareOff;
                     AppGlobal.frmOrderEntry.Show();
                 }
                 else
                 {
                     AppGlobal.frmOrderEntry.StartPosition = FormStartPosition.CenterScreen;
                     AppGlobal.frmOrderEntry.BackColor = side;
+                    AppGlobal.frmOrderEntry.IsSquareOff = squareOff;
                     AppGlobal.frmOrderEntry.BringToFront();
                     // The flag is set before the activation handler is called directly, so the
                     // handler sees that entry was reopened.

@@ -1305,24 +1305,28 @@ namespace Client_New
 
                         if (drModify != null)
                             drModify = null;
-                        // A square-off opens the opposite side of the position: a blue, or buy,
-                        // window is titled as a sell, and a sell window as a buy. The price is set
-                        // to 0, so the order goes as a market order, and the quantity is the
-                        // absolute carry-forward quantity; -25 becomes 25. The flag is cleared so
-                        // the next activation acts normally.
+                        // A square-off opens the opposite side of the position: a long position
+                        // is sold and a short one bought, and the colour, which Submit reads as
+                        // the side, is set to match the title. The price is set to 0, so the order
+                        // goes as a market order, and the quantity is the absolute carry-forward
+                        // quantity; -25 becomes 25. The flag is cleared so the next activation
+                        // acts normally.
                         if (IsSquareOff)
                         {
                             contractPanel1.Enabled = false;
                             tbPrice.Text = "0";
                             if (drNetPosition[0]["CFQuantity"] != DBNull.Value)
+                            {
                                 if (Convert.ToInt32(drNetPosition[0]["CFQuantity"]) > 0)
                                     tbQty.Text = Convert.ToString(drNetPosition[0]["CFQuantity"]);
                                 else
                                     tbQty.Text = Convert.ToString(Convert.ToInt32(drNetPosition[0]["CFQuantity"]) * (-1));
+                                this.BackColor = Convert.ToInt32(drNetPosition[0]["CFQuantity"]) > 0 ? System.Drawing.Color.LightCoral : System.Drawing.Color.LightSkyBlue;
+                            }
                             if (this.BackColor == System.Drawing.Color.LightSkyBlue)
-                                this.Text = "SquareOff Sell Order";
-                            else
                                 this.Text = "SquareOff Buy Order";
+                            else
+                                this.Text = "SquareOff Sell Order";
                             IsSquareOff = false;
                         }
                     }
