@@ -233,7 +233,20 @@ namespace Stubs
             }
 
             protected override void EnsureTabVisible(IDockContent content) { Invalidate(); }
-            protected override void OnRefreshChanges() { base.OnRefreshChanges(); Invalidate(); }
+            IDockContent lastActive;
+
+            protected override void OnRefreshChanges()
+            {
+                base.OnRefreshChanges();
+                Invalidate();
+                // A document shown or activated from code changes the tab without a click, so
+                // ActiveDocument is refreshed then too, once the pane has settled.
+                if (IsDocument && DockPane.ActiveContent != lastActive && IsHandleCreated)
+                {
+                    lastActive = DockPane.ActiveContent;
+                    BeginInvoke((MethodInvoker)delegate { if (!IsDisposed && DockPane.DockPanel != null) RefreshActiveDocument(DockPane.DockPanel); });
+                }
+            }
 
             protected override Rectangle GetTabBounds(Tab tab)
             {

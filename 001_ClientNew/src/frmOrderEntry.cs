@@ -177,11 +177,11 @@ namespace Client_New
                         // The window title tells a new order from a modification. Only the plain
                         // Buy/Sell titles and the SquareOff titles build a fresh packet; any other
                         // title, such as "Modify Buy Order", falls to the modify branch. Changing
-                        // the titles set in CheckOpenMdiForm changes which branch runs.
-                        if (this.Text == Convert.ToString(CTSEnums.BuySell.Buy) + " " + "Order" ||
-                                 this.Text == Convert.ToString(CTSEnums.BuySell.Sell) + " " + "Order" ||
-                            this.Text == "SquareOff " + Convert.ToString(CTSEnums.BuySell.Buy) + " " + "Order" ||
-                                 this.Text == "SquareOff " + Convert.ToString(CTSEnums.BuySell.Sell) + " " + "Order")
+                        // the titles set in CheckOpenMdiForm changes which branch runs. They are
+                        // compared as written there: BuySell has aliases (BUY, SELL), so its
+                        // names may come out in either spelling.
+                        if (this.Text == "Buy Order" || this.Text == "Sell Order" ||
+                            this.Text == "SquareOff Buy Order" || this.Text == "SquareOff Sell Order")
                         {
                             // The fresh-order confirmation is only asked when the settings switch
                             // it on. Answering No cancels the submit.

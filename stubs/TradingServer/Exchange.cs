@@ -410,11 +410,15 @@ namespace TradingServer
 
         public DataTable TradeTable(string loginId)
         {
-            DataTable t = Table("TradeBook", OrderColumns + "Qty:i TradeNo:l TradePrice:d TradeTime:t");
+            DataTable t = Table("TradeBook", OrderColumns + "Qty:i QtyTraded:i QtyRemaining:i TradeNo:l TradePrice:d TradeTime:t");
             foreach (CTSPackets.TradeConfirmation x in Trades.Where(x => x.LoginId == loginId))
             {
                 DataRow r = OrderRow(t, Orders.First(o => o.P.ExchangeOrderNo == x.ExchangeOrderNo).P);
-                r["Qty"] = x.QtyTraded;
+                // Qty is the order's, QtyTraded this fill's, as the client's trade book and
+                // TradeTableMethods read them.
+                r["Qty"] = x.Qty;
+                r["QtyTraded"] = x.QtyTraded;
+                r["QtyRemaining"] = x.QtyRemaining;
                 r["TradeNo"] = x.TradeNo;
                 r["TradePrice"] = Money(x.TradePrice);
                 r["TradeTime"] = CTSMethods.SecondsToDateTime(x.TradeTime);
