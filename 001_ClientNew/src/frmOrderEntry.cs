@@ -1214,7 +1214,7 @@ namespace Client_New
                                 if (drModify[0]["TriggerPrice"] != DBNull.Value)
                                     tbTriggPrice.Text = Convert.ToString(drModify[0]["TriggerPrice"]);
                             if (drModify[0]["GtdTime"] != DBNull.Value)
-                                dtpGTD.Text = Convert.ToString(drModify[0]["GtdTime"]);
+                                dtpGTD.Value = Convert.ToDateTime(drModify[0]["GtdTime"]);
                             if (drModify[0]["BuyorSell"] != DBNull.Value && Convert.ToInt16(drModify[0]["BuyorSell"]) == Convert.ToInt16(CTSCommon.CTSEnums.BuySell.Buy))
                                 this.BackColor = System.Drawing.Color.LightSkyBlue;
                             else
