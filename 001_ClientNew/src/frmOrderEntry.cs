@@ -109,6 +109,14 @@ namespace Client_New
         {
             try
             {
+                // Only one contract may match the panel's choice, as for the market watch's Add;
+                // any other count is only logged and nothing is sent.
+                int iScriptCount = contractPanel1.dtGetData == null ? 0 : contractPanel1.dtGetData.Rows.Count;
+                if (iScriptCount != 1)
+                {
+                    AppClass.LogWriter.WriteLog("Selected  Script  Count : " + iScriptCount);
+                    return;
+                }
                 // LTP is refreshed from the market watch on every submit. A zero LTP in the watch
                 // leaves the value from the last refresh in place. The immediate-trigger prompt
                 // and the offset rules below both compare against this value.
@@ -169,11 +177,11 @@ namespace Client_New
                         // The window title tells a new order from a modification. Only the plain
                         // Buy/Sell titles and the SquareOff titles build a fresh packet; any other
                         // title, such as "Modify Buy Order", falls to the modify branch. Changing
-                        // the titles set in CheckOpenMdiForm changes which branch runs.
-                        if (this.Text == Convert.ToString(CTSEnums.BuySell.Buy) + " " + "Order" ||
-                                 this.Text == Convert.ToString(CTSEnums.BuySell.Sell) + " " + "Order" ||
-                            this.Text == "SquareOff " + Convert.ToString(CTSEnums.BuySell.Buy) + " " + "Order" ||
-                                 this.Text == "SquareOff " + Convert.ToString(CTSEnums.BuySell.Sell) + " " + "Order")
+                        // the titles set in CheckOpenMdiForm changes which branch runs. They are
+                        // compared as written there: BuySell has aliases (BUY, SELL), so its
+                        // names may come out in either spelling.
+                        if (this.Text == "Buy Order" || this.Text == "Sell Order" ||
+                            this.Text == "SquareOff Buy Order" || this.Text == "SquareOff Sell Order")
                         {
                             // The fresh-order confirmation is only asked when the settings switch
                             // it on. Answering No cancels the submit.
@@ -1151,7 +1159,7 @@ namespace Client_New
                     Text = "Buy Order";
                 else
                     Text = "Sell Order";
-                if (AppClass.AppGlobal.frmOrderBook != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent.GetType().Name == AppClass.AppGlobal.frmOrderBook.Name
+                if (AppClass.AppGlobal.frmOrderBook != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument.GetType().Name == AppClass.AppGlobal.frmOrderBook.Name
                     && AppClass.AppGlobal.CTSClient.DtOrderBook != null && AppClass.AppGlobal.CTSClient.DtOrderBook.Rows.Count > 0 && AppClass.AppGlobal.frmOrderBook.dgvOrderBook.Rows.Count > 0)
                 {
                     drModify = new DataRow[0];
@@ -1206,7 +1214,7 @@ namespace Client_New
                                 if (drModify[0]["TriggerPrice"] != DBNull.Value)
                                     tbTriggPrice.Text = Convert.ToString(drModify[0]["TriggerPrice"]);
                             if (drModify[0]["GtdTime"] != DBNull.Value)
-                                dtpGTD.Text = Convert.ToString(drModify[0]["GtdTime"]);
+                                dtpGTD.Value = Convert.ToDateTime(drModify[0]["GtdTime"]);
                             if (drModify[0]["BuyorSell"] != DBNull.Value && Convert.ToInt16(drModify[0]["BuyorSell"]) == Convert.ToInt16(CTSCommon.CTSEnums.BuySell.Buy))
                                 this.BackColor = System.Drawing.Color.LightSkyBlue;
                             else
@@ -1235,7 +1243,7 @@ namespace Client_New
                         }
                     }
                 }
-                else if (AppClass.AppGlobal.frmTradeBook != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent.GetType().Name == AppClass.AppGlobal.frmTradeBook.Name
+                else if (AppClass.AppGlobal.frmTradeBook != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument.GetType().Name == AppClass.AppGlobal.frmTradeBook.Name
                     && AppClass.AppGlobal.CTSClient.DtTradeBook != null && AppClass.AppGlobal.CTSClient.DtTradeBook.Rows.Count > 0 && AppClass.AppGlobal.frmTradeBook.dgvTradeBook.SelectedRows.Count > 0)
                 {
                     DataRow[] drTradeBook = new DataRow[0];
@@ -1268,7 +1276,7 @@ namespace Client_New
                             drModify = null;
                     }
                 }
-                else if (AppClass.AppGlobal.frmNetPosition != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent != null && AppClass.AppGlobal.frmMain.dockMain.ActiveContent.GetType().Name == AppClass.AppGlobal.frmNetPosition.Name
+                else if (AppClass.AppGlobal.frmNetPosition != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument != null && AppClass.AppGlobal.frmMain.dockMain.ActiveDocument.GetType().Name == AppClass.AppGlobal.frmNetPosition.Name
                     && AppClass.AppGlobal.CTSClient.DtNetPosition != null && AppClass.AppGlobal.CTSClient.DtNetPosition.Rows.Count > 0 && AppClass.AppGlobal.frmNetPosition.dgvNetPosition.SelectedRows.Count > 0)
                 {
                     DataRow[] drNetPosition = new DataRow[0];
@@ -1297,24 +1305,28 @@ namespace Client_New
 
                         if (drModify != null)
                             drModify = null;
-                        // A square-off opens the opposite side of the position: a blue, or buy,
-                        // window is titled as a sell, and a sell window as a buy. The price is set
-                        // to 0, so the order goes as a market order, and the quantity is the
-                        // absolute carry-forward quantity; -25 becomes 25. The flag is cleared so
-                        // the next activation acts normally.
+                        // A square-off opens the opposite side of the position: a long position
+                        // is sold and a short one bought, and the colour, which Submit reads as
+                        // the side, is set to match the title. The price is set to 0, so the order
+                        // goes as a market order, and the quantity is the absolute carry-forward
+                        // quantity; -25 becomes 25. The flag is cleared so the next activation
+                        // acts normally.
                         if (IsSquareOff)
                         {
                             contractPanel1.Enabled = false;
                             tbPrice.Text = "0";
                             if (drNetPosition[0]["CFQuantity"] != DBNull.Value)
+                            {
                                 if (Convert.ToInt32(drNetPosition[0]["CFQuantity"]) > 0)
                                     tbQty.Text = Convert.ToString(drNetPosition[0]["CFQuantity"]);
                                 else
                                     tbQty.Text = Convert.ToString(Convert.ToInt32(drNetPosition[0]["CFQuantity"]) * (-1));
+                                this.BackColor = Convert.ToInt32(drNetPosition[0]["CFQuantity"]) > 0 ? System.Drawing.Color.LightCoral : System.Drawing.Color.LightSkyBlue;
+                            }
                             if (this.BackColor == System.Drawing.Color.LightSkyBlue)
-                                this.Text = "SquareOff Sell Order";
-                            else
                                 this.Text = "SquareOff Buy Order";
+                            else
+                                this.Text = "SquareOff Sell Order";
                             IsSquareOff = false;
                         }
                     }
@@ -1332,7 +1344,7 @@ namespace Client_New
                         contractPanel1.cmbInstrument.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].InstrumentName;
                     if (string.IsNullOrEmpty(AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].Symbol) == false)
                         contractPanel1.cmbSymbol.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].Symbol;
-                    contractPanel1.cmbExpiry.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].ExpiryDate.ToString();
+                    contractPanel1.cmbExpiry.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].ExpiryDate.ToString("ddMMMyyyy");
                     if (string.IsNullOrEmpty(AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].Series) == false)
                         contractPanel1.cmbOption.Text = AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].Series;
                     if (AppClass.AppGlobal.MarketWatchStruct[SelectedIndex].TokenNo != 0)
