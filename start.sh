@@ -5,6 +5,9 @@ cd "$(dirname "$0")" || exit 1
 dotnet build TradingClient.slnx -v q -nologo || exit 1
 export MONO_IOMAP=all
 root=$PWD
+# Mono's Process.Start finds "notepad.exe" / "calc.exe" in the working folder, so the
+# Tools menu stand-ins go beside the client.
+cp stubs/Utilities/Notepad/bin/Debug/net48/notepad.exe stubs/Utilities/Calc/bin/Debug/net48/calc.exe 001_ClientNew/bin/Debug/net48/
 (cd "$root/stubs/TradingServer/bin/Debug/net48" && exec mono TradingServer.exe) &
 server=$!
 sleep 2

@@ -245,6 +245,10 @@ namespace TalvaVia.RalrevanGrid
                 {
                     this.dgvApply.Columns[this.tv_col.Nodes[0].Nodes[i].Text.Trim()].Visible = this.tv_col.Nodes[0].Nodes[i].Checked;
                     this.dgvApply.Columns[this.tv_col.Nodes[0].Nodes[i].Text.Trim()].DisplayIndex = i;
+                    // Mono sorts a DisplayIndex tie by column index instead of moving the column to
+                    // i; then the column left at i is put behind it.
+                    if (this.dgvApply.Columns[this.tv_col.Nodes[0].Nodes[i].Text.Trim()].DisplayIndex != i)
+                        this.dgvApply.Columns.Cast<DataGridViewColumn>().First(c => c.DisplayIndex == i).DisplayIndex = i + 2;
                 }
                 base.Close();
             }
