@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Client_New;
 using Client_New.AppClass;
@@ -12,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Runs the client's main window on its own UI thread, logged in as U1 to the stand-in.</summary>
+    /// <summary>The client's main window on the test thread, logged in as U1 to the stand-in.</summary>
     public sealed class ClientFixture : IDisposable
     {
         public readonly Server Server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "server.xml"), 0, 0);
@@ -21,37 +20,37 @@ namespace Tests
         public ClientFixture()
         {
             Server.Start();
-            ManualResetEvent shown = new ManualResetEvent(false);
-            Thread ui = new Thread(() =>
+            AppGlobal.PrefrencePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            Main = new frmMain();
+            AppGlobal.AppSettings.InteractiveIP = AppGlobal.AppSettings.TCPBroadcastIP = "127.0.0.1";
+            AppGlobal.AppSettings.InteractivePort = Server.InteractivePort;
+            AppGlobal.AppSettings.TCPBroadcastPort = Server.BroadcastPort;
+            WhenShown(() => AppGlobal.FrmLogin, login =>
             {
-                AppGlobal.PrefrencePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
-                Main = new frmMain();
-                AppGlobal.AppSettings.InteractiveIP = AppGlobal.AppSettings.TCPBroadcastIP = "127.0.0.1";
-                AppGlobal.AppSettings.InteractivePort = Server.InteractivePort;
-                AppGlobal.AppSettings.TCPBroadcastPort = Server.BroadcastPort;
-                System.Windows.Forms.Timer login = new System.Windows.Forms.Timer { Interval = 200 };
-                login.Tick += (s, e) =>
-                {
-                    if (AppGlobal.FrmLogin == null || !AppGlobal.FrmLogin.Visible) return;
-                    login.Stop();
-                    AppGlobal.FrmLogin.txtUserId.Text = "U1";
-                    AppGlobal.FrmLogin.txtPassword.Text = "pass1";
-                    AppGlobal.FrmLogin.btnLogin.PerformClick();
-                };
-                login.Start();
-                Main.Shown += (s, e) => shown.Set();
-                Application.Run(Main);
+                login.txtUserId.Text = "U1";
+                login.txtPassword.Text = "pass1";
+                login.btnLogin.PerformClick();
             });
-            ui.IsBackground = true;
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(shown.WaitOne(30000), "main window not shown");
+            Main.Show();
             Wait(() => AppGlobal.IsLogin && AppGlobal.FrmMessage != null && AppGlobal.dctClientLimit.Count > 1);
+        }
+
+        /// <summary>Acts on a modal window once it is up, from inside its own message loop.</summary>
+        public static void WhenShown<T>(Func<T> form, Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                if (form() == null || !form().Visible) return;
+                timer.Stop();
+                act(form());
+            };
+            timer.Start();
         }
 
         public T Ui<T>(Func<T> f)
         {
-            return (T)Main.Invoke(f);
+            return f();
         }
 
         public ToolStripItem Item(string name)
@@ -61,14 +60,12 @@ namespace Tests
 
         public void Click(string item)
         {
-            Main.BeginInvoke(new Action(Item(item).PerformClick));
+            Item(item).PerformClick();
         }
 
         public void Wait(Func<bool> done)
         {
-            for (int i = 0; i < 150 && !Ui(done); i++)
-                Thread.Sleep(100);
-            Assert.True(Ui(done));
+            Assert.True(MarketFixture.Pump(done, 15000));
         }
 
         public void Dispose()
@@ -100,8 +97,8 @@ namespace Tests
         public void MessageLogReopensAfterClose()
         {
             Assert.True(c.Ui(() => AppGlobal.FrmMessage.Visible));
-            c.Ui(() => { AppGlobal.FrmMessage.Close(); return 0; });
-            Assert.Null(AppGlobal.FrmMessage);
+            AppGlobal.FrmMessage.Close();
+            c.Wait(() => AppGlobal.FrmMessage == null);
             c.Click("TlsmiMessageLog");
             c.Wait(() => AppGlobal.FrmMessage != null && AppGlobal.FrmMessage.Visible);
         }
@@ -110,31 +107,31 @@ namespace Tests
         public void SavedMessageSettingsShapeOrderMessagesAndComeBack()
         {
             Func<string, Control> field = name => AppGlobal.frmMessageSetting.Controls.Find(name, true).Single();
-            for (int round = 0; round < 2; round++)
+            ClientFixture.WhenShown(() => AppGlobal.frmMessageSetting, form =>
             {
-                c.Click("TlsmiMessageSetting");
-                c.Wait(() => AppGlobal.frmMessageSetting != null && AppGlobal.frmMessageSetting.Visible);
-                TreeView tree = c.Ui(() => (TreeView)field("tvMessageList"));
-                if (round == 1)
-                {
-                    Assert.Equal("~", c.Ui(() => field("tbSeperator").Text));
-                    Assert.False(c.Ui(() => tree.Nodes["Symbol"].Checked));
-                    Assert.Equal("Qty", c.Ui(() => tree.Nodes[0].Name));
-                    c.Ui(() => { AppGlobal.frmMessageSetting.Close(); return 0; });
-                    break;
-                }
-                c.Ui(() =>
-                {
-                    field("tbSeperator").Text = "~";
-                    tree.Nodes["Symbol"].Checked = false;
-                    TreeNode qty = tree.Nodes["Qty"];
-                    qty.Remove();
-                    tree.Nodes.Insert(0, qty);
-                    ((Button)field("btnSave")).PerformClick();
-                    return 0;
-                });
-                c.Wait(() => AppGlobal.frmMessageSetting == null);
-            }
+                TreeView tree = (TreeView)field("tvMessageList");
+                field("tbSeperator").Text = "~";
+                tree.Nodes["Symbol"].Checked = false;
+                TreeNode qty = tree.Nodes["Qty"];
+                qty.Remove();
+                tree.Nodes.Insert(0, qty);
+                ((Button)field("btnSave")).PerformClick();
+            });
+            c.Click("TlsmiMessageSetting");
+            string seperator = null, first = null;
+            bool symbolChecked = true;
+            ClientFixture.WhenShown(() => AppGlobal.frmMessageSetting, form =>
+            {
+                TreeView tree = (TreeView)field("tvMessageList");
+                seperator = field("tbSeperator").Text;
+                symbolChecked = tree.Nodes["Symbol"].Checked;
+                first = tree.Nodes[0].Name;
+                form.Close();
+            });
+            c.Click("TlsmiMessageSetting");
+            Assert.Equal("~", seperator);
+            Assert.False(symbolChecked);
+            Assert.Equal("Qty", first);
             Assert.Equal("~", AppGlobal.PS.MessageSettingsSeperator);
             Assert.StartsWith("Qty~", AppGlobal.PS.MessageSettings);
             CTSPackets.OrderRequest order = new CTSPackets.OrderRequest();
