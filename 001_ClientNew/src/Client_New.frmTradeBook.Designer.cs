@@ -310,6 +310,13 @@ namespace Client_New
         private void TradeBook_FormClosed(object sender, FormClosedEventArgs e)
         {
             AppGlobal.frmTradeBook = null;
+            if (AppGlobal.CTSClient.DtTradeBook != null)
+                AppGlobal.CTSClient.DtTradeBook.DefaultView.ListChanged -= this.DtTradeBook_ListChanged;
+        }
+
+        private void DtTradeBook_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            this.AssignCounter();
         }
 
         private void TradeBook_Load(object sender, EventArgs e)
@@ -318,6 +325,8 @@ namespace Client_New
             {
                 this.dgvTradeBook.MultiSelect = true;
                 this.dgvTradeBook.BindSource = AppGlobal.CTSClient.DtTradeBook;
+                // Subscribed after the grid, so the totals follow the rows a new filter shows.
+                AppGlobal.CTSClient.DtTradeBook.DefaultView.ListChanged += this.DtTradeBook_ListChanged;
                 this.dgvTradeBook.UniqueName = ClientInterface.ZALVIVEL.CTSUtils.UniqueId + "TB";
                 this.dgvTradeBook.LoadSaveSettings();
                 ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["ExchangeId"]).FilteringEnabled = true;

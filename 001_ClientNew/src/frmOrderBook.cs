@@ -51,6 +51,8 @@ namespace Client_New
                 // The grid binds to the shared order table, so the RowFilter set below changes the
                 // default view that every user of that table sees.
                 dgvOrderBook.BindSource = AppGlobal.CTSClient.DtOrderBook;
+                // Subscribed after the grid, so the totals follow the rows a new filter shows.
+                AppGlobal.CTSClient.DtOrderBook.DefaultView.ListChanged += DtOrderBook_ListChanged;
                 dgvOrderBook.UniqueName = CTSUtils.UniqueId + "OB";
                 // UniqueName has to be set before LoadSaveSettings, because the grid uses it to
                 // find its saved layout.
@@ -162,6 +164,13 @@ namespace Client_New
             // The global reference is cleared so the next request builds a new order book window
             // instead of reusing this disposed one.
             AppGlobal.frmOrderBook = null;
+            if (AppGlobal.CTSClient.DtOrderBook != null)
+                AppGlobal.CTSClient.DtOrderBook.DefaultView.ListChanged -= DtOrderBook_ListChanged;
+        }
+
+        private void DtOrderBook_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+        {
+            AssignCounter();
         }
 
         private void dgvOrderBook_KeyDown(object sender, KeyEventArgs e)
