@@ -339,7 +339,7 @@ namespace Client_New
                             if (Convert.ToInt16(dgvOrderBook.SelectedRows[0].Cells["OrderStatus"].Value) == (short)CTSEnums.OrderStatus.NEW || Convert.ToInt16(dgvOrderBook.SelectedRows[0].Cells["OrderStatus"].Value) == (short)CTSEnums.OrderStatus.PENDING)
                             {
                                 // Only one order entry window is kept. If it already exists it is
-                                // brought forward rather than created again.
+                                // brought forward and loads the selected order again.
                                 if (AppGlobal.frmOrderEntry == null)
                                 {
                                     AppGlobal.frmOrderEntry = new frmOrderEntry();
@@ -349,6 +349,8 @@ namespace Client_New
                                 }
                                 else
                                 {
+                                    AppGlobal.frmOrderEntry.bOrdEntryActivate = true;
+                                    AppGlobal.frmOrderEntry.frmOrderEntry_Activated(sender, e);
                                     AppGlobal.frmOrderEntry.Activate();
                                 }
                             }
