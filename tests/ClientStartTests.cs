@@ -15,22 +15,6 @@ namespace Tests
     /// </summary>
     public class ClientStartTests
     {
-        private static void PumpUntil(Func<bool> done, int milliseconds = 15000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        private static ToolStripMenuItem MenuItem(frmMain main, string name)
-        {
-            return (ToolStripMenuItem)typeof(frmMain).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
-        }
-
         [Fact]
         public void StartLoginLogoutAndExit()
         {
@@ -66,17 +50,17 @@ namespace Tests
                 user.Start();
                 main.Show();
                 Assert.True(dialogSeen);
-                PumpUntil(() => MenuItem(main, "tlsmlogout").Enabled && AppGlobal.frmProgressGif.IsDisposed && AppGlobal.FrmMessage != null);
+                Assert.True(MarketFixture.Pump(() => MarketFixture.Field<ToolStripMenuItem>(main, "tlsmlogout").Enabled && AppGlobal.frmProgressGif.IsDisposed && AppGlobal.FrmMessage != null, 15000));
                 Assert.StartsWith("SelteLor Client : U1 || Ctcl : C001 || Membr : M001", main.Text);
                 Assert.NotNull(AppGlobal.CTSClient.DtOrderBook);
-                Assert.EndsWith("( " + System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frmMain).Assembly.Location).FileVersion + " )", MenuItem(main, "tlsmiVersion").Text);
+                Assert.EndsWith("( " + System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(frmMain).Assembly.Location).FileVersion + " )", MarketFixture.Field<ToolStripMenuItem>(main, "tlsmiVersion").Text);
 
                 // Closing is refused while logged in.
                 main.Close();
                 Assert.False(main.IsDisposed);
 
                 AppGlobal.CTSClient.Disconnect();
-                PumpUntil(() => MenuItem(main, "tlsmilogin").Enabled && !AppGlobal.IsLogin);
+                Assert.True(MarketFixture.Pump(() => MarketFixture.Field<ToolStripMenuItem>(main, "tlsmilogin").Enabled && !AppGlobal.IsLogin, 15000));
                 main.Close();
                 Assert.True(main.IsDisposed);
             }

@@ -21,6 +21,11 @@ namespace Tests
         {
             Server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "server.xml"), 0, 0);
             Server.Start();
+            // PS.MAS goes beside the tests, not into the shared test host folder.
+            AppGlobal.PrefrencePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            // A message window of an earlier test's main window goes with it.
+            if (AppGlobal.FrmMessage != null && AppGlobal.FrmMessage.IsDisposed)
+                AppGlobal.FrmMessage = null;
             Main = new frmMain();
             AppGlobal.AppSettings.InteractiveIP = AppGlobal.AppSettings.TCPBroadcastIP = "127.0.0.1";
             AppGlobal.AppSettings.InteractivePort = Server.InteractivePort;
@@ -40,8 +45,12 @@ namespace Tests
             Assert.True(Pump(() => AppGlobal.IsLogin && AppGlobal.CTSClient.DsContract.Tables["Bse"] != null), "no login");
         }
 
+        /// <summary>Logs out as the Logout menu does, so the next test's window starts clean.</summary>
         public void Dispose()
         {
+            AppGlobal.CTSClient.Disconnect();
+            Pump(() => !AppGlobal.IsLogin && AppGlobal.FrmMessage == null, 5000);
+            Main.Close();
             Server.Stop();
         }
 
@@ -54,6 +63,24 @@ namespace Tests
                 System.Threading.Thread.Sleep(20);
             }
             return done();
+        }
+
+        public void Wait(Func<bool> done)
+        {
+            Assert.True(Pump(done, 15000));
+        }
+
+        /// <summary>Acts on a modal window once it is up, from inside its own message loop.</summary>
+        public static void WhenShown<T>(Func<T> form, Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                if (form() == null || !form().Visible) return;
+                timer.Stop();
+                act(form());
+            };
+            timer.Start();
         }
 
         public static T Field<T>(object o, string name)

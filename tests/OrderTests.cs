@@ -51,6 +51,8 @@ namespace Tests
         {
             if (AppGlobal.frmOrderEntry != null)
                 AppGlobal.frmOrderEntry.Close();
+            if (AppGlobal.FrmMessage != null)
+                AppGlobal.FrmMessage.Close();
             main.Dispose();
             server.Stop();
         }
