@@ -8,7 +8,9 @@ root=$PWD
 # Mono's Process.Start finds "notepad.exe" / "calc.exe" in the working folder, so the
 # Tools menu stand-ins go beside the client.
 cp stubs/Utilities/Notepad/bin/Debug/net48/notepad.exe stubs/Utilities/Calc/bin/Debug/net48/calc.exe 001_ClientNew/bin/Debug/net48/
-(cd "$root/stubs/TradingServer/bin/Debug/net48" && exec mono TradingServer.exe) &
+# A background job reads /dev/null unless told otherwise: hand the stand-in this terminal.
+exec 3<&0
+(cd "$root/stubs/TradingServer/bin/Debug/net48" && exec mono TradingServer.exe <&3) &
 server=$!
 sleep 2
 (cd "$root/001_ClientNew/bin/Debug/net48" && mono SelteLor.exe)
