@@ -83,6 +83,15 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>Runs an action that asks Yes/No and answers Yes.</summary>
+        public static void Confirming(Action act)
+        {
+            EventHandler yes = (s, e) => { Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x != AppGlobal.FrmLogin); if (box != null) box.AcceptButton.PerformClick(); };
+            Application.Idle += yes;
+            act();
+            Application.Idle -= yes;
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -140,10 +149,7 @@ namespace Tests
             int row = Row(grid, "INFY");
             Assert.True(row >= 0, "no row");
             grid.CurrentCell = grid["Symbol", row];
-            EventHandler yes = (s, e) => { Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x != AppGlobal.FrmLogin); if (box != null) box.AcceptButton.PerformClick(); };
-            Application.Idle += yes;
-            typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { grid, new KeyEventArgs(Keys.Delete) });
-            Application.Idle -= yes;
+            MarketFixture.Confirming(() => typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { grid, new KeyEventArgs(Keys.Delete) }));
             Assert.Equal(-1, Row(grid, "INFY"));
             Assert.DoesNotContain(AppGlobal.MarketWatchStruct, m => m.Symbol == "INFY");
         }
@@ -160,6 +166,26 @@ namespace Tests
             int row = Row(grid, "HDFCBANK");
             Assert.True(row >= 0, "not restored");
             Assert.True(MarketFixture.Pump(() => Convert.ToDecimal(grid["BuyPrice", row].Value ?? 0m) > 0), "no price after reload");
+        }
+
+        [Fact]
+        public void SavedWorkspaceComesBackAtTheNextLogin()
+        {
+            f.Click("tlsmimarketWatch");
+            f.Click("TlsmiorderBook");
+            f.Click("TlsmisaveWorkSpace");
+            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "WS.MAS")));
+            MarketFixture.Confirming(() => f.Click("tlsmlogout"));
+            f.Wait(() => !AppGlobal.IsLogin && AppGlobal.frmMarketWatch == null && AppGlobal.frmOrderBook == null);
+            MarketFixture.WhenShown(() => AppGlobal.FrmLogin, login =>
+            {
+                login.txtUserId.Text = "U1";
+                login.txtPassword.Text = "pass1";
+                login.btnLogin.PerformClick();
+            });
+            f.Click("tlsmilogin");
+            f.Wait(() => AppGlobal.frmMarketWatch != null && AppGlobal.frmOrderBook != null);
+            File.Delete(Path.Combine(Application.StartupPath, "WS.MAS"));
         }
 
         [Fact]

@@ -79,7 +79,7 @@ namespace Tests
         private static DataRow Contract { get { return Client.DsContract.Tables["Bse"].Select("Symbol = 'RELIANCE'")[0]; } }
 
         /// <summary>Sends a fresh RELIANCE order as order entry builds it; price in rupees.</summary>
-        private static long Send(CTSEnums.BuySell side, decimal price, int qty)
+        private static long Send(CTSEnums.BuySell side, decimal price, int qty, decimal trigger = 0)
         {
             CTSPackets.OrderRequest order = new CTSPackets.OrderRequest();
             order.MsgHeader = CTSUtils.GetHeader(151, Marshal.SizeOf(order));
@@ -94,7 +94,8 @@ namespace Tests
             order.ContractInfo.Symbol = Contract["Symbol"].ToString();
             order.ContractInfo.InstrumentName = Contract["InstrumentName"].ToString();
             order.ContractInfo.ExpiryDate = CTSMethods.DateTimeToSecond(Convert.ToDateTime(Contract["ExpiryDate"]));
-            order.BookType = (short)CTSEnums.BookType.RegularLotOrder;
+            order.BookType = (short)(trigger == 0 ? CTSEnums.BookType.RegularLotOrder : CTSEnums.BookType.StopLoss);
+            order.TriggerPrice = (int)(trigger * 100);
             order.ValidityType = (short)CTSEnums.Validity.GoodTillDay;
             order.AccountType = (short)CTSEnums.AccountType.Pro;
             order.BuySell = (short)side;
@@ -220,6 +221,17 @@ namespace Tests
 
             Update(162, intOrderNo);
             Assert.Equal(Convert.ToDecimal(Contract["DprLow"]) + 1, Convert.ToDecimal(BookRow(intOrderNo)["Price"]));
+        }
+
+        [Fact]
+        public void StopLossTriggerReachesTheBook()
+        {
+            bool triggered = false;
+            Client.OnTriggerNotification += t => triggered = true;
+            long intOrderNo = Send(CTSEnums.BuySell.Buy, Convert.ToDecimal(Contract["DprHigh"]), 1, Convert.ToDecimal(Contract["DprLow"]));
+            Update(152, intOrderNo);
+            WaitFor(() => triggered, "201");
+            WaitFor(() => (CTSEnums.BookType)Convert.ToInt16(BookRow(intOrderNo)["BookType"]) == CTSEnums.BookType.RegularLotOrder, "the book shows the trigger");
         }
 
         [Fact]

@@ -310,6 +310,7 @@ namespace Client_New
         private void TradeBook_FormClosed(object sender, FormClosedEventArgs e)
         {
             AppGlobal.frmTradeBook = null;
+            AppClass.TradeTableMethods.OnTradeCount -= this.TradeTableMethods_OnTradeCount;
             if (AppGlobal.CTSClient.DtTradeBook != null)
                 AppGlobal.CTSClient.DtTradeBook.DefaultView.ListChanged -= this.DtTradeBook_ListChanged;
         }

@@ -164,6 +164,7 @@ namespace Client_New
             // The global reference is cleared so the next request builds a new order book window
             // instead of reusing this disposed one.
             AppGlobal.frmOrderBook = null;
+            OrderTableMethods.OnOrderCount -= OrderTableMethods_OnOrderCount;
             if (AppGlobal.CTSClient.DtOrderBook != null)
                 AppGlobal.CTSClient.DtOrderBook.DefaultView.ListChanged -= DtOrderBook_ListChanged;
         }
