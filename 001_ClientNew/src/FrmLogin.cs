@@ -21,6 +21,7 @@ namespace Client_New
         public Button btnLogin;
         public Button btnCancel;
         public Timer tmrLogon;
+        private volatile bool answered;
 
         public FrmLogin()
         {
@@ -59,6 +60,7 @@ namespace Client_New
         {
             if (AppGlobal.PrefSettings != null)
                 AppGlobal.PrefSettings.FormStyle(this, AppGlobal.PrefSettings);
+            AppGlobal.CTSClient.OnLogOnResponse += CTSClient_OnLogOnResponse;
             if (AppGlobal.SavedLogInDetails != null && AppGlobal.SavedLogInDetails.Remember)
             {
                 txtUserId.Text = AppGlobal.SavedLogInDetails.LoginID;
@@ -85,6 +87,7 @@ namespace Client_New
                 LogInSetting.SaveProfile(ref login, "LG.MAS");
                 AppGlobal.SavedLogInDetails = login;
 
+                answered = false;
                 Version version = Assembly.GetExecutingAssembly().GetName().Version;
                 AppGlobal.CTSClient.Connect(txtUserId.Text.Trim(), txtPassword.Text, txtnewPass.Text, AppGlobal.AppSettings.InteractiveIP, AppGlobal.AppSettings.InteractivePort, (short)version.Major, (short)version.Minor, 0);
                 tmrLogon.Enabled = true;
@@ -96,16 +99,25 @@ namespace Client_New
             }
         }
 
+        /// <summary>
+        /// Any answer, refusal included, ends the wait for one.
+        /// </summary>
+        private void CTSClient_OnLogOnResponse(CTSPackets.LogonResponse response)
+        {
+            answered = true;
+        }
+
         private void tmrLogon_Tick(object sender, EventArgs e)
         {
             tmrLogon.Enabled = false;
-            if (!AppGlobal.IsLogin)
+            if (!answered)
                 MessageBox.Show(this, "No answer from the server. Please check the Application Setting and try again.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void FrmLogin_FormClosed(object sender, FormClosedEventArgs e)
         {
             tmrLogon.Enabled = false;
+            AppGlobal.CTSClient.OnLogOnResponse -= CTSClient_OnLogOnResponse;
             // Clearing the reference lets Login open a new dialog after a logout.
             AppGlobal.FrmLogin = null;
         }
