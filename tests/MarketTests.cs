@@ -42,7 +42,7 @@ namespace Tests
             };
             Application.Idle += login;
             Main.Show();
-            Assert.True(Pump(() => AppGlobal.IsLogin && AppGlobal.CTSClient.DsContract.Tables["Bse"] != null), "no login");
+            Assert.True(Pump(() => AppGlobal.IsLogin && AppGlobal.CTSClient.DsContract.Tables["Bse"] != null && AppGlobal.CTSClient.DtNetPosition != null), "no login");
         }
 
         /// <summary>Logs out as the Logout menu does, so the next test's window starts clean.</summary>
@@ -169,10 +169,14 @@ namespace Tests
         }
 
         [Fact]
-        public void SavedWorkspaceComesBackAtTheNextLogin()
+        public void SavedWorkspaceAndColumnProfileComeBackAtTheNextLogin()
         {
             f.Click("tlsmimarketWatch");
             f.Click("TlsmiorderBook");
+            // A column hidden and saved through the grid's header menu is named after the user's UniqueId.
+            TalvaVia.RalrevanGrid.RalrevanDataGridView book = MarketFixture.Field<TalvaVia.RalrevanGrid.RalrevanDataGridView>(AppGlobal.frmOrderBook, "dgvOrderBook");
+            book.Columns["ExchangeId"].Visible = false;
+            MarketFixture.Confirming(() => book.GetType().GetMethod("tsmSaveColum_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(book, new object[] { book, EventArgs.Empty }));
             f.Click("TlsmisaveWorkSpace");
             Assert.True(File.Exists(Path.Combine(Application.StartupPath, "WS.MAS")));
             MarketFixture.Confirming(() => f.Click("tlsmlogout"));
@@ -186,22 +190,53 @@ namespace Tests
             f.Click("tlsmilogin");
             f.Wait(() => AppGlobal.frmMarketWatch != null && AppGlobal.frmOrderBook != null);
             File.Delete(Path.Combine(Application.StartupPath, "WS.MAS"));
+            Directory.Delete(Path.Combine(Application.StartupPath, "CProfile"), true);
+            Assert.False(MarketFixture.Field<DataGridView>(AppGlobal.frmOrderBook, "dgvOrderBook").Columns["ExchangeId"].Visible);
         }
 
-        [Fact]
-        public void BestFiveFillsFromTheBroadcast()
+        /// <summary>Whether broadcasts of the token still come, waiting past one tick of the stand-in.</summary>
+        private static bool Fed(int token)
+        {
+            MarketFixture.Pump(() => false, 500);
+            int seen = 0;
+            ClientInterface.CTSClient.MarketPictureReceive count = mp => { if (mp.TokenNo == token) seen++; };
+            AppGlobal.CTSClient.OnMarketPictureReceive += count;
+            MarketFixture.Pump(() => seen > 0, 2000);
+            AppGlobal.CTSClient.OnMarketPictureReceive -= count;
+            return seen > 0;
+        }
+
+        private frmBestFive Picture(string symbol)
         {
             f.Click("tlsmimarketpicture");
             frmBestFive bf = AppGlobal.frmBestFive;
-            Assert.Equal(1, AppGlobal.BestFiveCounter);
             bf.contractPanel1.cmbExchange.Text = "Bse";
-            bf.contractPanel1.cmbSymbol.Text = "RELIANCE";
+            bf.contractPanel1.cmbSymbol.Text = symbol;
             bf.contractPanel1.btnAdd.PerformClick();
+            return bf;
+        }
+
+        [Fact]
+        public void BestFiveFillsFromTheBroadcastAndSharesTheWatchFeed()
+        {
+            int token = Convert.ToInt32(OrderTests.Contract["TokenNo"]);
+            DataGridView grid = Watch("RELIANCE");
+            frmBestFive bf = Picture("RELIANCE");
+            Assert.Equal(1, AppGlobal.BestFiveCounter);
             Assert.True(MarketFixture.Pump(() => Convert.ToDecimal(bf.dgvBestFive["BuyPrice", 0].Value ?? 0m) > 0), "no depth");
             Assert.Contains("@", bf.lblLastTrdQty.Text);
             bf.Close();
             Assert.Equal(0, AppGlobal.BestFiveCounter);
             Assert.Null(AppGlobal.frmBestFive);
+            Assert.True(Fed(token), "closing the picture cut the watch row");
+
+            bf = Picture("RELIANCE");
+            grid.CurrentCell = grid["Symbol", Row(grid, "RELIANCE")];
+            MarketFixture.Confirming(() => typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { grid, new KeyEventArgs(Keys.Delete) }));
+            Assert.Equal(-1, Row(grid, "RELIANCE"));
+            Assert.True(Fed(token), "deleting the watch row cut the picture");
+            bf.Close();
+            Assert.False(Fed(token), "a token nothing shows stays subscribed");
         }
     }
 }

@@ -44,6 +44,8 @@ namespace Tests
         [Fact]
         public void SavedMessageSettingsShapeOrderMessagesAndComeBack()
         {
+            // From the default fields, whatever an earlier run saved.
+            AppGlobal.PS = new NewPrefrence();
             Func<string, Control> field = name => AppGlobal.frmMessageSetting.Controls.Find(name, true).Single();
             MarketFixture.WhenShown(() => AppGlobal.frmMessageSetting, form =>
             {
@@ -76,11 +78,13 @@ namespace Tests
             order.ContractInfo.Symbol = "ZZSYM";
             order.Qty = 7;
             order.Clientcode = "CLNT9";
+            order.ExchangeOrderNo = 4242;
             GlobalFunctions.WriteMessage(ref order);
             c.Wait(() => AppGlobal.FrmMessage.rtbMessage.Text.Contains("CLNT9"));
             string line = AppGlobal.FrmMessage.rtbMessage.Lines.Last(l => l.Contains("CLNT9"));
             Assert.DoesNotContain("ZZSYM", line);
             Assert.Contains(" : Q-7 ~ ", line);
+            Assert.Contains("~ ExOrd-4242", line);
         }
 
         [Fact]

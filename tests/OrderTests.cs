@@ -76,10 +76,10 @@ namespace Tests
             return found;
         }
 
-        private static DataRow Contract { get { return Client.DsContract.Tables["Bse"].Select("Symbol = 'RELIANCE'")[0]; } }
+        internal static DataRow Contract { get { return Client.DsContract.Tables["Bse"].Select("Symbol = 'RELIANCE'")[0]; } }
 
         /// <summary>Sends a fresh RELIANCE order as order entry builds it; price in rupees.</summary>
-        private static long Send(CTSEnums.BuySell side, decimal price, int qty, decimal trigger = 0)
+        internal static long Send(CTSEnums.BuySell side, decimal price, int qty, decimal trigger = 0)
         {
             CTSPackets.OrderRequest order = new CTSPackets.OrderRequest();
             order.MsgHeader = CTSUtils.GetHeader(151, Marshal.SizeOf(order));
@@ -133,11 +133,11 @@ namespace Tests
             return entry;
         }
 
-        /// <summary>The lines LogWriter has written to today's log file.</summary>
-        private static string[] LogLines()
+        /// <summary>The lines LogWriter has written to today's log file, or to the error log.</summary>
+        internal static string[] LogLines(string folderField = "LogFolder", string prefix = "Log_*")
         {
-            string folder = ((string)typeof(LogWriter).GetField("LogFolder", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Replace('\\', Path.DirectorySeparatorChar);
-            string[] files = Directory.GetFiles(folder, "Log_*");
+            string folder = ((string)typeof(LogWriter).GetField(folderField, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Replace('\\', Path.DirectorySeparatorChar);
+            string[] files = Directory.GetFiles(folder, prefix);
             return files.Length == 0 ? new string[0] : File.ReadAllLines(files.OrderBy(File.GetLastWriteTime).Last());
         }
 
@@ -304,6 +304,34 @@ namespace Tests
             AppGlobal.OrderTrade(trade);
             Assert.Equal(2, AppGlobal.dctOrdPacket[901].OrderModifyPacket.QtyRemaining);
             Assert.Equal(3, AppGlobal.dctOrdPacket[901].OrderCancelpacket.QtyTraded);
+        }
+    }
+
+    /// <summary>The order book window of the shown main window, as the user works it.</summary>
+    public class OrderBookTests : IClassFixture<MarketFixture>
+    {
+        private readonly MarketFixture f;
+
+        public OrderBookTests(MarketFixture fixture)
+        {
+            f = fixture;
+        }
+
+        [Fact]
+        public void CancelWithDeleteDropsTheRowAndItsTotalFromTheNewBook()
+        {
+            f.Click("TlsmiorderBook");
+            frmOrderBook book = AppGlobal.frmOrderBook;
+            DataGridView grid = MarketFixture.Field<DataGridView>(book, "dgvOrderBook");
+            ToolStripItem sellQty = MarketFixture.Field<ToolStripItem>(book, "tlsl_SellOrderQty");
+            int errors = OrderTests.LogLines("ErrorFolder", "Error_*").Length;
+            long intOrderNo = OrderTests.Send(CTSEnums.BuySell.Sell, Convert.ToDecimal(OrderTests.Contract["DprHigh"]), 7);
+            f.Wait(() => grid.Rows.Count == 1 && sellQty.Text == "7" && AppGlobal.dctOrdPacket.ContainsKey(intOrderNo));
+            grid.CurrentCell = grid["Symbol", 0];
+            MarketFixture.Confirming(() => typeof(frmOrderBook).GetMethod("dgvOrderBook_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(book, new object[] { grid, new KeyEventArgs(Keys.Delete) }));
+            f.Wait(() => grid.Rows.Count == 0 && sellQty.Text == "0");
+            MarketFixture.Pump(() => false, 300);
+            Assert.Equal(errors, OrderTests.LogLines("ErrorFolder", "Error_*").Length);
         }
     }
 }

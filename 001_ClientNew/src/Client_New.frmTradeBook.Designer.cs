@@ -317,7 +317,8 @@ namespace Client_New
 
         private void DtTradeBook_ListChanged(object sender, ListChangedEventArgs e)
         {
-            this.AssignCounter();
+            // Posted, so the totals are read once the grid has taken the change.
+            base.BeginInvoke(new MethodInvoker(this.AssignCounter));
         }
 
         private void TradeBook_Load(object sender, EventArgs e)
@@ -326,7 +327,7 @@ namespace Client_New
             {
                 this.dgvTradeBook.MultiSelect = true;
                 this.dgvTradeBook.BindSource = AppGlobal.CTSClient.DtTradeBook;
-                // Subscribed after the grid, so the totals follow the rows a new filter shows.
+                // The totals follow the rows a new filter shows.
                 AppGlobal.CTSClient.DtTradeBook.DefaultView.ListChanged += this.DtTradeBook_ListChanged;
                 this.dgvTradeBook.UniqueName = ClientInterface.ZALVIVEL.CTSUtils.UniqueId + "TB";
                 this.dgvTradeBook.LoadSaveSettings();

@@ -73,6 +73,7 @@ namespace Client_New
                 tvMessageList.Nodes.Add("AccountType", "AccountType");
                 tvMessageList.Nodes.Add("ClientCode", "ClientCode");
                 tvMessageList.Nodes.Add("IntOrderNo", "IntOrderNo");
+                tvMessageList.Nodes.Add("ExchangeOrderNo", "ExchangeOrderNo");
                 tvMessageList.Nodes.Add("TradeNo", "TradeNo");
                 tvMessageList.Nodes.Add("Remarks", "Remarks");
                 // Check boxes are switched on only after all nodes exist, and before the loop that

@@ -51,7 +51,7 @@ namespace Client_New
                 // The grid binds to the shared order table, so the RowFilter set below changes the
                 // default view that every user of that table sees.
                 dgvOrderBook.BindSource = AppGlobal.CTSClient.DtOrderBook;
-                // Subscribed after the grid, so the totals follow the rows a new filter shows.
+                // The totals follow the rows a new filter shows.
                 AppGlobal.CTSClient.DtOrderBook.DefaultView.ListChanged += DtOrderBook_ListChanged;
                 dgvOrderBook.UniqueName = CTSUtils.UniqueId + "OB";
                 // UniqueName has to be set before LoadSaveSettings, because the grid uses it to
@@ -171,7 +171,8 @@ namespace Client_New
 
         private void DtOrderBook_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            AssignCounter();
+            // Posted, so the totals are read once the grid has taken the change.
+            BeginInvoke(new MethodInvoker(AssignCounter));
         }
 
         private void dgvOrderBook_KeyDown(object sender, KeyEventArgs e)

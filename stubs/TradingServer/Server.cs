@@ -51,7 +51,6 @@ namespace TradingServer
         private TcpListener broadcastListener;
         private Timer tickTimer;
         private Timer heartbeatTimer;
-        private short lastUniqueId;
 
         /// <summary>Reads the settings file; data files are read from its folder. A port &lt; 0 keeps the setting, 0 takes a free port.</summary>
         public Server(string settingsPath, int interactivePort, int broadcastPort)
@@ -263,7 +262,8 @@ namespace TradingServer
             r.NewPassword = u.Password;
             r.ExchangesAllowed = Exchange.Flag;
             r.Status = u.Status;
-            r.UniqueId = ++lastUniqueId;
+            // One fixed id per user, its row in users.csv: the client names saved layouts after it.
+            r.UniqueId = (short)(Exchange.Users.IndexOf(u) + 1);
             r.MgrMajorVersion = request.MajorVersion;
             r.MgrMinorVersion = request.MinorVersion;
             r.LastOrderNo = Exchange.LastOrderNo(u.LoginId);

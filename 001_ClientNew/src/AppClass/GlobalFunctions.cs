@@ -31,9 +31,16 @@ namespace Client_New.AppClass
             AppGlobal.CTSClient.TokenRequest(true, tokenNo, exchangeName);
         }
 
+        /// <summary>
+        /// The server keeps one set of tokens per connection, so a token stays subscribed while a
+        /// market-watch row or a market picture other than the caller's still shows it.
+        /// </summary>
         public static void SendDeleteTokenRequest(string tokenNo, string exchangeName)
         {
-            AppGlobal.CTSClient.TokenRequest(false, tokenNo, exchangeName);
+            int shown = (AppGlobal.MarketWatchStruct ?? new MarketWatchStructure[0]).Count(w => Convert.ToString(w.TokenNo) == tokenNo && w.Exchange == exchangeName)
+                + AppGlobal.frmMain.OwnedForms.OfType<frmBestFive>().Count(f => Convert.ToString(f.Tag) == tokenNo && f.contractPanel1.cmbExchange.Text == exchangeName);
+            if (shown <= 1)
+                AppGlobal.CTSClient.TokenRequest(false, tokenNo, exchangeName);
         }
 
         /// <summary>
