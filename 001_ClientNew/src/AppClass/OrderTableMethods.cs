@@ -34,7 +34,6 @@ namespace Client_New.AppClass
                 SetColumn(row, "Series", order.ContractInfo.Series);
                 SetColumn(row, "ExpiryDate", CTSMethods.SecondsToDateTime(order.ContractInfo.ExpiryDate));
                 SetColumn(row, "StrikePrice", Scaled(order.ContractInfo.StrikePrice, order.PriceDivisor));
-                SetColumn(row, "ValidityType", order.ValidityType);
                 SetColumn(row, "BuyorSell", order.BuySell);
                 SetColumn(row, "AccountType", order.AccountType);
                 SetColumn(row, "PriceDivisor", order.PriceDivisor);
@@ -44,6 +43,8 @@ namespace Client_New.AppClass
                 SetColumn(row, "CtclId", order.CtclId);
                 SetColumn(row, "LocationId", order.LocationId);
                 SetColumn(row, "EntryTime", CTSMethods.SecondsToDateTime(order.EntryTime));
+                // The row is whole before it is added, so no listener reads it half filled.
+                SetOrderFields(row, order);
                 table.Rows.Add(row);
             }
         }
@@ -58,29 +59,32 @@ namespace Client_New.AppClass
             if (row == null)
                 return;
             lock (LockOrderTable)
-            {
-                short status = order.OrderStatus;
-                if (order.MsgHeader.TransCode == 153)
-                    status = (short)CTSEnums.OrderStatus.ERejected;
-                else if (order.MsgHeader.TransCode == 154)
-                    status = (short)CTSEnums.OrderStatus.Freezed;
-                else if (order.MsgHeader.TransCode == 167)
-                    status = (short)CTSEnums.OrderStatus.ECancelled;
-                SetColumn(row, "OrderStatus", status);
-                SetColumn(row, "ExchangeOrderNo", order.ExchangeOrderNo);
-                SetColumn(row, "BookType", order.BookType);
-                SetColumn(row, "ValidityType", order.ValidityType);
-                SetColumn(row, "Price", Scaled(order.Price, order.PriceDivisor));
-                SetColumn(row, "TriggerPrice", Scaled(order.TriggerPrice, order.PriceDivisor));
-                SetColumn(row, "Qty", order.Qty);
-                SetColumn(row, "QtyRemaining", order.QtyRemaining);
-                SetColumn(row, "QtyTraded", order.QtyTraded);
-                SetColumn(row, "ModifiedTime", CTSMethods.SecondsToDateTime(order.ModifiedTime));
-                SetColumn(row, "GtdTime", CTSMethods.SecondsToDateTime(order.GtdTime));
-                SetColumn(row, "UserRemarks", order.UserRemarks);
-                SetColumn(row, "ExchRemarks", order.ExchRemarks);
-            }
+                SetOrderFields(row, order);
             OrderCounter();
+        }
+
+        private static void SetOrderFields(DataRow row, CTSPackets.OrderRequest order)
+        {
+            short status = order.OrderStatus;
+            if (order.MsgHeader.TransCode == 153)
+                status = (short)CTSEnums.OrderStatus.ERejected;
+            else if (order.MsgHeader.TransCode == 154)
+                status = (short)CTSEnums.OrderStatus.Freezed;
+            else if (order.MsgHeader.TransCode == 167)
+                status = (short)CTSEnums.OrderStatus.ECancelled;
+            SetColumn(row, "OrderStatus", status);
+            SetColumn(row, "ExchangeOrderNo", order.ExchangeOrderNo);
+            SetColumn(row, "BookType", order.BookType);
+            SetColumn(row, "ValidityType", order.ValidityType);
+            SetColumn(row, "Price", Scaled(order.Price, order.PriceDivisor));
+            SetColumn(row, "TriggerPrice", Scaled(order.TriggerPrice, order.PriceDivisor));
+            SetColumn(row, "Qty", order.Qty);
+            SetColumn(row, "QtyRemaining", order.QtyRemaining);
+            SetColumn(row, "QtyTraded", order.QtyTraded);
+            SetColumn(row, "ModifiedTime", CTSMethods.SecondsToDateTime(order.ModifiedTime));
+            SetColumn(row, "GtdTime", CTSMethods.SecondsToDateTime(order.GtdTime));
+            SetColumn(row, "UserRemarks", order.UserRemarks);
+            SetColumn(row, "ExchRemarks", order.ExchRemarks);
         }
 
         public static void UpdateOrderOnTrade(CTSPackets.TradeConfirmation trade)
