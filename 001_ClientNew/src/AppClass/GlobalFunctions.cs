@@ -122,7 +122,7 @@ namespace Client_New.AppClass
 
         private static string Price(int value, int divisor)
         {
-            return (divisor == 0 ? value : (decimal)value / divisor).ToString("0.00##");
+            return OrderTableMethods.Scaled(value, divisor).ToString("0.00##");
         }
 
         private static string OrderMessage(short transCode)
