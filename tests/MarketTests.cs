@@ -130,6 +130,13 @@ namespace Tests
             return grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells["Symbol"].Value) == symbol).Select(r => r.Index).DefaultIfEmpty(-1).First();
         }
 
+        /// <summary>Deletes a watch row with the Delete key, answering Yes.</summary>
+        private static void Delete(DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid["Symbol", row];
+            MarketFixture.Confirming(() => typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { grid, new KeyEventArgs(Keys.Delete) }));
+        }
+
         [Fact]
         public void AddedContractGetsLivePrices()
         {
@@ -148,8 +155,7 @@ namespace Tests
             DataGridView grid = Watch("INFY");
             int row = Row(grid, "INFY");
             Assert.True(row >= 0, "no row");
-            grid.CurrentCell = grid["Symbol", row];
-            MarketFixture.Confirming(() => typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { grid, new KeyEventArgs(Keys.Delete) }));
+            Delete(grid, row);
             Assert.Equal(-1, Row(grid, "INFY"));
             Assert.DoesNotContain(AppGlobal.MarketWatchStruct, m => m.Symbol == "INFY");
         }
@@ -231,8 +237,7 @@ namespace Tests
             Assert.True(Fed(token), "closing the picture cut the watch row");
 
             bf = Picture("RELIANCE");
-            grid.CurrentCell = grid["Symbol", Row(grid, "RELIANCE")];
-            MarketFixture.Confirming(() => typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { grid, new KeyEventArgs(Keys.Delete) }));
+            Delete(grid, Row(grid, "RELIANCE"));
             Assert.Equal(-1, Row(grid, "RELIANCE"));
             Assert.True(Fed(token), "deleting the watch row cut the picture");
             bf.Close();
