@@ -87,7 +87,8 @@ namespace Client_New
                     BeginInvoke(new CTSClient.MarketPictureReceive(CTSClient_OnMarketPictureReceive), marketPicture);
                     return;
                 }
-                if (Tag == null || (int)Tag != marketPicture.TokenNo)
+                // A picture posted just before the window closed arrives after its grid is gone.
+                if (IsDisposed || Tag == null || (int)Tag != marketPicture.TokenNo)
                     return;
                 decimal divisor = marketPicture.Divisor == 0 ? 100 : marketPicture.Divisor;
                 for (int i = 0; i < 5; i++)
