@@ -795,10 +795,10 @@ namespace GaldeRia
                                 Chk.Tag = PrefrenceSettings.MenuStyle.MmBlackshade.ToString();
                                 Chk.TextAlign = ContentAlignment.MiddleRight;
                                 Chk.Appearance = Appearance.Button;
-                                // Shifts the check box 3 px left and 4 px up each time this branch
-                                // runs; applying the same theme twice to one form moves it twice,
-                                // for example from (20, 40) to (14, 32).
-                                Chk.Location = new Point(Chk.Location.X - 3, Chk.Location.Y - 4);
+                                // Shifts the check box 3 px left and 4 px up the first time it is
+                                // styled (it is not flat yet), so applying a theme again keeps it in place.
+                                if (Chk.FlatStyle != FlatStyle.Flat)
+                                    Chk.Location = new Point(Chk.Location.X - 3, Chk.Location.Y - 4);
                                 Chk.FlatStyle = FlatStyle.Flat;
                                 Chk.FlatAppearance.BorderSize = 0;
                                 Chk.FlatAppearance.MouseOverBackColor = Chk.BackColor;
@@ -825,7 +825,8 @@ namespace GaldeRia
                                 Chk.Tag = PrefrenceSettings.MenuStyle.Polarize.ToString();
                                 Chk.TextAlign = ContentAlignment.MiddleRight;
                                 Chk.Appearance = Appearance.Button;
-                                Chk.Location = new Point(Chk.Location.X - 3, Chk.Location.Y - 4);
+                                if (Chk.FlatStyle != FlatStyle.Flat)
+                                    Chk.Location = new Point(Chk.Location.X - 3, Chk.Location.Y - 4);
                                 Chk.FlatStyle = FlatStyle.Flat;
                                 Chk.FlatAppearance.BorderSize = 0;
                                 Chk.FlatAppearance.MouseOverBackColor = Chk.BackColor;

@@ -109,6 +109,8 @@ namespace GaldeRia
         /// </summary>
         private static void CustomRadioButtonImgeTable_CheckedChanged(object sender, EventArgs e)
         {
+            // Each change decodes a new picture; the one it replaces is disposed at the end.
+            Image previous = ((RadioButton)sender).Image;
             if (((RadioButton)sender).Tag.ToString() == PrefrenceSettings.MenuStyle.MmBlackshade.ToString())
             {
                 if (((RadioButton)sender).Checked)
@@ -146,6 +148,8 @@ namespace GaldeRia
                     ((RadioButton)sender).Image = GlobalMethode.Base64ToImage(GlobalMethode.PolarizedRadioFalse);
                 }
             }
+            if (previous != null && previous != ((RadioButton)sender).Image)
+                previous.Dispose();
         }
     }
 }

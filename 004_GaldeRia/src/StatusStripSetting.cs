@@ -34,12 +34,11 @@ namespace GaldeRia
                         ((StatusStrip)ctrl).ForeColor = prefrenceSettings.ForeColor;
                     }
                     break;
-                // This case leaves ForeColor unchanged, so the text keeps whatever colour it
-                // already had.
                 case PrefrenceSettings.ToolStripStyle.DarkBlue:
                     {
                         ((StatusStrip)ctrl).BackgroundImage = ctsResource.DBlue;
                         ((StatusStrip)ctrl).BackgroundImageLayout = ImageLayout.Stretch;
+                        ((StatusStrip)ctrl).ForeColor = prefrenceSettings.ForeColor;
                     }
                     break;
                 case PrefrenceSettings.ToolStripStyle.Blue:
