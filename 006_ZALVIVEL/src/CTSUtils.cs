@@ -61,6 +61,7 @@ namespace ZALVIVEL
             brodcastHeartBeat.BcastHeader.TransCode = (short)CTSTransCode.HeartBeat;
             BcastHeartBeat = StructureToByte(brodcastHeartBeat, length);
 
+            length = Marshal.SizeOf(heartBeat);
             heartBeat.MsgHeader = GetHeader((Int16)CTSTransCode.LogoffRequest, length);
             LogoffRequest = StructureToByte(heartBeat, length);
 
