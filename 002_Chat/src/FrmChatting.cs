@@ -87,7 +87,7 @@ namespace Chat
         /// </param>
         private void frmChatting_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Closing does not dispose the fonts; only the reference held by AppGlobal is dropped.
+            // Closing drops the reference held by AppGlobal; the fonts go when the form is disposed.
             AppGlobal.frmChatting = null;
         }
 
@@ -963,6 +963,11 @@ namespace Chat
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && Fromto != null)
+            {
+                Fromto.Dispose();
+                Fntmsg.Dispose();
             }
             base.Dispose(disposing);
         }
