@@ -39,6 +39,8 @@ namespace Tests
                 Assert.Equal("ABC", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Symbol"].Value);
                 grid.RemoveFilter();
                 Assert.Equal(3, grid._BindingSource.Count);
+                grid.BindSource = grid.BindSource.Copy();
+                Assert.Equal(new[] { "Symbol", "Qty", "Price" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
             }
         }
 
@@ -68,7 +70,24 @@ namespace Tests
                 {
                     TreeView tree = (TreeView)dialog.Controls.Find("tv_col", true).Single();
                     Assert.Equal(saved.Select(s => s.Split(' ')[0]), tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    // Selecting a column only shows its width; editing the width applies it.
+                    tree.SelectedNode = tree.Nodes[0].Nodes["Symbol"];
+                    Assert.True(grid.AllowUserToResizeColumns);
+                    ((NumericUpDown)dialog.Controls.Find("nu_ColSize", true).Single()).Value = 90;
+                    Assert.Equal(90, grid.Columns["Symbol"].Width);
                 }
+            }
+        }
+
+        [Fact]
+        public void LogoffPacketsTakeTheSizeOfTheInteractiveHeartBeat()
+        {
+            ZALVIVEL.CTSUtils.GenerateDefaultPack();
+            int size = System.Runtime.InteropServices.Marshal.SizeOf(typeof(ZALVIVEL.CTSPackets.HeartBeat));
+            foreach (byte[] packet in new[] { ZALVIVEL.CTSUtils.LogoffRequest, ZALVIVEL.CTSUtils.LogoffResponse })
+            {
+                Assert.Equal(size, packet.Length);
+                Assert.Equal(size, BitConverter.ToInt16(packet, 2));
             }
         }
 

@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Client_New;
 using Client_New.AppClass;
@@ -55,11 +57,13 @@ namespace Tests
                 FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill };
                 panel.Controls.AddRange(new Control[] { bct, db, intl, first, second });
                 form.Controls.Add(panel);
-                form.Show();
-                Application.DoEvents();
+                // Counted, and the 10 s tick run, while the lists are not shown yet.
                 bct.UpdateCounter(TalvaVia.BctMsgList.Errors);
+                typeof(TalvaVia.BctMsgList).GetMethod("tmrUpdateCounter_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bct, new object[] { null, EventArgs.Empty });
                 db.UpdateCounter("Order Trigger");
                 intl.UpdateCounter(TalvaVia.IntMsgList.Trade);
+                form.Show();
+                Application.DoEvents();
                 intl.UpdateCounter(TalvaVia.IntMsgList.Trade);
                 Assert.Equal("1", ((ListView)bct.Controls[0]).Items[TalvaVia.BctMsgList.Errors].SubItems["Counter"].Text);
                 Assert.Equal("1", ((ListView)db.Controls[0]).Items["Order Trigger"].SubItems["Counter"].Text);

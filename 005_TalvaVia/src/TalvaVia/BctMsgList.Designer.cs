@@ -50,7 +50,6 @@ namespace TalvaVia
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "BctMsgList";
             this.Size = new System.Drawing.Size(210, 233);
-            this.Load += new System.EventHandler(this.IntMsgList_Load);
             this.ResumeLayout(false);
         }
 

@@ -25,6 +25,9 @@ namespace TalvaVia
         public BctMsgList()
         {
             InitializeComponent();
+            // Made here rather than on Load, so a message counted, or a timer tick, before the list is
+            // shown finds its row.
+            IntMsgList_Load(this, EventArgs.Empty);
             tmrUpdateCounter.Tick += new EventHandler(tmrUpdateCounter_Tick);
         }
 

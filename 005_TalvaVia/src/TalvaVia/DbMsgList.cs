@@ -46,7 +46,6 @@ namespace TalvaVia
             this.Controls.Add(this.lvMsgDetails);
             this.Name = "DbMsgList";
             this.Size = new System.Drawing.Size(214, 232);
-            this.Load += new System.EventHandler(this.DbMsgList_Load);
             this.ResumeLayout(false);
 
         }
@@ -72,6 +71,8 @@ namespace TalvaVia
         public DbMsgList()
         {
             InitializeComponent();
+            // Made here rather than on Load, so a message counted before the list is shown finds its row.
+            DbMsgList_Load(this, EventArgs.Empty);
         }
 
         public ListView.ColumnHeaderCollection Columns
@@ -95,7 +96,7 @@ namespace TalvaVia
         private void GenerateListColumnsView()
         {
             lvMsgDetails.View = View.Details;
-            // This clears any columns added through the Columns property before Load.
+            // This clears any columns added through the Columns property before it runs.
             lvMsgDetails.Columns.Clear();            
             ColumnHeader chMessagType = new ColumnHeader();
 
@@ -141,8 +142,8 @@ namespace TalvaVia
         }
 
         /// <summary>
-        /// messgType must match one of the names in InsertListItemsView, and Load must already have
-        /// run. Otherwise the keyed lookup finds no row. Calls from other threads are queued with
+        /// messgType must match one of the names in InsertListItemsView, otherwise the keyed lookup
+        /// finds no row. Calls from other threads are queued with
         /// BeginInvoke, so they return before the count changes.
         /// </summary>
         public void UpdateCounter(string messgType)

@@ -40,6 +40,8 @@ namespace TalvaVia
         public IntMsgList()
         {
             this.InitializeComponent();
+            // Made here rather than on Load, so a message counted before the list is shown finds its row.
+            this.IntMsgList_Load(this, EventArgs.Empty);
         }
 
         public ListView.ColumnHeaderCollection Columns
@@ -91,13 +93,12 @@ namespace TalvaVia
             base.Controls.Add(this.lvMsgDetails);
             base.Name = "IntMsgList";
             base.Size = new Size(0xe5, 0xe9);
-            base.Load += new EventHandler(this.IntMsgList_Load);
             base.ResumeLayout(false);
         }
 
         /// <summary>
-        /// Rows are created in Load, so UpdateCounter calls made before the control loads find no
-        /// row.
+        /// Creates the rows; the constructor calls it, so UpdateCounter finds them before the control
+        /// loads.
         /// </summary>
         private void IntMsgList_Load(object sender, EventArgs e)
         {

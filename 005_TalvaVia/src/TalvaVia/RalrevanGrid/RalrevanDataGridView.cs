@@ -42,6 +42,10 @@ namespace TalvaVia.RalrevanGrid
                     // property all equal the column name.
                     if (_BindSource != null)
                     {
+                        // Unbound first: under Mono a grid still bound when its source gets a new
+                        // table generates columns of its own beside the ones added below.
+                        DataSource = null;
+                        Columns.Clear();
                         for (int i = 0; i < _BindSource.Columns.Count; i++)
                         {
                             DataGridViewAutoFilterTextBoxColumn column = new DataGridViewAutoFilterTextBoxColumn
@@ -52,8 +56,8 @@ namespace TalvaVia.RalrevanGrid
                                 ValueType = _BindSource.Columns[i].DataType,
                                 FilteringEnabled = false
                             };
-                            // Columns are appended, never cleared, so setting BindSource a second
-                            // time adds a duplicate set of columns after the existing ones.
+                            // The columns of an earlier table were cleared above, so a second table
+                            // does not add a duplicate set.
                             Columns.Add(column);
                         }
                     }
@@ -192,7 +196,7 @@ namespace TalvaVia.RalrevanGrid
             // 
             this.MouseClick += new System.Windows.Forms.MouseEventHandler(RalrevanDataGridView_MouseClick);
             //
-            cmsColumn = new System.Windows.Forms.ContextMenuStrip();
+            cmsColumn = new System.Windows.Forms.ContextMenuStrip(this.components);
             //
             ToolStripMenuItem tsmOpenColum = new ToolStripMenuItem("ColumnProfile", Properties.Resources.ColumnProfile);
             ToolStripMenuItem tsmSaveColum = new ToolStripMenuItem("Save Setting", Properties.Resources.Save);
@@ -246,6 +250,7 @@ namespace TalvaVia.RalrevanGrid
                 frm.ShowInTaskbar = false;
                 // Show the settings as a modal dialog.
                 frm.ShowDialog();
+                frm.Dispose();
             }
             catch (Exception ex)
             {

@@ -92,8 +92,7 @@ namespace TalvaVia.RalrevanGrid
                     // A width of "-1" leaves the size box at its previous value.
                     if (strArray[1].ToString() != "-1")
                     {
-                        // Values above the box's Maximum of 1000 throw, and the empty catch leaves
-                        // the old value shown.
+                        // The box's Maximum is the largest column width, so any width fits.
                         this.nu_ColSize.Value = Convert.ToInt16(strArray[1].Trim());
                     }
                 }
@@ -204,14 +203,14 @@ namespace TalvaVia.RalrevanGrid
         }
 
         /// <summary>
-        /// Also fires when AfterSelect loads a node's width, rewriting the same values back to that
-        /// column.
+        /// Also fires when AfterSelect loads a node's width; that width is the column's own, so
+        /// nothing is applied then.
         /// </summary>
         private void nu_ColSize_ValueChanged(object sender, EventArgs e)
         {
             try
             {
-                if ((this.tv_col.SelectedNode != null) && (this.tv_col.SelectedNode.Level != 0))
+                if ((this.tv_col.SelectedNode != null) && (this.tv_col.SelectedNode.Level != 0) && (this.dgvApply.Columns[this.tv_col.SelectedNode.Text].Width != this.nu_ColSize.Value))
                 {
                     this.tv_col.SelectedNode.Tag = this.t_colText.Text + "|" + this.nu_ColSize.Value.ToString();
                     this.dgvApply.Columns[this.tv_col.SelectedNode.Text].Width = (short) this.nu_ColSize.Value;
@@ -279,14 +278,14 @@ namespace TalvaVia.RalrevanGrid
         }
 
         /// <summary>
-        /// Warns and refocuses but does not strip the '|', so the Tag can still hold an extra
-        /// field, and the next parse would then split the header text.
+        /// Warns, strips the '|' and refocuses, so the Tag keeps its two fields.
         /// </summary>
         private void t_colText_TextChanged(object sender, EventArgs e)
         {
             if (this.t_colText.Text.Contains("|"))
             {
                 MessageBox.Show("Char | Does Not Allow", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.t_colText.Text = this.t_colText.Text.Replace("|", "");
                 this.t_colText.Focus();
             }
         }
@@ -453,7 +452,7 @@ namespace TalvaVia.RalrevanGrid
             this.nu_ColSize.Location = new Point(3, 0x4a);
             NumericUpDown nu_ColSize = this.nu_ColSize;
             int[] bits = new int[4];
-            bits[0] = 0x3e8;
+            bits[0] = 0x10000;
             nu_ColSize.Maximum = new decimal(bits);
             this.nu_ColSize.Name = "nu_ColSize";
             this.nu_ColSize.Size = new Size(0x85, 20);

@@ -31,6 +31,7 @@ namespace TalvaVia.RalrevanGrid
             cb_Grid.Items.Add(HeaderForeColor);
             cb_Grid.Items.Add(GridBorderColor);
             Load += new EventHandler(frmSettings_Load);
+            KeyPreview = true;
             KeyDown += new KeyEventHandler(frmSettings_KeyDown);
             b_Font.Click += new EventHandler(b_Font_Click);
             b_Color.Click += new EventHandler(b_Color_Click);
@@ -48,7 +49,7 @@ namespace TalvaVia.RalrevanGrid
 
         void frmSettings_Load(object sender, EventArgs e)
         {
-            t_Font.Text = GridSetting.Default.Font.ToString();
+            t_Font.Text = UniversalGrid.ColorFontSetting.Font.ToString();
         }
 
         void b_Color_Click(object sender, EventArgs e)
