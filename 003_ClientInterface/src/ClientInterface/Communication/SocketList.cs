@@ -5,18 +5,20 @@ using ClientInterface.ZALVIVEL;
 namespace ClientInterface.Communication
 {
     /// <summary>
-    /// Connected sockets; list position serves as a connection index, so removals shift the later
-    /// entries.
+    /// Connected sockets; removals shift the later entries, so each socket keeps its own index in
+    /// StateIndex, given when it is added.
     /// </summary>
     public class SocketList
     {
         public List<SockState> SockList = new List<SockState>(TcpScoket.MaxAllowedConn);
+        private int _nextIndex;
 
         public bool AddSocket(ref SockState sckState)
         {
             if (SockList.Contains(sckState))
                 return false;
 
+            sckState.StateIndex = _nextIndex++;
             SockList.Add(sckState);
             return true;
         }
@@ -28,13 +30,11 @@ namespace ClientInterface.Communication
         }
 
         /// <summary>
-        /// Nulls the slot instead of removing it, so other indexes stay valid; Contains and the
-        /// other lookups then have to tolerate null entries.
+        /// Removes the socket whose StateIndex is index.
         /// </summary>
         public void CloseSocket(int index)
         {
-            if(SockList.Count > index)
-                SockList[index] = null;
+            SockList.RemoveAll(s => s.StateIndex == index);
         }
 
         public bool IsSocketLive(ref SockState sckState)

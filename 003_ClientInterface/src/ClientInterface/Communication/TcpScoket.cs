@@ -343,10 +343,15 @@ namespace ClientInterface.Communication
                 //Again listen for another connection
                 _sockMain.BeginAccept(new AsyncCallback(Accept), this);
             }
+            catch (System.ObjectDisposedException)
+            {
+            }
             catch (Exception ex)
             {
                 if (OnError != null)
                     OnError(System.Reflection.MethodBase.GetCurrentMethod().Name + " : " + ex.Message);
+                // One client that fails to be accepted or turned away must not stop the listener.
+                _sockMain.BeginAccept(new AsyncCallback(Accept), this);
             }
         }
 
@@ -505,7 +510,8 @@ namespace ClientInterface.Communication
             {
                 if (stateRef != null)
                 {
-                    stateRef.WSocket.Shutdown(SocketShutdown.Both);
+                    if (stateRef.WSocket.Connected)
+                        stateRef.WSocket.Shutdown(SocketShutdown.Both);
                     stateRef.WSocket.Close();
                     this._serverSockList.CloseSocket(ref stateRef);
                     if (OnDisconnect != null)
@@ -530,7 +536,8 @@ namespace ClientInterface.Communication
                             if (clientId.Trim() == _serverSockList.SockList[I].LoginId.Trim())
                             {
                                 SockState stateRef = _serverSockList.SockList[I];
-                                _serverSockList.SockList[I].WSocket.Shutdown(SocketShutdown.Both);
+                                if (_serverSockList.SockList[I].WSocket.Connected)
+                                    _serverSockList.SockList[I].WSocket.Shutdown(SocketShutdown.Both);
                                 _serverSockList.SockList[I].WSocket.Close();
                                 this._serverSockList.CloseSocket(ref stateRef);
 
@@ -572,9 +579,11 @@ namespace ClientInterface.Communication
         {
             for (int I = _serverSockList.SockList.Count - 1; I >= 0; I--)
             {
+                // The entry is read once: closing it lets its receive callback drop it from the list.
                 SockState stateRef = this._serverSockList.SockList[I];
-                _serverSockList.SockList[I].WSocket.Shutdown(SocketShutdown.Both);
-                _serverSockList.SockList[I].WSocket.Close();
+                if (stateRef.WSocket.Connected)
+                    stateRef.WSocket.Shutdown(SocketShutdown.Both);
+                stateRef.WSocket.Close();
                 this._serverSockList.CloseSocket(ref stateRef);
 
                 if (OnDisconnect != null)
@@ -590,6 +599,7 @@ namespace ClientInterface.Communication
             SockState state = (SockState)iar.AsyncState;
             try
             {
+                state.WSocket.EndConnect(iar);
                 state.WSocket.BeginReceive(state.InternalBuffer, 0, SetBuffer, SocketFlags.None, new AsyncCallback(SockDataArrival), state);
                 if (OnConnect != null)
                     OnConnect(state);
@@ -657,11 +667,12 @@ namespace ClientInterface.Communication
                 }
                 catch (System.Net.Sockets.SocketException ex)
                 {
-                    // Only connection-reset errors close the socket here; other socket errors are
-                    // swallowed and the socket is left without a pending receive.
+                    // A reset is reported through OnError when no one listens for disconnects; any
+                    // other socket error closes and drops the socket through ResetSocket.
                     if ((ex.SocketErrorCode == System.Net.Sockets.SocketError.ConnectionReset) || (ex.ErrorCode == 54000))
                     {
-                        state.WSocket.Shutdown(SocketShutdown.Both);
+                        if (state.WSocket.Connected)
+                            state.WSocket.Shutdown(SocketShutdown.Both);
                         state.WSocket.Close();
                         this._serverSockList.CloseSocket(ref state);
                         if (OnDisconnect != null)
@@ -672,14 +683,17 @@ namespace ClientInterface.Communication
                                 OnError(System.Reflection.MethodBase.GetCurrentMethod().Name + " : " + ex.Message);
                         }
                     }
+                    else
+                        ResetSocket(state);
                 }
                 catch (Exception ex)
                 {
-                    // This matches on the message text, so it only works when the exception
-                    // message is in the expected language.
+                    // Socket errors are handled above; this is mostly an exception thrown by an
+                    // OnDataArrival handler, after which reading goes on.
                     if (ex.Message.Contains("An existing connection"))
                     {
-                        state.WSocket.Shutdown(SocketShutdown.Both);
+                        if (state.WSocket.Connected)
+                            state.WSocket.Shutdown(SocketShutdown.Both);
                         state.WSocket.Close();
                         this._serverSockList.CloseSocket(ref state);
                         if (OnDisconnect != null)
@@ -691,6 +705,8 @@ namespace ClientInterface.Communication
                         }
 
                     }
+                    else
+                        state.WSocket.BeginReceive(state.InternalBuffer, 0, SetBuffer, SocketFlags.None, new AsyncCallback(SockDataArrival), state);
                 }
             }
             catch (Exception ex)
@@ -884,18 +900,22 @@ namespace ClientInterface.Communication
             if (_serverSockList == null)
                 return;
             len = _serverSockList.SockList.Count;
-            //And check for all the connections whethe they have disconnected or not
-            for (I = 0; I < len; I++)
+            // Checked once: the loop may close rfstateRef itself before it reaches the rest.
+            bool live = _serverSockList.IsSocketLive(ref rfstateRef);
+            //And check for all the connections whethe they have disconnected or not; backwards,
+            //since each close removes its entry
+            for (I = len - 1; I >= 0; I--)
             {
 
-                if (_serverSockList.IsSocketLive(ref rfstateRef))
+                if (live)
                 {
                     if (this._serverSockList.SockList[I].WSocket.Connected)
                     {
-                        this._serverSockList.SockList[I].WSocket.Shutdown(SocketShutdown.Both);
-                        this._serverSockList.SockList[I].WSocket.Close();
+                        // Read once: closing it lets its receive callback drop it from the list.
                         SockState stateRef = this._serverSockList.SockList[I];
-                        this._serverSockList.CloseSocket(this._serverSockList.SockList[I].StateIndex);
+                        stateRef.WSocket.Shutdown(SocketShutdown.Both);
+                        stateRef.WSocket.Close();
+                        this._serverSockList.CloseSocket(stateRef.StateIndex);
 
                         if (OnDisconnect != null)
                             OnDisconnect(stateRef);
