@@ -18,16 +18,17 @@ namespace Communication
         static string _sLocalIpAddress = "0.0.0.0";
         byte[] _bBuffer;
        
-        static EndPoint _endPointRemote;
-        static IPAddress _ipAddress;
-        static IPEndPoint _ipEndPointLocal;
-        static IPEndPoint _ipEndPointRemote;
+        EndPoint _endPointRemote;
+        IPAddress _ipAddress;
+        IPEndPoint _ipEndPointLocal;
+        IPEndPoint _ipEndPointRemote;
 
         Socket _sockMain;
         string _wsIpAddress;
         int _wsPort;
 
-        static EndPoint brdEndPoint;
+        EndPoint brdEndPoint;
+        bool _isJoined;
 
         #region delegate and events
         public delegate void SocketConnectHandler();
@@ -82,7 +83,7 @@ namespace Communication
             _sockMain = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             _wsIpAddress = address;
             _wsPort = port;
-            // Sends go to the group address and port that was last connected by any instance.
+            // Sends go to the group address and port that this instance last connected.
             brdEndPoint = new IPEndPoint(IPAddress.Parse(address), port);
 
             try
@@ -110,13 +111,16 @@ namespace Communication
                     _sockMain.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership,
                     new MulticastOption(_ipAddress, ipLocalLan));
                 }
+                _bBuffer = new byte[_bufferSize];
                 _sockMain.BeginReceiveFrom(_bBuffer, 0, _bufferSize, SocketFlags.None, ref _endPointRemote,
                     SockDataArrival, _endPointRemote);
+                _isJoined = true;
 
             }
             catch (ObjectDisposedException) { }
             catch (Exception ex)
             {
+                _sockMain.Close();
                 if (OnError != null)
                 {
                     OnError(ex.Message);
@@ -135,8 +139,10 @@ namespace Communication
         {
             try
             {
-                _sockMain.Shutdown(SocketShutdown.Both);
+                if (_sockMain.Connected)
+                    _sockMain.Shutdown(SocketShutdown.Both);
                 _sockMain.Close();
+                _isJoined = false;
 
                 if (OnDisconnect != null)
                 {
@@ -189,16 +195,22 @@ namespace Communication
                 }
             }
             catch (ObjectDisposedException) { }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                if (OnError != null)
+                {
+                    OnError(ex.Message);
+                }
+            }
         }
 
         public bool IsConnected
         {
             get
             {
-                // A UDP socket that is never connected reports false here, even while it is
-                // receiving.
-                return _sockMain.Connected;
+                // True from a Connect that joined the group and started receiving until
+                // ResetSocket.
+                return _isJoined;
             }
         }
 
@@ -226,8 +238,7 @@ namespace Communication
             }
         }
         /// <summary>
-        /// This only affects buffers allocated afterwards, and the receive loop uses the new size
-        /// immediately.
+        /// This only affects buffers allocated afterwards, such as the one Connect allocates.
         /// </summary>
         public static int SetBufferSize
         {

@@ -50,15 +50,20 @@ namespace Communication
         private static int              _bufferSize = 32768;
 
         private byte[]                  _bBuffer = new byte[_bufferSize];
-        private static IPAddress        _ipAddress;
-        private static IPEndPoint       _ipEndPointLocal;
+        private IPAddress               _ipAddress;
+        private IPEndPoint              _ipEndPointLocal;
 
         /// <summary>
-        /// The endpoint for the receiving socket
+        /// The group endpoint that SendMultiCast sends to
         /// </summary>
-        private static IPEndPoint       _ipEndPointRemote;
+        private IPEndPoint              _ipEndPointRemote;
 
-        private static EndPoint         _endPointRemote;
+        /// <summary>
+        /// The endpoint for the receiving socket; each receive replaces it with the sender
+        /// </summary>
+        private EndPoint                _endPointRemote;
+
+        private bool _isJoined;
 
         private String _remoteHostname;
 
@@ -96,8 +101,8 @@ namespace Communication
         /// </summary>
         public bool IsConnected
         {
-            // _sockMain is null until one of the Connect overloads has run.
-            get { return _sockMain.Connected; }
+            // True from a Connect that joined the group and started receiving until ResetSocket.
+            get { return _isJoined; }
         }
 
         /// <summary>
@@ -187,13 +192,15 @@ namespace Communication
                 // through OnError, and the socket stays bound but not listening.
                 _ipAddress = IPAddress.Parse(RemoteHostname);
                 if (_ipAddress != null)
-                    _ipEndPointRemote = new IPEndPoint(_ipAddress, 0);
+                    _ipEndPointRemote = new IPEndPoint(_ipAddress, RemotePort);
                 _endPointRemote = (EndPoint)(_ipEndPointRemote);
 
                 if (_ipAddress != null)
                     _sockMain.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(_ipAddress, ipLocalLan));
 
+                _bBuffer = new byte[_bufferSize];
                 _sockMain.BeginReceiveFrom(_bBuffer, 0, _bufferSize, SocketFlags.None, ref _endPointRemote, SockDataArrival, _endPointRemote);
+                _isJoined = true;
             }
             catch (ObjectDisposedException) { }
             catch (Exception ex)
@@ -214,7 +221,7 @@ namespace Communication
             {
                 // data must fit in a single UDP datagram. Errors are reported through OnError, not
                 // thrown.
-                _sockMain.SendTo(data, SocketFlags.None, _endPointRemote);
+                _sockMain.SendTo(data, SocketFlags.None, _ipEndPointRemote);
 
             }
             catch (Exception ex)
@@ -233,8 +240,10 @@ namespace Communication
         {
             try
             {
-                _sockMain.Shutdown(SocketShutdown.Both);
+                if (_sockMain.Connected)
+                    _sockMain.Shutdown(SocketShutdown.Both);
                 _sockMain.Close();
+                _isJoined = false;
                 // OnDisconnect is raised only if Shutdown and Close both succeed, since any
                 // exception skips it silently.
                 if (OnDisconnect != null)
@@ -262,8 +271,8 @@ namespace Communication
                 // datagrams.
                 byte[] bTmpBuffer = _bBuffer;
                 _bBuffer = new byte[_bufferSize];
-                // This replaces _endPointRemote with the sender of this datagram, so later
-                // SendMultiCast calls go to that endpoint rather than the one built in Connect.
+                // This replaces _endPointRemote with the sender of this datagram; SendMultiCast
+                // still sends to the group endpoint built in Connect.
                 int iBytes = _sockMain.EndReceiveFrom(iar, ref _endPointRemote);
                 // Only the bytes actually received are copied. A 100-byte datagram yields a
                 // 100-byte array, not one of _bufferSize bytes.
@@ -272,7 +281,7 @@ namespace Communication
 
                 // The next receive is posted before listeners run, so a slow OnDataArrival handler
                 // does not delay the next read. If anything above throws, no receive is posted and
-                // the loop ends without reporting an error.
+                // the loop ends; the error is reported through OnError.
                 _sockMain.BeginReceiveFrom(_bBuffer, 0, _bufferSize, SocketFlags.None, ref _endPointRemote, SockDataArrival, _endPointRemote);
 
                 // This runs on a thread-pool callback thread, so Windows Forms handlers must
@@ -281,7 +290,11 @@ namespace Communication
                     OnDataArrival(bBuffer);
 
             } catch (ObjectDisposedException) {}
-            catch (Exception) {}
+            catch (Exception ex)
+            {
+                if (OnError != null)
+                    OnError(ex.Message);
+            }
         }
         #endregion
     }
