@@ -763,14 +763,15 @@ namespace ClientInterface
 
                         CTSPackets.DownLoadData objDownLoadData = CTSMethods.RawDataToObject<CTSPackets.DownLoadData>(ref Statepacket);
                         // A failed download still counts as finished, so the completion count can
-                        // still reach TotalDownloadRequest. Subscribers are notified, and the rest
-                        // of the case is skipped.
+                        // still reach TotalDownloadRequest and then rebuild the contract tables.
+                        // Subscribers are notified, and the rest of the case is skipped.
                         if (objDownLoadData.MsgHeader.ErrorCode != 0)
                         {
                             string strError = CTSUtils.ErrorMessage(objDownLoadData.MsgHeader.ErrorCode);
                             WriteToErrorLogFile(((CTSCommon.CTSEnums.ExchangeId)(short)objDownLoadData.ExchangeId).ToString() + " : " + strError);
                             CurrentDownloading += 1;
                             if (OnDownLoadNotification != null) OnDownLoadNotification(objDownLoadData);
+                            if (TotalDownloadRequest == CurrentDownloading) ReadContractFile();
                             return;
                         }
                         // File names that the checks reject are logged and dropped before anything
@@ -1146,8 +1147,10 @@ namespace ClientInterface
 
         internal void WriteToErrorLogFile(string Message)
         {
-            // Timestamps use "hh", a 12-hour clock, with milliseconds.
-            sw.WriteLine(DateTime.Now.ToString("hh:mm:ss.fff") + " >> " + Message);
+            // Timestamps use "hh", a 12-hour clock, with milliseconds. The interactive and
+            // broadcast sockets log from their own threads, so writes take turns.
+            lock (sw)
+                sw.WriteLine(DateTime.Now.ToString("hh:mm:ss.fff") + " >> " + Message);
         }
         #endregion
 

@@ -63,7 +63,7 @@ namespace ClientInterface.WELVANIXConst
         public const string ErrorLog = "ErrorLog";
         public const string txt = "txt";
         public const string Greaterthan = ">";
-        public const string dateddMMMYY = "dd-MMM-YY";
+        public const string dateddMMMYY = "dd-MMM-yy";
         /// <summary>
         /// Holds a single backslash; the doubled character is only the C# escape.
         /// </summary>

@@ -105,8 +105,8 @@ namespace ClientInterface.ZALVIVEL
             log.BcastHeader.TransCode = 101;
             BcastHeartBeat = StructureToByte(log, iLen);
 
-            // iLen still holds the broadcast heartbeat size here, so the logoff packets use that
-            // size for both the header and the copy, not the size of logreq.
+            // The logoff packets are heartbeat packets with another code, so they take its size.
+            iLen = Marshal.SizeOf(logreq);
             logreq.MsgHeader = GetHeader(122, iLen);
             LogoffRequest = StructureToByte(logreq, iLen);
             logreq.MsgHeader = GetHeader(123, iLen);
