@@ -16,13 +16,14 @@ namespace ClientInterface
         /// <summary>
         /// Output is a five-character, zero-padded ASCII length followed by the compressed bytes.
         /// For example, 1234 compressed bytes give "01234" plus the data, 1239 bytes in all.
-        /// Returns an empty array if compression fails.
+        /// Returns an empty array if compression fails or gives 100000 bytes or more, which five
+        /// digits cannot frame.
         /// </summary>
         public byte[] DataCompress( object objData)
         {
             object objCompressedData;
             xcdCompressionError zipError = xZip.Compress(ref objData, out objCompressedData, true);
-            if(zipError == xcdCompressionError.xceSuccess)
+            if(zipError == xcdCompressionError.xceSuccess && ((byte[])objCompressedData).Length < 100000)
             {
                     byte[] zipedData = (byte[])objCompressedData;
                     byte[] sizeBytes;

@@ -193,9 +193,10 @@ namespace ClientInterface.CTSCommon
             }
             catch(Exception ex)
             {
-                // Failures only trigger an assert in debug builds and are otherwise swallowed.
-                // Callers cannot tell whether the output was written.
+                // Failures trigger an assert in debug builds and are passed on to the caller, so
+                // no caller goes on as if the output was written.
                 Debug.Assert(false, ex.ToString());
+                throw;
             }
 
         }
