@@ -195,6 +195,66 @@ namespace Tests
         }
 
         [Fact]
+        public void OrderEntrySendsAFractionalStrikeScaled()
+        {
+            frmOrderEntry entry = OpenOrderEntry("tlsmibuy_Click");
+            ContractPanel panel = (ContractPanel)Field(entry, "contractPanel1");
+            DataTable option = panel.dtGetData.Copy();
+            option.Columns.Remove("StrikePrice");
+            option.Columns.Add("StrikePrice", typeof(decimal));
+            option.Rows[0]["StrikePrice"] = 102.5m;
+            panel.dtGetData = option;
+            long intOrderNo = Client.IntOrdNo;
+            Call(entry, "btnSubmit_Click", entry, EventArgs.Empty);
+            Assert.Equal(10250, Update(152, intOrderNo).ContractInfo.StrikePrice);
+        }
+
+        [Fact]
+        public void OrderEntryOpenedOnAnExchangeWithEveryBookTypeOffersStopLoss()
+        {
+            // The first exchange of the list is one that takes every book type.
+            DataTable bse = Client.DsContract.Tables["Bse"];
+            DataTable mcx = bse.Copy();
+            mcx.TableName = Convert.ToString(CTSEnums.ExchangeId.Mcx);
+            Client.DsContract.Tables.Remove(bse);
+            Client.DsContract.Tables.Add(mcx);
+            Client.DsContract.Tables.Add(bse);
+            try
+            {
+                frmOrderEntry entry = OpenOrderEntry("tlsmibuy_Click");
+                Assert.Equal(mcx.TableName, ((ContractPanel)Field(entry, "contractPanel1")).cmbExchange.Text);
+                string[] types = ((ComboBox)Field(entry, "cmbType")).Items.Cast<string>().ToArray();
+                Assert.Equal(Convert.ToString(CTSEnums.BookType.StopLoss), types[1]);
+                Assert.Contains(Convert.ToString(CTSEnums.BookType.MarketOrder), types);
+            }
+            finally
+            {
+                Client.DsContract.Tables.Remove(mcx);
+            }
+        }
+
+        [Fact]
+        public void OrderEntrySendsNothingWhenACheckThrowsOrTheModifiedOrderIsGone()
+        {
+            frmOrderEntry entry = OpenOrderEntry("tlsmibuy_Click");
+            long before = Client.IntOrdNo;
+            ContractPanel panel = (ContractPanel)Field(entry, "contractPanel1");
+            panel.dtGetData = panel.dtGetData.Copy();
+            panel.dtGetData.Rows[0]["TickSize"] = 0m;
+            Call(entry, "btnSubmit_Click", entry, EventArgs.Empty);
+            Assert.Equal(before, Client.IntOrdNo);
+
+            panel.dtGetData.Rows[0]["TickSize"] = 0.05m;
+            entry.Text = "Modify Buy Order";
+            entry.GetType().GetField("ModifyIntOrdNo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(entry, 4321);
+            int errors = LogLines("ErrorFolder", "Error_*").Length;
+            Call(entry, "btnSubmit_Click", entry, EventArgs.Empty);
+            Assert.Equal(errors, LogLines("ErrorFolder", "Error_*").Length);
+            Thread.Sleep(300);
+            lock (updates) Assert.Empty(updates);
+        }
+
+        [Fact]
         public void CrossingBuyReachesTheTradeBookAndTheNetPosition()
         {
             long intOrderNo = Send(CTSEnums.BuySell.Buy, Convert.ToDecimal(Contract["DprHigh"]), 3);

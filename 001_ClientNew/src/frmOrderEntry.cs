@@ -224,7 +224,7 @@ namespace Client_New
                                 OrderRequest.ContractInfo.Series = string.Empty;
 
                             if (contractPanel1.dtGetData.Columns.Contains("StrikePrice") && contractPanel1.dtGetData.Rows[0]["StrikePrice"] != DBNull.Value)
-                                OrderRequest.ContractInfo.StrikePrice = Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["StrikePrice"])*PriceDivisor;
+                                OrderRequest.ContractInfo.StrikePrice = (int)(Convert.ToDecimal(contractPanel1.dtGetData.Rows[0]["StrikePrice"])*PriceDivisor);
                             else
                                 OrderRequest.ContractInfo.StrikePrice = 0;
 
@@ -294,9 +294,7 @@ namespace Client_New
                         else
                         {                                
                             // A modification is only built when the order is found in the shared
-                            // packet table. When it is missing, OrderRequest stays a new empty
-                            // packet and still goes through the offset check and the send step
-                            // below.
+                            // packet table. When it is missing, nothing is sent.
                             if (AppClass.AppGlobal.dctOrdPacket.ContainsKey(ModifyIntOrdNo))
                             {
                                 if (AppClass.AppGlobal.PS != null && AppClass.AppGlobal.PS.OrderModification)
@@ -340,6 +338,8 @@ namespace Client_New
                                     OrderRequest.LTPOb = (int)(LTP * PriceDivisor);
                                 }
                             }
+                            else
+                                return;
                         }
 
 
@@ -462,8 +462,7 @@ namespace Client_New
         /// <summary>
         /// Validation returns true when at least one rule fails. It does not stop at the first
         /// failure, so every failing rule writes its own log line, and the caret is left on the
-        /// last field it selected. Any exception is logged and leaves the result as it stood at
-        /// that point.
+        /// last field it selected. Any exception is logged and counts as a failed rule.
         /// </summary>
         private bool Validation()
         {
@@ -645,6 +644,7 @@ namespace Client_New
             }
             catch (Exception ex)
             {
+                Result = true;
                 AppClass.LogWriter.WriteErrorLog( ex.Message + Environment.NewLine + "Source :" + ex.Source + Environment.NewLine + Environment.NewLine + ex.TargetSite + Environment.NewLine + "     " + ex.StackTrace + Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------" );
             }           
             return Result;
@@ -746,8 +746,7 @@ namespace Client_New
                 {
                     // For these exchanges only RegularLotOrder and StopLoss are offered, at
                     // positions 0 and 1. The other book types are removed and put back at fixed
-                    // positions 2 to 7 for the remaining exchanges. Those fixed inserts assume the
-                    // two basic types are already at the top of the list.
+                    // positions 2 to 7 for the remaining exchanges, after the two basic types.
                     if (contractPanel1.cmbExchange.Text == Convert.ToString(CTSCommon.CTSEnums.ExchangeId.NSE_FO)
                         || contractPanel1.cmbExchange.Text == Convert.ToString(CTSCommon.CTSEnums.ExchangeId.MCXSX)
                         || contractPanel1.cmbExchange.Text == Convert.ToString(CTSCommon.CTSEnums.ExchangeId.BSE_CD)
@@ -780,6 +779,10 @@ namespace Client_New
                     {
                         if (cmbType.Items.Count > 0)
                         {
+                            if (!cmbType.Items.Contains(Convert.ToString(CTSCommon.CTSEnums.BookType.RegularLotOrder)))
+                                cmbType.Items.Insert(0, Convert.ToString(CTSCommon.CTSEnums.BookType.RegularLotOrder));
+                            if (!cmbType.Items.Contains(Convert.ToString(CTSCommon.CTSEnums.BookType.StopLoss)))
+                                cmbType.Items.Insert(1, Convert.ToString(CTSCommon.CTSEnums.BookType.StopLoss));
                             if (!cmbType.Items.Contains(Convert.ToString(CTSCommon.CTSEnums.BookType.AtMarket)))
                                 cmbType.Items.Insert(2, Convert.ToString(CTSCommon.CTSEnums.BookType.AtMarket));
                             if (!cmbType.Items.Contains(Convert.ToString(CTSCommon.CTSEnums.BookType.AcrossTheSpread)))

@@ -214,7 +214,10 @@ namespace TradingServer
             p.EntryTime = p.ModifiedTime = now;
             p.QtyTraded = 0;
             p.QtyRemaining = p.Qty;
+            // Contracts here carry no strike, so an order keeps the strike it was sent with.
+            int strike = p.ContractInfo.StrikePrice;
             p.ContractInfo = Info(c);
+            p.ContractInfo.StrikePrice = strike;
             Order o = new Order { P = p };
             Orders.Add(o);
             return o;
