@@ -200,6 +200,34 @@ namespace Tests
             Assert.False(MarketFixture.Field<DataGridView>(AppGlobal.frmOrderBook, "dgvOrderBook").Columns["ExchangeId"].Visible);
         }
 
+        [Fact]
+        public void ContractWithoutExpiryOrStrikeIsWatchedAndOnlyItsOwnExchangesPricesReachIt()
+        {
+            DataGridView grid = Watch("INFY");
+            ContractPanel panel = MarketFixture.Field<ContractPanel>(AppGlobal.frmMarketWatch, "contractPanel1");
+            DataTable equity = panel.dtGetData.Copy();
+            equity.Rows[0]["ExpiryDate"] = DBNull.Value;
+            equity.Rows[0]["StrikePrice"] = DBNull.Value;
+            Delete(grid, Row(grid, "INFY"));
+            panel.dtGetData = equity;
+            panel.btnAdd.PerformClick();
+            int row = Row(grid, "INFY");
+            Assert.True(row >= 0, "no row");
+            Assert.True(MarketFixture.Pump(() => Convert.ToDecimal(grid["BuyPrice", row].Value ?? 0m) > 0), "not subscribed");
+
+            // The same token number on another exchange leaves the row alone.
+            ClientInterface.ZALVIVEL.CTSBcastPackets.MarketPicture other = new ClientInterface.ZALVIVEL.CTSBcastPackets.MarketPicture();
+            other.BcastHeader.ExchangeId = (int)ClientInterface.CTSCommon.CTSEnums.ExchangeId.NseCM;
+            other.TokenNo = Convert.ToInt32(equity.Rows[0]["TokenNo"]);
+            other.Divisor = 100;
+            other.Best5Buy = new ClientInterface.ZALVIVEL.CTSBcastPackets.BestFive[5];
+            other.Best5Sell = new ClientInterface.ZALVIVEL.CTSBcastPackets.BestFive[5];
+            other.Best5Buy[0].OrderPrice = 1;
+            AppGlobal.frmMarketWatch.BCastMarketPicture(other);
+            Assert.NotEqual(0.01m, Convert.ToDecimal(grid["BuyPrice", row].Value));
+            Delete(grid, row);
+        }
+
         /// <summary>Whether broadcasts of the token still come, waiting past one tick of the stand-in.</summary>
         private static bool Fed(int token)
         {

@@ -610,9 +610,9 @@ namespace Client_New
                         {
                             if (AppGlobal.MarketWatchStruct[i] != null)
                             {
-                                // If the token is already watched, its row becomes current and no
-                                // duplicate is added.
-                                if (AppGlobal.MarketWatchStruct[i].TokenNo == Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["TokenNo"]))
+                                // If the token is already watched on this exchange, its row becomes
+                                // current and no duplicate is added.
+                                if (AppGlobal.MarketWatchStruct[i].Exchange == contractPanel1.cmbExchange.Text && AppGlobal.MarketWatchStruct[i].TokenNo == Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["TokenNo"]))
                                 {
                                     iflag = true;
                                     dgvPortFolio.CurrentCell = dgvPortFolio.Rows[i].Cells["Symbol"];
@@ -668,13 +668,15 @@ namespace Client_New
                         AppGlobal.MarketWatchStruct[i].Symbol = Convert.ToString(contractPanel1.dtGetData.Rows[0]["Symbol"]);
                         if (dgvPortFolio.Columns.Contains("ExpiryDate") && contractPanel1.dtGetData.Columns.Contains("ExpiryDate") && contractPanel1.dtGetData.Rows[0]["ExpiryDate"] != DBNull.Value)
                             dgvPortFolio["ExpiryDate", i].Value = AppGlobal.MarketWatchStruct[i].ExpiryDate = Convert.ToDateTime(contractPanel1.dtGetData.Rows[0]["ExpiryDate"]);
-                        AppGlobal.MarketWatchStruct[i].ExpiryDate = Convert.ToDateTime(contractPanel1.dtGetData.Rows[0]["ExpiryDate"]);
+                        if (contractPanel1.dtGetData.Rows[0]["ExpiryDate"] != DBNull.Value)
+                            AppGlobal.MarketWatchStruct[i].ExpiryDate = Convert.ToDateTime(contractPanel1.dtGetData.Rows[0]["ExpiryDate"]);
                         if (dgvPortFolio.Columns.Contains("StrikePrice") && contractPanel1.dtGetData.Columns.Contains("StrikePrice") && contractPanel1.dtGetData.Rows[0]["StrikePrice"] != DBNull.Value && Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["StrikePrice"]) != 0)
                         {
                             dgvPortFolio["StrikePrice", i].Value = Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["StrikePrice"]);
                             AppGlobal.MarketWatchStruct[i].StrikePrice = Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["StrikePrice"]);
                         }
-                        AppGlobal.MarketWatchStruct[i].StrikePrice = Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["StrikePrice"]);
+                        if (contractPanel1.dtGetData.Rows[0]["StrikePrice"] != DBNull.Value)
+                            AppGlobal.MarketWatchStruct[i].StrikePrice = Convert.ToInt32(contractPanel1.dtGetData.Rows[0]["StrikePrice"]);
                         if (dgvPortFolio.Columns.Contains("DprHigh") && contractPanel1.dtGetData.Columns.Contains("DprHigh") && contractPanel1.dtGetData.Rows[0]["DprHigh"] != DBNull.Value)
                         {
                             // Band and tick values are stored as formatted strings in the grid but
@@ -855,7 +857,7 @@ namespace Client_New
             }
             MarketWatchStructure objMarketWatchStructure = new MarketWatchStructure();
             FieldInfo[] fKey = objMarketWatchStructure.GetType().GetFields();
-            // flg becomes true as soon as any entry has an expiry of today or later.
+            // flg becomes true as soon as any entry has no expiry or an expiry of today or later.
             bool flg = false;
             if (AppGlobal.MarketWatchStruct != null && AppGlobal.MarketWatchStruct.Length >= 0)
             {
@@ -867,7 +869,7 @@ namespace Client_New
                         {
                             string str = Convert.ToString(AppGlobal.MarketWatchStruct[i].GetType().GetField(f.Name).GetValue(AppGlobal.MarketWatchStruct[i]));
                             DateTime dt = Convert.ToDateTime(str);
-                            if (dt >= DateTime.Now.Date)
+                            if (dt >= DateTime.Now.Date || dt == DateTime.MinValue)
                             {
                                 flg = true;
                                 break;
@@ -999,13 +1001,14 @@ namespace Client_New
                 }
                 else
                 {
+                    string Exchange = Convert.ToString(Enum.Parse(typeof(ClientInterface.CTSCommon.CTSEnums.ExchangeId), MarketPicture.BcastHeader.ExchangeId.ToString()));
                     if (AppGlobal.MarketWatchStruct != null)
                     {
                         for (int i = 0; i < AppGlobal.MarketWatchStruct.Length; i++)
                         {
-                            // Matching is by token only, so one packet updates every row that
-                            // holds that token.
-                            if (AppGlobal.MarketWatchStruct[i] != null && AppGlobal.MarketWatchStruct[i].TokenNo == MarketPicture.TokenNo)
+                            // Matching is by exchange and token, because the same token number
+                            // can exist on more than one exchange.
+                            if (AppGlobal.MarketWatchStruct[i] != null && AppGlobal.MarketWatchStruct[i].Exchange == Exchange && AppGlobal.MarketWatchStruct[i].TokenNo == MarketPicture.TokenNo)
                             {
                                 decimal bPriceRef = 0;
                                 decimal sPriceRef = 0;
