@@ -337,6 +337,15 @@ namespace Tests
             Assert.Equal(3, Convert.ToInt32(net["NetQuantity"]));
             Assert.Equal(3, Convert.ToInt32(net["CFQuantity"]));
             Assert.Equal(100m, Convert.ToDecimal(net["BuyAvg"]));
+
+            // An update of the contract's parameter replaces its commission.
+            CTSPackets.Parameter parameter = new CTSPackets.Parameter { MemberID = "M001", CtclID = "C001", LocationID = "LOC01", TokenNo = 777, Commission = 1, Operation = (short)OperationType.Add };
+            Call(main, "IUDParameter", parameter);
+            parameter.Commission = 2;
+            parameter.Operation = (short)OperationType.Update;
+            Call(main, "IUDParameter", parameter);
+            AppGlobal.dctParametersRef.Remove("M001|C001|LOC01|777");
+            Assert.Equal(2m, Convert.ToDecimal(net["Commision"]));
         }
 
         [Fact]

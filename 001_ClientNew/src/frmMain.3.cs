@@ -451,7 +451,7 @@ namespace Client_New
                         break;
                     case (byte) OperationType.Update:
                         if (AppGlobal.dctParametersRef.ContainsKey(strKey))
-                            AppGlobal.dctParametersRef.Remove(strKey);
+                            AppGlobal.dctParametersRef[strKey] = objParameter;
                         break;
                 }
 
