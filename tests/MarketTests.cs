@@ -228,6 +228,41 @@ namespace Tests
             Delete(grid, row);
         }
 
+        [Fact]
+        public void TokenOfASymbolsSecondSeriesStaysChosenOnNseCm()
+        {
+            DataTable cm = AppGlobal.CTSClient.DsContract.Tables["Bse"].Clone();
+            cm.TableName = Convert.ToString(ClientInterface.CTSCommon.CTSEnums.ExchangeId.NSECM);
+            foreach (object[] r in new[] { new object[] { 11, "RELIANCE", "EQ" }, new object[] { 21, "TCS", "EQ" }, new object[] { 22, "TCS", "BE" } })
+            {
+                DataRow row = cm.NewRow();
+                row["TokenNo"] = r[0];
+                row["Symbol"] = r[1];
+                row["Series"] = r[2];
+                cm.Rows.Add(row);
+            }
+            AppGlobal.CTSClient.DsContract.Tables.Add(cm);
+            Form form = new Form();
+            ContractPanel panel = new ContractPanel();
+            form.Controls.Add(panel);
+            try
+            {
+                form.Show();
+                GlobalFunctions.FillExchange(panel.cmbExchange);
+                panel.cmbExchange.Text = cm.TableName;
+                panel.cmbSymbol.Text = "RELIANCE";
+                Assert.Equal("11", panel.cmbToken.Text);
+                panel.cmbToken.Text = "22";
+                Assert.Equal("22", panel.cmbToken.Text);
+                Assert.Equal(22, Convert.ToInt32(panel.dtGetData.Rows.Cast<DataRow>().Single()["TokenNo"]));
+            }
+            finally
+            {
+                form.Close();
+                AppGlobal.CTSClient.DsContract.Tables.Remove(cm);
+            }
+        }
+
         /// <summary>Whether broadcasts of the token still come, waiting past one tick of the stand-in.</summary>
         private static bool Fed(int token)
         {

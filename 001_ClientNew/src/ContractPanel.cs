@@ -360,11 +360,15 @@ namespace Client_New
                             // Rows[0] assumes the token matches at least one row. An unknown token
                             // throws IndexOutOfRange, which is logged, and the view is left
                             // filtered to no rows.
+                            // The symbol handler is detached while the symbol is set, else it
+                            // would put the symbol's first token back in place of the one chosen.
+                            cmbSymbol.SelectedIndexChanged -= cmbSymbol_SelectedIndexChanged;
                             cmbSymbol.Text = Convert.ToString(_dvcontractFilter.ToTable().Rows[0]["Symbol"]);
+                            cmbSymbol.SelectedIndexChanged += new EventHandler(cmbSymbol_SelectedIndexChanged);
                             cmbOption.Text = Convert.ToString(_dvcontractFilter.ToTable().Rows[0]["Series"]);
-                            // Setting cmbSymbol.Text and cmbOption.Text can raise their own
-                            // handlers. Their filters are then replaced here by the full series,
-                            // symbol and token filter before listeners are told.
+                            // Setting cmbOption.Text can raise its own handler. Its filter is then
+                            // replaced here by the full series, symbol and token filter before
+                            // listeners are told.
                             if (!String.IsNullOrEmpty(cmbOption.Text) && !String.IsNullOrEmpty(cmbSymbol.Text) && !String.IsNullOrEmpty(cmbToken.Text))
                             {
                                 _dvcontractFilter.RowFilter = "Series='" + EscapeFilterValue(cmbOption.Text) + "'  AND Symbol='" + EscapeFilterValue(cmbSymbol.Text) + "'  AND TokenNo='" + Convert.ToInt32(cmbToken.Text) + "' ";
