@@ -62,8 +62,9 @@ namespace Client_New
                 List<StrClientLimit> lstClientLimiteOnject = new List<StrClientLimit>(AppGlobal.dctClientLimit.Values);
                 dgvMargineWatch.DataSource = lstClientLimiteOnject;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogWriter.WriteErrorLog(ex.Message + Environment.NewLine + "Source :" + ex.Source + "     " + ex.TargetSite + Environment.NewLine + "     " + ex.StackTrace);
             }
         }
     }

@@ -25,9 +25,9 @@ namespace Client_New.AppClass
         /// <summary>
         /// Trade Statistics.
         /// </summary>
-        [NonSerialized]
+        [XmlIgnore]
         public decimal TradeHigh;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal TradeLow;
         public decimal AvgTradePrice;
         public decimal OpenPrice;
@@ -58,49 +58,49 @@ namespace Client_New.AppClass
         public decimal HighPrice = 0;
         public decimal LowPrice = 0;
         // Packet Sent From Host.
-        [NonSerialized]
+        [XmlIgnore]
         public ClientInterface.ZALVIVEL.CTSBcastPackets.BestFive[] BuyBestFive;
-        [NonSerialized]
+        [XmlIgnore]
         public ClientInterface.ZALVIVEL.CTSBcastPackets.BestFive[] SellBestFive;
 
         /// <summary>
         /// Trade Informations.
         /// </summary>
-        [NonSerialized]
+        [XmlIgnore]
         public int BuyQty = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal BuyPrice = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public int OldBQty = 0;
 
 
-        [NonSerialized]
+        [XmlIgnore]
         public decimal SellPrice = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public int SellQty = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public int OldSQty = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public int TradedQty = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal DprHigh = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal OldHigh = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal DprLow = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal OldLow = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal OldBuyPrice = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal OldSellPrice = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal LTP = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public decimal OldLTP = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public int LTQ = 0;
-        [NonSerialized]
+        [XmlIgnore]
         public string Change="0";
         #endregion
 
@@ -154,9 +154,8 @@ namespace Client_New.AppClass
             try
             {
                 XmlSerializer oXmlSerialize = new XmlSerializer(typeof(MarketWatchStructure[]));
-                StreamWriter oWrite = new StreamWriter(Application.StartupPath + "\\MktWatchStruct.MAS");
-                oXmlSerialize.Serialize(oWrite, DietStructMkt);
-                oWrite.Close();
+                using (StreamWriter oWrite = new StreamWriter(Application.StartupPath + "\\MktWatchStruct.MAS"))
+                    oXmlSerialize.Serialize(oWrite, DietStructMkt);
 
             }
             catch (Exception ex)
