@@ -346,6 +346,20 @@ namespace Tests
             Call(main, "IUDParameter", parameter);
             AppGlobal.dctParametersRef.Remove("M001|C001|LOC01|777");
             Assert.Equal(2m, Convert.ToDecimal(net["Commision"]));
+
+            // Beside a per-contract limit, the all-contract totals are summed afresh on each recompute.
+            bool added = !AppGlobal.dctClientLimit.ContainsKey(777);
+            if (added)
+                AppGlobal.dctClientLimit[777] = new StrClientLimit { TokenNo = 777 };
+            if (!AppGlobal.dctClientLimit.ContainsKey(-1))
+                AppGlobal.dctClientLimit[-1] = new StrClientLimit { TokenNo = -1 };
+            MethodInfo calculate = typeof(CalcClientLimit).GetMethod("CalculateParameter", BindingFlags.Static | BindingFlags.NonPublic);
+            calculate.Invoke(null, new object[] { -1 });
+            calculate.Invoke(null, new object[] { -1 });
+            if (added)
+                AppGlobal.dctClientLimit.Remove(777);
+            Assert.Equal(Client.DtNetPosition.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["BuyAmount"])), AppGlobal.dctClientLimit[-1].BuyTurnOver);
+            Assert.Equal(Client.DtNetPosition.Rows.Cast<DataRow>().Sum(r => Convert.ToInt32(r["SellQuantity"])), AppGlobal.dctClientLimit[-1].SellTradedQuantity);
         }
 
         [Fact]
