@@ -263,6 +263,25 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void SquareOffOfALongPositionTurnsABuyOrderEntryToASell()
+        {
+            int token = Convert.ToInt32(OrderTests.Contract["TokenNo"]);
+            OrderTests.Send(ClientInterface.CTSCommon.CTSEnums.BuySell.Buy, Convert.ToDecimal(OrderTests.Contract["DprHigh"]), 2);
+            f.Wait(() => AppGlobal.CTSClient.DtNetPosition.Select("TokenNo = " + token).Any(r => Convert.ToInt32(r["CFQuantity"]) > 0));
+            f.Click("tlsmibuy");
+            Assert.Equal(System.Drawing.Color.LightSkyBlue, AppGlobal.frmOrderEntry.BackColor);
+            f.Click("TlsmiNetPosition");
+            DataGridView net = AppGlobal.frmNetPosition.dgvNetPosition;
+            f.Wait(() => net.Rows.Count > 0);
+            net.CurrentCell = net.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Cells["TokenNo"].Value) == token).Cells["TokenNo"];
+            AppGlobal.frmNetPosition.SquareOff();
+            Assert.Equal(System.Drawing.Color.LightCoral, AppGlobal.frmOrderEntry.BackColor);
+            Assert.Equal("SquareOff Sell Order", AppGlobal.frmOrderEntry.Text);
+            AppGlobal.frmOrderEntry.Close();
+            AppGlobal.frmNetPosition.Close();
+        }
+
         /// <summary>Whether broadcasts of the token still come, waiting past one tick of the stand-in.</summary>
         private static bool Fed(int token)
         {
