@@ -200,6 +200,88 @@ namespace Tests
             Assert.False(MarketFixture.Field<DataGridView>(AppGlobal.frmOrderBook, "dgvOrderBook").Columns["ExchangeId"].Visible);
         }
 
+        [Fact]
+        public void ContractWithoutExpiryOrStrikeIsWatchedAndOnlyItsOwnExchangesPricesReachIt()
+        {
+            DataGridView grid = Watch("INFY");
+            ContractPanel panel = MarketFixture.Field<ContractPanel>(AppGlobal.frmMarketWatch, "contractPanel1");
+            DataTable equity = panel.dtGetData.Copy();
+            equity.Rows[0]["ExpiryDate"] = DBNull.Value;
+            equity.Rows[0]["StrikePrice"] = DBNull.Value;
+            Delete(grid, Row(grid, "INFY"));
+            panel.dtGetData = equity;
+            panel.btnAdd.PerformClick();
+            int row = Row(grid, "INFY");
+            Assert.True(row >= 0, "no row");
+            Assert.True(MarketFixture.Pump(() => Convert.ToDecimal(grid["BuyPrice", row].Value ?? 0m) > 0), "not subscribed");
+
+            // The same token number on another exchange leaves the row alone.
+            ClientInterface.ZALVIVEL.CTSBcastPackets.MarketPicture other = new ClientInterface.ZALVIVEL.CTSBcastPackets.MarketPicture();
+            other.BcastHeader.ExchangeId = (int)ClientInterface.CTSCommon.CTSEnums.ExchangeId.NseCM;
+            other.TokenNo = Convert.ToInt32(equity.Rows[0]["TokenNo"]);
+            other.Divisor = 100;
+            other.Best5Buy = new ClientInterface.ZALVIVEL.CTSBcastPackets.BestFive[5];
+            other.Best5Sell = new ClientInterface.ZALVIVEL.CTSBcastPackets.BestFive[5];
+            other.Best5Buy[0].OrderPrice = 1;
+            AppGlobal.frmMarketWatch.BCastMarketPicture(other);
+            Assert.NotEqual(0.01m, Convert.ToDecimal(grid["BuyPrice", row].Value));
+            Delete(grid, row);
+        }
+
+        [Fact]
+        public void TokenOfASymbolsSecondSeriesStaysChosenOnNseCm()
+        {
+            DataTable cm = AppGlobal.CTSClient.DsContract.Tables["Bse"].Clone();
+            cm.TableName = Convert.ToString(ClientInterface.CTSCommon.CTSEnums.ExchangeId.NSECM);
+            foreach (object[] r in new[] { new object[] { 11, "RELIANCE", "EQ" }, new object[] { 21, "TCS", "EQ" }, new object[] { 22, "TCS", "BE" } })
+            {
+                DataRow row = cm.NewRow();
+                row["TokenNo"] = r[0];
+                row["Symbol"] = r[1];
+                row["Series"] = r[2];
+                cm.Rows.Add(row);
+            }
+            AppGlobal.CTSClient.DsContract.Tables.Add(cm);
+            Form form = new Form();
+            ContractPanel panel = new ContractPanel();
+            form.Controls.Add(panel);
+            try
+            {
+                form.Show();
+                GlobalFunctions.FillExchange(panel.cmbExchange);
+                panel.cmbExchange.Text = cm.TableName;
+                panel.cmbSymbol.Text = "RELIANCE";
+                Assert.Equal("11", panel.cmbToken.Text);
+                panel.cmbToken.Text = "22";
+                Assert.Equal("22", panel.cmbToken.Text);
+                Assert.Equal(22, Convert.ToInt32(panel.dtGetData.Rows.Cast<DataRow>().Single()["TokenNo"]));
+            }
+            finally
+            {
+                form.Close();
+                AppGlobal.CTSClient.DsContract.Tables.Remove(cm);
+            }
+        }
+
+        [Fact]
+        public void SquareOffOfALongPositionTurnsABuyOrderEntryToASell()
+        {
+            int token = Convert.ToInt32(OrderTests.Contract["TokenNo"]);
+            OrderTests.Send(ClientInterface.CTSCommon.CTSEnums.BuySell.Buy, Convert.ToDecimal(OrderTests.Contract["DprHigh"]), 2);
+            f.Wait(() => AppGlobal.CTSClient.DtNetPosition.Select("TokenNo = " + token).Any(r => Convert.ToInt32(r["CFQuantity"]) > 0));
+            f.Click("tlsmibuy");
+            Assert.Equal(System.Drawing.Color.LightSkyBlue, AppGlobal.frmOrderEntry.BackColor);
+            f.Click("TlsmiNetPosition");
+            DataGridView net = AppGlobal.frmNetPosition.dgvNetPosition;
+            f.Wait(() => net.Rows.Count > 0);
+            net.CurrentCell = net.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Cells["TokenNo"].Value) == token).Cells["TokenNo"];
+            AppGlobal.frmNetPosition.SquareOff();
+            Assert.Equal(System.Drawing.Color.LightCoral, AppGlobal.frmOrderEntry.BackColor);
+            Assert.Equal("SquareOff Sell Order", AppGlobal.frmOrderEntry.Text);
+            AppGlobal.frmOrderEntry.Close();
+            AppGlobal.frmNetPosition.Close();
+        }
+
         /// <summary>Whether broadcasts of the token still come, waiting past one tick of the stand-in.</summary>
         private static bool Fed(int token)
         {

@@ -195,6 +195,66 @@ namespace Tests
         }
 
         [Fact]
+        public void OrderEntrySendsAFractionalStrikeScaled()
+        {
+            frmOrderEntry entry = OpenOrderEntry("tlsmibuy_Click");
+            ContractPanel panel = (ContractPanel)Field(entry, "contractPanel1");
+            DataTable option = panel.dtGetData.Copy();
+            option.Columns.Remove("StrikePrice");
+            option.Columns.Add("StrikePrice", typeof(decimal));
+            option.Rows[0]["StrikePrice"] = 102.5m;
+            panel.dtGetData = option;
+            long intOrderNo = Client.IntOrdNo;
+            Call(entry, "btnSubmit_Click", entry, EventArgs.Empty);
+            Assert.Equal(10250, Update(152, intOrderNo).ContractInfo.StrikePrice);
+        }
+
+        [Fact]
+        public void OrderEntryOpenedOnAnExchangeWithEveryBookTypeOffersStopLoss()
+        {
+            // The first exchange of the list is one that takes every book type.
+            DataTable bse = Client.DsContract.Tables["Bse"];
+            DataTable mcx = bse.Copy();
+            mcx.TableName = Convert.ToString(CTSEnums.ExchangeId.Mcx);
+            Client.DsContract.Tables.Remove(bse);
+            Client.DsContract.Tables.Add(mcx);
+            Client.DsContract.Tables.Add(bse);
+            try
+            {
+                frmOrderEntry entry = OpenOrderEntry("tlsmibuy_Click");
+                Assert.Equal(mcx.TableName, ((ContractPanel)Field(entry, "contractPanel1")).cmbExchange.Text);
+                string[] types = ((ComboBox)Field(entry, "cmbType")).Items.Cast<string>().ToArray();
+                Assert.Equal(Convert.ToString(CTSEnums.BookType.StopLoss), types[1]);
+                Assert.Contains(Convert.ToString(CTSEnums.BookType.MarketOrder), types);
+            }
+            finally
+            {
+                Client.DsContract.Tables.Remove(mcx);
+            }
+        }
+
+        [Fact]
+        public void OrderEntrySendsNothingWhenACheckThrowsOrTheModifiedOrderIsGone()
+        {
+            frmOrderEntry entry = OpenOrderEntry("tlsmibuy_Click");
+            long before = Client.IntOrdNo;
+            ContractPanel panel = (ContractPanel)Field(entry, "contractPanel1");
+            panel.dtGetData = panel.dtGetData.Copy();
+            panel.dtGetData.Rows[0]["TickSize"] = 0m;
+            Call(entry, "btnSubmit_Click", entry, EventArgs.Empty);
+            Assert.Equal(before, Client.IntOrdNo);
+
+            panel.dtGetData.Rows[0]["TickSize"] = 0.05m;
+            entry.Text = "Modify Buy Order";
+            entry.GetType().GetField("ModifyIntOrdNo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(entry, 4321);
+            int errors = LogLines("ErrorFolder", "Error_*").Length;
+            Call(entry, "btnSubmit_Click", entry, EventArgs.Empty);
+            Assert.Equal(errors, LogLines("ErrorFolder", "Error_*").Length);
+            Thread.Sleep(300);
+            lock (updates) Assert.Empty(updates);
+        }
+
+        [Fact]
         public void CrossingBuyReachesTheTradeBookAndTheNetPosition()
         {
             long intOrderNo = Send(CTSEnums.BuySell.Buy, Convert.ToDecimal(Contract["DprHigh"]), 3);
@@ -277,6 +337,29 @@ namespace Tests
             Assert.Equal(3, Convert.ToInt32(net["NetQuantity"]));
             Assert.Equal(3, Convert.ToInt32(net["CFQuantity"]));
             Assert.Equal(100m, Convert.ToDecimal(net["BuyAvg"]));
+
+            // An update of the contract's parameter replaces its commission.
+            CTSPackets.Parameter parameter = new CTSPackets.Parameter { MemberID = "M001", CtclID = "C001", LocationID = "LOC01", TokenNo = 777, Commission = 1, Operation = (short)OperationType.Add };
+            Call(main, "IUDParameter", parameter);
+            parameter.Commission = 2;
+            parameter.Operation = (short)OperationType.Update;
+            Call(main, "IUDParameter", parameter);
+            AppGlobal.dctParametersRef.Remove("M001|C001|LOC01|777");
+            Assert.Equal(2m, Convert.ToDecimal(net["Commision"]));
+
+            // Beside a per-contract limit, the all-contract totals are summed afresh on each recompute.
+            bool added = !AppGlobal.dctClientLimit.ContainsKey(777);
+            if (added)
+                AppGlobal.dctClientLimit[777] = new StrClientLimit { TokenNo = 777 };
+            if (!AppGlobal.dctClientLimit.ContainsKey(-1))
+                AppGlobal.dctClientLimit[-1] = new StrClientLimit { TokenNo = -1 };
+            MethodInfo calculate = typeof(CalcClientLimit).GetMethod("CalculateParameter", BindingFlags.Static | BindingFlags.NonPublic);
+            calculate.Invoke(null, new object[] { -1 });
+            calculate.Invoke(null, new object[] { -1 });
+            if (added)
+                AppGlobal.dctClientLimit.Remove(777);
+            Assert.Equal(Client.DtNetPosition.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["BuyAmount"])), AppGlobal.dctClientLimit[-1].BuyTurnOver);
+            Assert.Equal(Client.DtNetPosition.Rows.Cast<DataRow>().Sum(r => Convert.ToInt32(r["SellQuantity"])), AppGlobal.dctClientLimit[-1].SellTradedQuantity);
         }
 
         [Fact]
