@@ -70,5 +70,24 @@ namespace Tests
                 server.Stop();
             }
         }
+
+        [Fact]
+        public void LoginSettingsKeepTheUserIdButNotThePassword()
+        {
+            string file = Path.GetRandomFileName() + ".MAS";
+            LogInSetting login = new LogInSetting { LoginID = "U1", LoginPassword = "pass1", Remember = true };
+            LogInSetting.SaveProfile(ref login, file);
+            try
+            {
+                Assert.DoesNotContain("pass1", File.ReadAllText(Application.StartupPath + "\\Data\\" + file));
+                LogInSetting saved = LogInSetting.ReadClientScriptFile(file);
+                Assert.Equal("U1", saved.LoginID);
+                Assert.True(saved.Remember);
+            }
+            finally
+            {
+                File.Delete(Application.StartupPath + "\\Data\\" + file);
+            }
+        }
     }
 }

@@ -9,8 +9,8 @@ namespace Client_New.AppClass
 {
     public class LogInSetting
     {
-        private static string _LoginID = "";
-        private static string _LoginPassword = "";
+        private string _LoginID = "";
+        private string _LoginPassword = "";
         private bool  _Remember_;
 
         [Description("LoginID")]
@@ -26,8 +26,12 @@ namespace Client_New.AppClass
                 _LoginID = value;
             }
         }
+        /// <summary>
+        /// Not written to the settings file, so the password is never stored in plain text.
+        /// </summary>
         [Description("LoginPassword")]
         [CategoryAttribute("Application Setting")]
+        [XmlIgnore]
         public string LoginPassword
         {
             get
