@@ -32,6 +32,14 @@ namespace Tests
         }
 
         [Fact]
+        public void RemainingMarginGoesBelowZeroOverTheLimit()
+        {
+            // 40 % of 100000 is 40000 allowed; 30 lots at 2000 use 60000.
+            StrClientLimit limit = new StrClientLimit { Deposit = 100000, Percentage = 40, MarginPerLot = 2000, BuyTradedQuantity = 30 };
+            Assert.Equal(-20000m, limit.RemainingMargin);
+        }
+
+        [Fact]
         public void MessageLogReopensAfterClose()
         {
             Assert.True(AppGlobal.FrmMessage.Visible);

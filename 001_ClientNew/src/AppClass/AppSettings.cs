@@ -72,12 +72,12 @@ namespace Client_New.AppClass
             get { return Math.Abs(MarginPerLot * NetTradedQuantity); }
         }
         /// <summary>
-        /// This is the absolute gap between total and used margin, so it is never negative, even
-        /// when used margin is larger than total margin.
+        /// This is total less used margin, so it is negative when used margin is larger than
+        /// total margin.
         /// </summary>
         public decimal RemainingMargin
         {
-            get { return Math.Abs(TotalMargine - UtilizeMargin); }
+            get { return TotalMargine - UtilizeMargin; }
         }
         /// <summary>
         /// This is the part of the deposit that may be used as margin. A deposit of 100000 at 40
@@ -377,9 +377,6 @@ namespace Client_New.AppClass
 
             if (File.Exists(Application.StartupPath + @"\AppConfig.MAS"))
             {
-                // This shows the config path in a blocking dialog before reading, so it must run
-                // on a thread that can show UI.
-                MessageBox.Show(Application.StartupPath + @"\AppConfig.MAS");
                 FileStream fs = new FileStream(Application.StartupPath + @"\AppConfig.MAS", FileMode.Open);
                 try
                 {
