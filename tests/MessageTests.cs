@@ -96,6 +96,27 @@ namespace Tests
         }
 
         [Fact]
+        public void SeparatorOfTwoCharactersIsRefused()
+        {
+            string saved = AppGlobal.PS.MessageSettingsSeperator;
+            bool refused = false, open = false;
+            MarketFixture.WhenShown(() => AppGlobal.frmMessageSetting, form =>
+            {
+                AppGlobal.frmMessageSetting.Controls.Find("tbSeperator", true).Single().Text = "~~";
+                EventHandler ok = (s, e) => { Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x != form); if (box != null) { refused = true; box.Close(); } };
+                Application.Idle += ok;
+                ((Button)AppGlobal.frmMessageSetting.Controls.Find("btnSave", true).Single()).PerformClick();
+                Application.Idle -= ok;
+                open = form.Visible;
+                form.Close();
+            });
+            c.Click("TlsmiMessageSetting");
+            Assert.True(refused);
+            Assert.True(open);
+            Assert.Equal(saved, AppGlobal.PS.MessageSettingsSeperator);
+        }
+
+        [Fact]
         public void ChatSendGetsTheManagerReplyInTheHistory()
         {
             c.Click("tlsmiCheckBox");

@@ -272,7 +272,7 @@ namespace Client_New
                 // can be typed next.
                 if (e.KeyCode == Keys.Enter)
                 {
-                    if (tvMessageList.SelectedNode.Level != 0)
+                    if (tvMessageList.SelectedNode != null)
                     {
                         tbColHeaderText.Focus();
                     }
@@ -317,10 +317,10 @@ namespace Client_New
         {
             try
             {
-                // " Minus ".Trim() is "Minus", so the separator must be non-blank and must not be
-                // that word. The word is reserved because AfterSelect strips " Minus " out of hint
-                // text.
-                if (tbSeperator.Text.Trim().Length > 0 && tbSeperator.Text.Trim() != " Minus ".Trim())
+                // The separator must be one non-blank character, as the saved entries are split
+                // on a single character when they are read back. " Minus ".Trim() is "Minus", a
+                // word reserved because AfterSelect strips " Minus " out of hint text.
+                if (tbSeperator.Text.Trim().Length == 1 && tbSeperator.Text.Trim() != " Minus ".Trim())
                 {
                     // This stores the current node order, hint texts and check states in the
                     // preferences, then closes the dialog. Nothing is saved when the separator
