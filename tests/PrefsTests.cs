@@ -24,6 +24,17 @@ namespace Tests
         }
 
         [Fact]
+        public void CorruptPsMasIsReleasedSoTheNextSaveWrites()
+        {
+            AppGlobal.PrefrencePath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "prefs" + Path.GetRandomFileName())).FullName;
+            File.WriteAllText(Path.Combine(AppGlobal.PrefrencePath, "PS.MAS"), "<NewPrefrence><DefaultButQty>");
+            Assert.Null(NewPrefrence.ReadXml("PS.MAS"));
+            NewPrefrence prefs = new NewPrefrence { DefaultButQty = 25 };
+            NewPrefrence.WriteXml(ref prefs, "PS.MAS");
+            Assert.Equal(25, NewPrefrence.ReadXml("PS.MAS").DefaultButQty);
+        }
+
+        [Fact]
         public void ThemeChoiceRecoloursStrips()
         {
             AppGlobal.PrefSettings = new PrefrenceSettings();

@@ -286,16 +286,15 @@ namespace Client_New.AppClass
 
         /// <summary>
         /// The path is PrefrencePath plus a backslash plus FileName, and an existing file is
-        /// overwritten. If Serialize throws, the writer is not closed and the error is only logged.
+        /// overwritten. If Serialize throws, the writer is still closed and the error is only logged.
         /// </summary>
         public static void WriteXml(ref NewPrefrence PrefSettings, string FileName)
         {
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(NewPrefrence));
-                StreamWriter writer = new StreamWriter(AppGlobal.PrefrencePath + "\\" + FileName);
-                ser.Serialize(writer, PrefSettings);
-                writer.Close();
+                using (StreamWriter writer = new StreamWriter(AppGlobal.PrefrencePath + "\\" + FileName))
+                    ser.Serialize(writer, PrefSettings);
             }
             catch (Exception exp)
             {
@@ -323,6 +322,7 @@ namespace Client_New.AppClass
                 }
                 catch (Exception exp)
                 {
+                    fileStream.Close();
                     LogWriter.WriteErrorLog(exp.Message + Environment.NewLine + "Source :" + exp.Source + Environment.NewLine + Environment.NewLine + exp.TargetSite + Environment.NewLine + "     " + exp.StackTrace + Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
                 }
             }
