@@ -333,5 +333,98 @@ namespace Tests
             MarketFixture.Pump(() => false, 300);
             Assert.Equal(errors, OrderTests.LogLines("ErrorFolder", "Error_*").Length);
         }
+
+        private static int Row(DataGridView grid, string column, object value)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[column].Value) == Convert.ToString(value)).Select(r => r.Index).DefaultIfEmpty(-1).First();
+        }
+
+        private static bool New(long intOrderNo)
+        {
+            return Convert.ToInt16(AppGlobal.CTSClient.DtOrderBook.Select("IntOrderNo = " + intOrderNo)[0]["OrderStatus"]) == (short)CTSEnums.OrderStatus.NEW;
+        }
+
+        /// <summary>Selects the order's row and presses a key in the book, answering Yes.</summary>
+        private static void Press(frmOrderBook book, DataGridView grid, long intOrderNo, Keys key)
+        {
+            grid.CurrentCell = grid["Symbol", Row(grid, "IntOrderNo", intOrderNo)];
+            MarketFixture.Confirming(() => typeof(frmOrderBook).GetMethod("dgvOrderBook_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(book, new object[] { grid, new KeyEventArgs(key) }));
+        }
+
+        [Fact]
+        public void KeyCCancelsTheSelectedLowerRowNotTheFirstRow()
+        {
+            f.Click("TlsmiorderBook");
+            frmOrderBook book = AppGlobal.frmOrderBook;
+            DataGridView grid = MarketFixture.Field<DataGridView>(book, "dgvOrderBook");
+            decimal high = Convert.ToDecimal(OrderTests.Contract["DprHigh"]);
+            long first = OrderTests.Send(CTSEnums.BuySell.Sell, high, 3), second = OrderTests.Send(CTSEnums.BuySell.Sell, high, 4);
+            f.Wait(() => Row(grid, "IntOrderNo", first) >= 0 && Row(grid, "IntOrderNo", second) >= 0 && AppGlobal.dctOrdPacket.ContainsKey(first) && AppGlobal.dctOrdPacket.ContainsKey(second));
+            long lower = Row(grid, "IntOrderNo", first) > Row(grid, "IntOrderNo", second) ? first : second, upper = lower == first ? second : first;
+            Press(book, grid, lower, Keys.C);
+            f.Wait(() => !New(lower));
+            Assert.True(New(upper));
+            Press(book, grid, upper, Keys.C);
+            f.Wait(() => !New(upper));
+            book.Close();
+        }
+
+        [Fact]
+        public void BookClosedAndReopenedFollowsACancel()
+        {
+            f.Click("TlsmiorderBook");
+            AppGlobal.frmOrderBook.Close();
+            f.Click("TlsmiorderBook");
+            frmOrderBook book = AppGlobal.frmOrderBook;
+            DataGridView grid = MarketFixture.Field<DataGridView>(book, "dgvOrderBook");
+            ToolStripItem sellQty = MarketFixture.Field<ToolStripItem>(book, "tlsl_SellOrderQty");
+            long order = OrderTests.Send(CTSEnums.BuySell.Sell, Convert.ToDecimal(OrderTests.Contract["DprHigh"]), 6);
+            f.Wait(() => Row(grid, "IntOrderNo", order) >= 0 && sellQty.Text == "6" && AppGlobal.dctOrdPacket.ContainsKey(order));
+            Press(book, grid, order, Keys.C);
+            f.Wait(() => Row(grid, "IntOrderNo", order) < 0 && sellQty.Text == "0");
+            book.Close();
+        }
+
+        [Fact]
+        public void TradeBookFromTheOrderBookKeepsTheOrderFilterWhileTheWatchHasARow()
+        {
+            bool watchOpen = AppGlobal.frmMarketWatch != null;
+            f.Click("tlsmimarketWatch");
+            DataGridView watch = MarketFixture.Field<DataGridView>(AppGlobal.frmMarketWatch, "dgvPortFolio");
+            bool added = Row(watch, "Symbol", "RELIANCE") < 0;
+            if (added)
+            {
+                ContractPanel panel = MarketFixture.Field<ContractPanel>(AppGlobal.frmMarketWatch, "contractPanel1");
+                panel.cmbExchange.Text = "Bse";
+                panel.cmbSymbol.Text = "RELIANCE";
+                panel.btnAdd.PerformClick();
+            }
+            f.Wait(() => Row(watch, "Symbol", "RELIANCE") >= 0);
+            watch.CurrentCell = watch["Symbol", Row(watch, "Symbol", "RELIANCE")];
+            f.Click("TlsmiorderBook");
+            frmOrderBook book = AppGlobal.frmOrderBook;
+            DataGridView grid = MarketFixture.Field<DataGridView>(book, "dgvOrderBook");
+            long order = OrderTests.Send(CTSEnums.BuySell.Sell, Convert.ToDecimal(OrderTests.Contract["DprHigh"]), 5);
+            f.Wait(() => Row(grid, "IntOrderNo", order) >= 0 && AppGlobal.dctOrdPacket.ContainsKey(order));
+            grid.CurrentCell = grid["Symbol", Row(grid, "IntOrderNo", order)];
+            if (AppGlobal.frmTradeBook != null)
+                AppGlobal.frmTradeBook.Close();
+            // A trade book restored with the workspace is only loaded, with no menu filter after it.
+            AppGlobal.frmTradeBook = new frmTradeBook();
+            AppGlobal.frmTradeBook.Show(MarketFixture.Field<WeifenLuo.WinFormsUI.Docking.DockPanel>(f.Main, "dockMain"), WeifenLuo.WinFormsUI.Docking.DockState.Document);
+            MarketFixture.Pump(() => false, 300);
+            Assert.Equal("IntOrderNo = '" + order + "'", AppGlobal.CTSClient.DtTradeBook.DefaultView.RowFilter);
+            AppGlobal.frmTradeBook.Close();
+            Press(book, grid, order, Keys.C);
+            f.Wait(() => !New(order));
+            book.Close();
+            if (added)
+            {
+                watch.CurrentCell = watch["Symbol", Row(watch, "Symbol", "RELIANCE")];
+                MarketFixture.Confirming(() => typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { watch, new KeyEventArgs(Keys.Delete) }));
+            }
+            if (!watchOpen)
+                AppGlobal.frmMarketWatch.Close();
+        }
     }
 }

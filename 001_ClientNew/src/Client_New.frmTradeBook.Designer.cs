@@ -406,10 +406,11 @@ namespace Client_New
                 {
                     this.dgvTradeBook.Columns["GtdTime"].DefaultCellStyle.Format = "dd/MM/yyyy hh:mm:ss.fff tt";
                 }
-                if (((AppGlobal.frmMarketWatch != null) && (AppGlobal.frmMarketWatch.dgvPortFolio.Rows.Count > 0)) && (AppGlobal.frmMarketWatch.dgvPortFolio.SelectedRows.Count > 0))
+                // The token filter only applies when no order or instrument filter was built above.
+                if (string.IsNullOrEmpty(this._filter) && ((AppGlobal.frmMarketWatch != null) && (AppGlobal.frmMarketWatch.dgvPortFolio.Rows.Count > 0)) && (AppGlobal.frmMarketWatch.dgvPortFolio.SelectedRows.Count > 0))
                 {
                     this._filter = string.Empty;
-                    this._filter = "TokenNo= " + Convert.ToString(AppGlobal.MarketWatchStruct[AppGlobal.frmMarketWatch.dgvPortFolio.CurrentCell.RowIndex].TokenNo);
+                    this._filter = "TokenNo= " + Convert.ToString(AppGlobal.MarketWatchStruct[AppGlobal.frmMarketWatch.dgvPortFolio.SelectedRows[0].Index].TokenNo);
                     if (!string.IsNullOrEmpty(this._filter))
                     {
                         AppGlobal.CTSClient.DtTradeBook.DefaultView.RowFilter = this._filter;

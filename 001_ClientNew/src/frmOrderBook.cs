@@ -167,6 +167,8 @@ namespace Client_New
             OrderTableMethods.OnOrderCount -= OrderTableMethods_OnOrderCount;
             if (AppGlobal.CTSClient.DtOrderBook != null)
                 AppGlobal.CTSClient.DtOrderBook.DefaultView.ListChanged -= DtOrderBook_ListChanged;
+            // The closed grid lets go of the shared view, so a reopened book's grid follows it.
+            dgvOrderBook.DataSource = null;
         }
 
         private void DtOrderBook_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
@@ -551,11 +553,11 @@ namespace Client_New
                     // Qty 100 and 50 plus one with DBNull give 150.
                     qty = dgvOrderBook.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Qty"].Value != DBNull.Value && Convert.ToByte(r.Cells["BuyorSell"].Value) == Convert.ToByte(CTSEnums.BuySell.BUY)).Sum(r => Convert.ToInt32(r.Cells["Qty"].Value));
                     sqty = dgvOrderBook.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Qty"].Value != DBNull.Value && Convert.ToByte(r.Cells["BuyorSell"].Value) == Convert.ToByte(CTSEnums.BuySell.SELL)).Sum(r => Convert.ToInt32(r.Cells["Qty"].Value));
-                    // The value totals multiply Qty by Price by PriceDivisor for each row, with no
-                    // DBNull filter. Example: Qty 10, Price 2.50 and PriceDivisor 100 add 2500 to
-                    // the buy value.
-                    value = dgvOrderBook.Rows.Cast<DataGridViewRow>().Where(r => (CTSEnums.BuySell)r.Cells["BuyorSell"].Value == CTSEnums.BuySell.BUY).Sum(r => Convert.ToInt32(r.Cells["Qty"].Value) * Convert.ToDecimal(r.Cells["Price"].Value) * Convert.ToInt32(r.Cells["PriceDivisor"].Value));
-                    svalue = dgvOrderBook.Rows.Cast<DataGridViewRow>().Where(r => (CTSEnums.BuySell)r.Cells["BuyorSell"].Value == CTSEnums.BuySell.SELL).Sum(r => Convert.ToInt32(r.Cells["Qty"].Value) * Convert.ToDecimal(r.Cells["Price"].Value) * Convert.ToInt32(r.Cells["PriceDivisor"].Value));
+                    // The value totals multiply Qty by Price by PriceDivisor for each row where none
+                    // of the three is DBNull. Example: Qty 10, Price 2.50 and PriceDivisor 100 add
+                    // 2500 to the buy value.
+                    value = dgvOrderBook.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Qty"].Value != DBNull.Value && r.Cells["Price"].Value != DBNull.Value && r.Cells["PriceDivisor"].Value != DBNull.Value && (CTSEnums.BuySell)r.Cells["BuyorSell"].Value == CTSEnums.BuySell.BUY).Sum(r => Convert.ToInt32(r.Cells["Qty"].Value) * Convert.ToDecimal(r.Cells["Price"].Value) * Convert.ToInt32(r.Cells["PriceDivisor"].Value));
+                    svalue = dgvOrderBook.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Qty"].Value != DBNull.Value && r.Cells["Price"].Value != DBNull.Value && r.Cells["PriceDivisor"].Value != DBNull.Value && (CTSEnums.BuySell)r.Cells["BuyorSell"].Value == CTSEnums.BuySell.SELL).Sum(r => Convert.ToInt32(r.Cells["Qty"].Value) * Convert.ToDecimal(r.Cells["Price"].Value) * Convert.ToInt32(r.Cells["PriceDivisor"].Value));
 
                     // The value labels use two fixed decimals and the quantity labels use group
                     // separators, for example 2500.00 and 1,500.
@@ -582,8 +584,7 @@ namespace Client_New
             string sExpiryDate;
             try
             {
-                // The filter starts empty, so with removeFilter false, no status setting and no
-                // usable instrument, the view shows every row, COMPLETED orders included.
+                // The filter starts empty, and each branch below builds it again.
                 _filter = string.Empty;
                 if (removeFilter)
                 {
@@ -592,12 +593,17 @@ namespace Client_New
                 }
                 else
                 {
-                    // Unlike Load, there is no fallback that excludes COMPLETED here, and the
-                    // title keeps its earlier text when no status is set.
+                    // As in Load, with no status set every order except COMPLETED is listed, and
+                    // the title starts again before the instrument is added.
                     if (AppGlobal.PS != null && Convert.ToInt16(AppGlobal.PS.OpenOrderBookWith) > 0)
                     {
                         _filter = "OrderStatus= " + Convert.ToInt16(AppGlobal.PS.OpenOrderBookWith);
                         this.Text = "OrderBook : " + AppGlobal.PS.OpenOrderBookWith;
+                    }
+                    else
+                    {
+                        _filter = "OrderStatus not in (" + Convert.ToInt16(CTSEnums.OrderStatus.COMPLETED) + ")";
+                        this.Text = "OrderBook : All Orders";
                     }
 
                     if (AppGlobal.frmMarketWatch != null && AppGlobal.frmMarketWatch.dgvPortFolio.Rows.Count > 0 && AppGlobal.frmMarketWatch.dgvPortFolio.SelectedRows.Count > 0 && AppGlobal.MarketWatchStruct != null && AppGlobal.MarketWatchStruct.Length > 0)
@@ -616,8 +622,7 @@ namespace Client_New
                                 sExpiryDate = Convert.ToDateTime(AppGlobal.MarketWatchStruct[iScriptCode].ExpiryDate).ToString("ddMMMyyyy");
                             }
 
-                            // The instrument is appended to the existing title, so the title grows
-                            // with each call unless the status branch reset it first.
+                            // The instrument is appended to the title the status branch set.
                             this.Text = this.Text + "  " + AppGlobal.MarketWatchStruct[iScriptCode].Exchange + " " + AppGlobal.MarketWatchStruct[iScriptCode].Symbol.ToString();
                             if (!string.IsNullOrEmpty(sExpiryDate)) this.Text = this.Text + " : " + sExpiryDate;
                         }
