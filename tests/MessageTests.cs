@@ -32,6 +32,14 @@ namespace Tests
         }
 
         [Fact]
+        public void RemainingMarginGoesBelowZeroOverTheLimit()
+        {
+            // 40 % of 100000 is 40000 allowed; 30 lots at 2000 use 60000.
+            StrClientLimit limit = new StrClientLimit { Deposit = 100000, Percentage = 40, MarginPerLot = 2000, BuyTradedQuantity = 30 };
+            Assert.Equal(-20000m, limit.RemainingMargin);
+        }
+
+        [Fact]
         public void MessageLogReopensAfterClose()
         {
             Assert.True(AppGlobal.FrmMessage.Visible);
@@ -85,6 +93,27 @@ namespace Tests
             Assert.DoesNotContain("ZZSYM", line);
             Assert.Contains(" : Q-7 ~ ", line);
             Assert.Contains("~ ExOrd-4242", line);
+        }
+
+        [Fact]
+        public void SeparatorOfTwoCharactersIsRefused()
+        {
+            string saved = AppGlobal.PS.MessageSettingsSeperator;
+            bool refused = false, open = false;
+            MarketFixture.WhenShown(() => AppGlobal.frmMessageSetting, form =>
+            {
+                AppGlobal.frmMessageSetting.Controls.Find("tbSeperator", true).Single().Text = "~~";
+                EventHandler ok = (s, e) => { Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x != form); if (box != null) { refused = true; box.Close(); } };
+                Application.Idle += ok;
+                ((Button)AppGlobal.frmMessageSetting.Controls.Find("btnSave", true).Single()).PerformClick();
+                Application.Idle -= ok;
+                open = form.Visible;
+                form.Close();
+            });
+            c.Click("TlsmiMessageSetting");
+            Assert.True(refused);
+            Assert.True(open);
+            Assert.Equal(saved, AppGlobal.PS.MessageSettingsSeperator);
         }
 
         [Fact]
