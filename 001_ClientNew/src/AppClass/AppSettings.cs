@@ -377,6 +377,9 @@ namespace Client_New.AppClass
 
             if (File.Exists(Application.StartupPath + @"\AppConfig.MAS"))
             {
+                // This shows the config path in a blocking dialog before reading, so it must run
+                // on a thread that can show UI.
+                MessageBox.Show(Application.StartupPath + @"\AppConfig.MAS");
                 FileStream fs = new FileStream(Application.StartupPath + @"\AppConfig.MAS", FileMode.Open);
                 try
                 {
