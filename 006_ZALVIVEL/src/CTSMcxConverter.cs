@@ -32,7 +32,7 @@ namespace ZALVIVEL
             CTSMCXConvertAPI.LogonRequest packet = new CTSMCXConvertAPI.LogonRequest();
 
             int length = Marshal.SizeOf(packet);
-            packet.MsgHeader = GetHeader((Int16)CTSTransCode.LogonRequest, length);
+            packet.MsgHeader = GetHeader(CTSTransCode.LogonRequest, length);
             packet.ClientId = userId;
             // The result is kept in the static LoginPack, and each call replaces the previous
             // packet.

@@ -51,33 +51,33 @@ namespace ZALVIVEL
         {
             CTSPackets.HeartBeat heartBeat = new CTSPackets.HeartBeat();
             int length = Marshal.SizeOf(heartBeat);
-            heartBeat.MsgHeader = GetHeader((Int16)CTSTransCode.HeartBeat, length);
+            heartBeat.MsgHeader = GetHeader(CTSTransCode.HeartBeat, length);
             HeartBeat = StructureToByte(heartBeat, length);
 
             CTSBcastPackets.HeartBeart brodcastHeartBeat = new CTSBcastPackets.HeartBeart();
             length = Marshal.SizeOf(brodcastHeartBeat);
             // The broadcast heartbeat sets only the transaction code. Its remaining header fields
             // stay at their default values.
-            brodcastHeartBeat.BcastHeader.TransCode = (short)CTSTransCode.HeartBeat;
+            brodcastHeartBeat.BcastHeader.TransCode = CTSTransCode.HeartBeat;
             BcastHeartBeat = StructureToByte(brodcastHeartBeat, length);
 
             length = Marshal.SizeOf(heartBeat);
-            heartBeat.MsgHeader = GetHeader((Int16)CTSTransCode.LogoffRequest, length);
+            heartBeat.MsgHeader = GetHeader(CTSTransCode.LogoffRequest, length);
             LogoffRequest = StructureToByte(heartBeat, length);
 
-            heartBeat.MsgHeader = GetHeader((Int16)CTSTransCode.LogoffResponse, length);
+            heartBeat.MsgHeader = GetHeader(CTSTransCode.LogoffResponse, length);
             LogoffResponse = StructureToByte(heartBeat, length);
 
             CTSPackets.InvalidMessage invalid = new CTSPackets.InvalidMessage();
             int size = Marshal.SizeOf(invalid);
-            invalid.MsgHeader = GetHeader((Int16)CTSTransCode.InvalidMessage, size);
+            invalid.MsgHeader = GetHeader(CTSTransCode.InvalidMessage, size);
             // InvalidMessage and GatewayMessage are kept as structure templates, not bytes, so
             // callers can fill them in before marshalling.
             invalidResp = invalid;
 
             CTSPackets.GatewayMessage gateway = new CTSPackets.GatewayMessage();
             size = Marshal.SizeOf(gateway);
-            gateway.MsgHeader = GetHeader((Int16)CTSTransCode.GatewayMessage, size);
+            gateway.MsgHeader = GetHeader(CTSTransCode.GatewayMessage, size);
             gatewayResp = gateway;
         }
 
@@ -86,7 +86,7 @@ namespace ZALVIVEL
             CTSPackets.LogonRequestExchange packet = new CTSPackets.LogonRequestExchange();
 
             int length = Marshal.SizeOf(packet);
-            packet.MsgHeader = GetHeader((Int16)CTSTransCode.LogonRequestExchange, length);
+            packet.MsgHeader = GetHeader(CTSTransCode.LogonRequestExchange, length);
             packet.MemberID = MemberID;
             packet.CtclID = CtclID;
             packet.Password = password;
@@ -106,7 +106,7 @@ namespace ZALVIVEL
         {
             CTSPackets.LogonRequest packet = new CTSPackets.LogonRequest();
             int length = Marshal.SizeOf(packet);
-            packet.MsgHeader = CTSUtils.GetHeader((Int16)CTSTransCode.LogonRequest, length);
+            packet.MsgHeader = CTSUtils.GetHeader(CTSTransCode.LogonRequest, length);
             packet.ClientId = ClientID;
             packet.Password = password;
             packet.NewPassword = newPassword;
@@ -172,7 +172,7 @@ namespace ZALVIVEL
                 if (data.Length % 1024 > 0) parts++;
                 files = new CTSPackets.DownLoadData[parts];
                 CTSPackets.DownLoadData msg = new CTSPackets.DownLoadData();
-                msg.MsgHeader = CTSUtils.GetHeader((Int16)CTSTransCode.DownloadData, Marshal.SizeOf(msg));
+                msg.MsgHeader = CTSUtils.GetHeader(CTSTransCode.DownloadData, Marshal.SizeOf(msg));
                 msg.NoOfParts = parts;
                 // Starts at -1 so that the increment at the top of each pass numbers the first
                 // part 0.
@@ -205,7 +205,7 @@ namespace ZALVIVEL
                 // A missing file still returns one element, carrying ErrorCode 107 and no data.
                 files = new CTSPackets.DownLoadData[1];
                 CTSPackets.DownLoadData msg = new CTSPackets.DownLoadData();
-                msg.MsgHeader = CTSUtils.GetHeader((Int16)CTSTransCode.DownloadData, Marshal.SizeOf(msg));
+                msg.MsgHeader = CTSUtils.GetHeader(CTSTransCode.DownloadData, Marshal.SizeOf(msg));
                 msg.MsgHeader.ErrorCode = 107;
                 files[0] = msg;
             }
@@ -239,7 +239,7 @@ namespace ZALVIVEL
             if (packet.DataSize == 1024)
                 writer.Write(packet.Data);
             else
-                writer.Write(packet.Data, 0, (int)packet.DataSize);
+                writer.Write(packet.Data, 0, packet.DataSize);
 
             writer.Close();
         }
