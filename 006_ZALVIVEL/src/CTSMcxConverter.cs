@@ -50,8 +50,7 @@ namespace ZALVIVEL
             byte[] packet = new byte[length + 2];
             // GetBytes(int) yields 4 bytes. The copy at offset 2 below overwrites the upper two,
             // so the prefix must be written before the structure.
-            byte[] tempPack = System.BitConverter.GetBytes(length + 2);
-            tempPack.CopyTo(packet, 0);
+            System.BitConverter.GetBytes(length + 2).CopyTo(packet, 0);
             IntPtr pointer = Marshal.AllocHGlobal(length);
             Marshal.StructureToPtr(structurePacket, pointer, true);
             Marshal.Copy(pointer, packet, 2, length);
@@ -67,8 +66,7 @@ namespace ZALVIVEL
         public static byte[] StructureToByte(object structurePacket, int length)
         {
             byte[] packet = new byte[length + 2];
-            byte[] tempPack = System.BitConverter.GetBytes(length + 2);
-            tempPack.CopyTo(packet, 0);
+            System.BitConverter.GetBytes(length + 2).CopyTo(packet, 0);
             IntPtr pointer = Marshal.AllocHGlobal(length);
             Marshal.StructureToPtr(structurePacket, pointer, true);
             Marshal.Copy(pointer, packet, 2, length);

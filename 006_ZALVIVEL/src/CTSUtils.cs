@@ -123,7 +123,6 @@ namespace ZALVIVEL
         /// </summary>
         public static string ErrorMessage(short errorCode)
         {
-            string errMsg;
             string blank = "                           ";
             string errMsg1 = string.Empty;
 
@@ -150,8 +149,7 @@ namespace ZALVIVEL
                 case 310:
                     errMsg1 = "Managers Trading Status is deactivated..."; break;
             }
-            errMsg = errMsg1;
-            return errMsg;
+            return errMsg1;
         }         
         /// <summary>
         /// Splits a file into 1024-byte parts that all share one header. For example, a 2500-byte
