@@ -128,24 +128,24 @@ namespace ZALVIVEL
 
             switch (errorCode)
             {
-                case 0:
+                case (short)CTSEnums.ValidationErrorCode.NoError:
                     errMsg1 = "";
                     break;
-                case 100:
+                case (short)CTSEnums.ValidationErrorCode.InvalidMessage:
                     errMsg1 = "Invalid login process...";
                     break;
-                case 101:
+                case (short)CTSEnums.ValidationErrorCode.InvalidLogin:
                     errMsg1 = "Invalid User Details! Signon Not Allowed";
                     break;
-                case 102: errMsg1 = "Please Reset your password"; break;
-                case 103: errMsg1 = "User already signon"; break;
-                case 104: errMsg1 = "Account is not activated! Please Contact to Provider"; break;
-                case 106: errMsg1 = "IP not mapped in the system! Please contact provider"; break;
-                case 108: errMsg1 = "Please Enter Correct Password to Set New Password"; break;
-                case 109: errMsg1 = "Client Version Mismatch...Please Download from http://www.tradingportal.example/"; break;
-                case 113: errMsg1 = "Password Updation Error" + Environment.NewLine + blank + "Please Contect Your Service Provider"; break;
-                case 115: errMsg1 = "New Password Updated Successfully" + Environment.NewLine + blank + "Please Login With New Password"; break;
-                case 116: errMsg1 = "Password Mismatch!!" + Environment.NewLine + blank + "Enter Correct UserID and Password"; break;
+                case (short)CTSEnums.ValidationErrorCode.ForceToChangePassword: errMsg1 = "Please Reset your password"; break;
+                case (short)CTSEnums.ValidationErrorCode.SimultaneousLogin: errMsg1 = "User already signon"; break;
+                case (short)CTSEnums.ValidationErrorCode.invalidStatus: errMsg1 = "Account is not activated! Please Contact to Provider"; break;
+                case (short)CTSEnums.ValidationErrorCode.IPMismatch: errMsg1 = "IP not mapped in the system! Please contact provider"; break;
+                case (short)CTSEnums.ValidationErrorCode.PasswordMissMatch: errMsg1 = "Please Enter Correct Password to Set New Password"; break;
+                case (short)CTSEnums.ValidationErrorCode.ClientVersionMismatch: errMsg1 = "Client Version Mismatch...Please Download from http://www.tradingportal.example/"; break;
+                case (short)CTSEnums.ValidationErrorCode.ChangePasswordError: errMsg1 = "Password Updation Error" + Environment.NewLine + blank + "Please Contect Your Service Provider"; break;
+                case (short)CTSEnums.ValidationErrorCode.ChangePasswordSuccess: errMsg1 = "New Password Updated Successfully" + Environment.NewLine + blank + "Please Login With New Password"; break;
+                case (short)CTSEnums.ValidationErrorCode.PasswordMismatch: errMsg1 = "Password Mismatch!!" + Environment.NewLine + blank + "Enter Correct UserID and Password"; break;
                 case 310:
                     errMsg1 = "Managers Trading Status is deactivated..."; break;
             }
@@ -254,36 +254,36 @@ namespace ZALVIVEL
             // placed between 417 and 419.
             switch (ExchErrorCode)
             {
-                case 401: Echrmsg = "Market is Closed"; break;
-                case 402: Echrmsg = "Qty Must be Greter then Zero"; break;
-                case 403: Echrmsg = "Invalid UniqueID"; break;
-                case 404: Echrmsg = "CtclId is Not Assign"; break;
-                case 405: Echrmsg = "MemberID is Not Assign"; break;
-                case 406: Echrmsg = "Invalid LoginID"; break;
-                case 407: Echrmsg = "Invalid LocationID"; break;
-                case 408: Echrmsg = "Invalid BookType"; break;
-                case 409: Echrmsg = "Invalid OrderType"; break;
-                case 410: Echrmsg = "Buy or Sell Not Assing"; break;
-                case 411: Echrmsg = "LocationID is Not Regiterd"; break;
-                case 412: Echrmsg = "Order price is Greater then high price"; break;
-                case 413: Echrmsg = "Order price is less then low price"; break;
-                case 414: Echrmsg = "Invalid Expiry date"; break;
-                case 415: Echrmsg = "Invalid Symbol"; break;
-                case 416: Echrmsg = "Invalid InstrumnetName"; break;
-                case 417: Echrmsg = "Probebly not in CotractMaster"; break;
-                case 450: Echrmsg = "Trading is not allowed for this script "; break;
-                case 419: Echrmsg = "Order is not present..."; break;
-                case 420: Echrmsg = "Invalid Order Qty for modification"; break;
-                case 421: Echrmsg = "Single Order Qty is exceeded"; break;
-                case 422: Echrmsg = "Single Order value is exceeded"; break;
-                case 423: Echrmsg = "Buy TurnOver is exceeded"; break;
-                case 424: Echrmsg = "Sell Turn Over is exceeded"; break;
-                case 425: Echrmsg = "Total Turn Over is exceeded"; break;
-                case 427: Echrmsg = "Utilize Exposure is exceeded"; break;
-                case 428: Echrmsg = "Utilize margine exceeded"; break;
-                case 429: Echrmsg = "Gross Limit Quantity is exceeded"; break;
-                case 430: Echrmsg = "M2MLimit Limit exceeded "; break;
-                case 431: Echrmsg = "RMS Not Set for the Client"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.MarketClosed: Echrmsg = "Market is Closed"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.OrderQtyLsThnZero: Echrmsg = "Qty Must be Greter then Zero"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidUniqueId: Echrmsg = "Invalid UniqueID"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.CtclIdNotAssign: Echrmsg = "CtclId is Not Assign"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.MemberIdNotAssign: Echrmsg = "MemberID is Not Assign"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidLoginId: Echrmsg = "Invalid LoginID"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidLocateId: Echrmsg = "Invalid LocationID"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidBookType: Echrmsg = "Invalid BookType"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidOrderType: Echrmsg = "Invalid OrderType"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.BuyOrSellNotAssign: Echrmsg = "Buy or Sell Not Assing"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.LocateIdNotRegitered: Echrmsg = "LocationID is Not Regiterd"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.PriceGrtThnHighPrice: Echrmsg = "Order price is Greater then high price"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.PriceLsThnLowPrice: Echrmsg = "Order price is less then low price"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidExpiryDate: Echrmsg = "Invalid Expiry date"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidSymbol: Echrmsg = "Invalid Symbol"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidInstrumnetName: Echrmsg = "Invalid InstrumnetName"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InValidScriptCode: Echrmsg = "Probebly not in CotractMaster"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.TradingNotAllowed: Echrmsg = "Trading is not allowed for this script "; break;
+                case (short)CTSEnums.ExchValidationErrorCode.OrderNotPresent: Echrmsg = "Order is not present..."; break;
+                case (short)CTSEnums.ExchValidationErrorCode.InvalidQtyForMod: Echrmsg = "Invalid Order Qty for modification"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.OrderQtyExceeded: Echrmsg = "Single Order Qty is exceeded"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.OrderValueExceeded: Echrmsg = "Single Order value is exceeded"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.BuyTurnOverExceeded: Echrmsg = "Buy TurnOver is exceeded"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.SellTurnOverExceeded: Echrmsg = "Sell Turn Over is exceeded"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.TotalTurnOverExceeded: Echrmsg = "Total Turn Over is exceeded"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.UtilizeExpExceeded: Echrmsg = "Utilize Exposure is exceeded"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.UtilizeMarginExceeded: Echrmsg = "Utilize margine exceeded"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.GrossLimitExceeded: Echrmsg = "Gross Limit Quantity is exceeded"; break;
+                case (short)CTSEnums.ExchValidationErrorCode.MTMLimitExceeded: Echrmsg = "M2MLimit Limit exceeded "; break;
+                case (short)CTSEnums.ExchValidationErrorCode.RMSNotSet: Echrmsg = "RMS Not Set for the Client"; break;
             }
             return Echrmsg;
         }
