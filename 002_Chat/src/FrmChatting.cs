@@ -831,15 +831,14 @@ namespace Chat
                 // The header carries message code 108 and the marshalled size of the packet
                 // struct. Marshal.SizeOf measures the struct layout, not the text lengths, so it
                 // does not depend on the values assigned above.
-                chatMessage.MsgHeader = ZALVIVEL.CTSUtils.GetHeader(108,
+                chatMessage.MsgHeader = ZALVIVEL.CTSUtils.GetHeader(CTSTransCode.ChatMessage,
                                                                     Marshal.SizeOf(chatMessage));
 
                 return chatMessage;
             }
             catch (Exception ex)
             {
-                ZALVIVEL.CTSPackets.ChatMessage chatMesssage = new ZALVIVEL.CTSPackets.ChatMessage();
-                return chatMesssage;
+                return new ZALVIVEL.CTSPackets.ChatMessage();
             }
         }
 
