@@ -455,7 +455,7 @@ namespace ClientInterface
                 int intSize = Marshal.SizeOf(logoffrequest);
                 // The header takes the structure size from Marshal.SizeOf, so the declared length
                 // matches the marshalled bytes.
-                logoffrequest.MsgHeader = CTSUtils.GetHeader(122, intSize);
+                logoffrequest.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.LogoffRequest, intSize);
                 SendData(CTSUtils.StructureToByte(logoffrequest, intSize));
             }
             catch (Exception exp)
@@ -493,7 +493,7 @@ namespace ClientInterface
                     if (!string.IsNullOrEmpty(tokenNo) && !(string.IsNullOrEmpty(exchangeName)))
                     {
                         CTSPackets.TokenAddRequest tokenRequest = new CTSPackets.TokenAddRequest();
-                        tokenRequest.MsgHeader = CTSUtils.GetHeader(401, Marshal.SizeOf(tokenRequest));
+                        tokenRequest.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.TokenAddRequest, Marshal.SizeOf(tokenRequest));
                         // A non-numeric token or an unknown exchange name throws here. The
                         // exception is logged and nothing is sent.
                         tokenRequest.TokenNo = Convert.ToInt32(tokenNo);
@@ -504,7 +504,7 @@ namespace ClientInterface
                 else
                 {
                     CTSPackets.TokenAddRequest tokenRequest = new CTSPackets.TokenAddRequest();
-                    tokenRequest.MsgHeader = CTSUtils.GetHeader(402, Marshal.SizeOf(tokenRequest));
+                    tokenRequest.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.TokenDeleteRequest, Marshal.SizeOf(tokenRequest));
                     tokenRequest.TokenNo = Convert.ToInt32(tokenNo);
                     tokenRequest.ExchangeId = (short)(CTSCommon.CTSEnums.ExchangeId)CTSCommon.CTSEnums.StringToEnum<CTSCommon.CTSEnums.ExchangeId>(exchangeName);
                     SendBcastData(CTSUtils.StructureToByte(tokenRequest, Marshal.SizeOf(tokenRequest)));
@@ -724,7 +724,7 @@ namespace ClientInterface
                 int transcode = BitConverter.ToInt16(Statepacket, 0);
                 switch (transcode)
                 {
-                    case 121:
+                    case WELVANIXTransCode.LogonResponse:
                         CTSPackets.LogonResponse objLoginResponse = CTSMethods.RawDataToObject<CTSPackets.LogonResponse>(ref Statepacket);
 
                         if (objLoginResponse.MsgHeader.ErrorCode == 0)
@@ -759,7 +759,7 @@ namespace ClientInterface
                         TotalDownloadRequest += 4;
                         CurrentDownloading = 0;
                         break;
-                    case 133:
+                    case WELVANIXTransCode.DownloadData:
 
                         CTSPackets.DownLoadData objDownLoadData = CTSMethods.RawDataToObject<CTSPackets.DownLoadData>(ref Statepacket);
                         // A failed download still counts as finished, so the completion count can
@@ -837,7 +837,7 @@ namespace ClientInterface
                             WriteToErrorLogFile(((short)transcode).ToString() + "  DownloadData Case Completed.");
                         }
                         break;
-                    case 106:
+                    case WELVANIXTransCode.MarketStatusChange:
 
                         CTSPackets.MarketNotification objMarketNotification = CTSMethods.RawDataToObject<CTSPackets.MarketNotification>(ref Statepacket);
                         MarketStatus = objMarketNotification.MarketStatus;
@@ -845,13 +845,13 @@ namespace ClientInterface
                         if (OnMarketNotification != null) OnMarketNotification();
                         break;
 
-                    case 302:
+                    case WELVANIXTransCode.StatusNotification:
 
                         CTSPackets.StatusNotification objStatusNotification = CTSMethods.RawDataToObject<CTSPackets.StatusNotification>(ref Statepacket);
                         if (OnStatusNotification != null) OnStatusNotification(objStatusNotification);
                         break;
 
-                    case 125:
+                    case WELVANIXTransCode.ManagerLogOnDetails:
 
                         CTSPackets.ManagerLogOnDetails objManagerLogOnDetails = CTSMethods.RawDataToObject<CTSPackets.ManagerLogOnDetails>(ref Statepacket);
                         UniqueID = objManagerLogOnDetails.UniqueId;
@@ -860,7 +860,7 @@ namespace ClientInterface
                         if (OnManagerLogOnNotification != null) OnManagerLogOnNotification(objManagerLogOnDetails);
                         break;
 
-                    case 123:
+                    case WELVANIXTransCode.LogoffResponse:
 
                         CTSPackets.LogoffResponse objLogOffResponse = CTSMethods.RawDataToObject<CTSPackets.LogoffResponse>(ref Statepacket);
                         if (OnLogOffResponse != null) OnLogOffResponse(objLogOffResponse);
@@ -870,37 +870,37 @@ namespace ClientInterface
                         if (TcpClientBCast != null) TcpClientBCast.ResetAllSocketFinal();
                         break;
 
-                    case 100:
+                    case WELVANIXTransCode.InvalidMessage:
                         CTSPackets.InvalidMessage objInvalidMessage = CTSMethods.RawDataToObject<CTSPackets.InvalidMessage>(ref Statepacket);
                         if (OnInvalidMessage != null) OnInvalidMessage(objInvalidMessage);
                         WriteToErrorLogFile("Invalid Message!");
                         break;
 
                     // All of these codes share the OrderRequest layout and raise OnOrderUpdate.
-                    case 152:
-                    case 153:
-                    case 154:
-                    case 162:
-                    case 163:
-                    case 167:
-                    case 168:
+                    case WELVANIXTransCode.OrderEntryConfirm:
+                    case WELVANIXTransCode.OrderEntryError:
+                    case WELVANIXTransCode.OrderFreeze:
+                    case WELVANIXTransCode.OrderModifyConfirm:
+                    case WELVANIXTransCode.OrderModifyError:
+                    case WELVANIXTransCode.OrderCancelConfirm:
+                    case WELVANIXTransCode.OrderCancelError:
                         CTSPackets.OrderRequest objTempOrderRequest = CTSMethods.RawDataToObject<CTSPackets.OrderRequest>(ref Statepacket);
                         if (OnOrderUpdate != null) OnOrderUpdate(objTempOrderRequest);
                         break;
 
-                    case 201:
+                    case WELVANIXTransCode.TriggerStopLoss:
 
                         CTSPackets.StopLossTriggerNotification objStopLossTriggerNotificationOld = CTSMethods.RawDataToObject<CTSPackets.StopLossTriggerNotification>(ref Statepacket);
                         if (OnTriggerNotification != null) OnTriggerNotification(objStopLossTriggerNotificationOld);
                         break;
 
-                    case 200:
+                    case WELVANIXTransCode.TradeConfirmation:
 
                         CTSPackets.TradeConfirmation objTradeConfirmationOld = CTSMethods.RawDataToObject<CTSPackets.TradeConfirmation>(ref Statepacket);
                         if (OnTradeRecive != null) OnTradeRecive(objTradeConfirmationOld);
                         break;
-                    case 504:
-                    case 554:
+                    case WELVANIXTransCode.ParameterDownload:
+                    case WELVANIXTransCode.ParameterSetting:
 
                         CTSPackets.Parameter objParameter = CTSMethods.RawDataToObject<CTSPackets.Parameter>(ref Statepacket);
                         if (OnParameterSetting != null) OnParameterSetting(objParameter);
@@ -908,39 +908,39 @@ namespace ClientInterface
 
                     // These codes are handed on to DownloadAdminDataProcess. Codes 132 and 503 to
                     // 557 with no match there are dropped without being logged.
-                    case 132:
-                    case 134:
-                    case 138:
-                    case 151:
-                    case 161:
-                    case 166:
-                    case 500:
-                    case 501:
-                    case 502:
-                    case 503:
-                    case 507:
-                    case 508:
-                    case 550:
-                    case 551:
-                    case 552:
-                    case 553:
-                    case 555:
-                    case 556:
-                    case 557:
-                    case 601:
-                    case 602:
-                    case 603:
+                    case WELVANIXTransCode.StartOfDownload:
+                    case WELVANIXTransCode.EndOfDownload:
+                    case WELVANIXTransCode.AContractAllocation:
+                    case WELVANIXTransCode.OrderEntryRequest:
+                    case WELVANIXTransCode.OrderModifyRequest:
+                    case WELVANIXTransCode.OrderCancelRequest:
+                    case WELVANIXTransCode.AMembermasterDownLoad:
+                    case WELVANIXTransCode.AUserMasterDownLoad:
+                    case WELVANIXTransCode.AClientMasterDownLoad:
+                    case WELVANIXTransCode.AClientLimitDownLoad:
+                    case WELVANIXTransCode.AContractMasterDownLoad:
+                    case WELVANIXTransCode.ARefMasterDownload:
+                    case WELVANIXTransCode.AMemberMaster:
+                    case WELVANIXTransCode.AUserMaster:
+                    case WELVANIXTransCode.AClientMaster:
+                    case WELVANIXTransCode.AClientLimit:
+                    case WELVANIXTransCode.AContractMaster:
+                    case WELVANIXTransCode.ARefMaster:
+                    case WELVANIXTransCode.AExchangeMsg:
+                    case WELVANIXTransCode.OnlineOffLineClient:
+                    case WELVANIXTransCode.ADownLoadIntOrdNo:
+                    case WELVANIXTransCode.OnlineOffLineManager:
                         DownloadAdminDataProcess((short)transcode, Statepacket);
                         break;
-                    case 108:
+                    case WELVANIXTransCode.ChatMessage:
                         CTSPackets.ChatMessage chatMessage = CTSMethods.RawDataToObject<CTSPackets.ChatMessage>(ref Statepacket);
                         if (OnChatMessageReceived != null) OnChatMessageReceived(chatMessage);
                         break;
-                    case 202:
+                    case WELVANIXTransCode.TradeDetail:
                         CTSPackets.TradeDetail tradeDetail = CTSMethods.RawDataToObject<CTSPackets.TradeDetail>(ref Statepacket);
                         if (OnTradeDetailReceive != null) OnTradeDetailReceive(tradeDetail);
                         break;
-                    case 101:
+                    case WELVANIXTransCode.HeartBeat:
                         CTSPackets.HeartBeat heartBeat = CTSMethods.RawDataToObject<CTSPackets.HeartBeat>(ref Statepacket);
                         if (OnIntHeartBeatReceived != null) OnIntHeartBeatReceived(heartBeat);
                         break;
@@ -1106,19 +1106,19 @@ namespace ClientInterface
                 int transcode = BitConverter.ToInt16(bValidPacket, 4);
                 switch (transcode)
                 {
-                    case 300:
+                    case WELVANIXTransCode.MarketPicture:
 
                         CTSBcastPackets.MarketPicture objMarketPicture = CTSMethods.RawDataToObject<CTSBcastPackets.MarketPicture>(ref bValidPacket);
                         if (OnMarketPictureReceive != null) OnMarketPictureReceive(objMarketPicture);
                         break;
 
-                    case 301:
+                    case WELVANIXTransCode.DprChangeNotification:
 
                         CTSBcastPackets.ChangeOfDPRForBroadCast objChangeOfDPRForBroadCast = CTSMethods.RawDataToObject<CTSBcastPackets.ChangeOfDPRForBroadCast>(ref bValidPacket);
                         if (OnDprChange != null) OnDprChange(objChangeOfDPRForBroadCast);
                         break;
 
-                    case 101:
+                    case WELVANIXTransCode.HeartBeat:
 
                         CTSPackets.HeartBeat heartbeat = CTSMethods.RawDataToObject<CTSPackets.HeartBeat>(ref bValidPacket);
                         if (OnBctHeartBeatReceived != null) OnBctHeartBeatReceived(heartbeat);
@@ -1361,77 +1361,77 @@ namespace ClientInterface
             {
                 switch (TransCode)
                 {
-                    case 602:
+                    case WELVANIXTransCode.ADownLoadIntOrdNo:
 
                         ZALVIVEL.CtsAdmin.AIntOrderNoDetail objAIntOrderNoDetail = CTSMethods.RawDataToObject<ZALVIVEL.CtsAdmin.AIntOrderNoDetail>(ref Statepacket);
                         if (OnAIntOrderNoDetails != null) OnAIntOrderNoDetails(objAIntOrderNoDetail);
 
                         break;
 
-                    case 502:
-                    case 552:
+                    case WELVANIXTransCode.AClientMasterDownLoad:
+                    case WELVANIXTransCode.AClientMaster:
 
                         ZALVIVEL.CtsAdmin.AClientMaster objAClientMaster = CTSMethods.RawDataToObject<ZALVIVEL.CtsAdmin.AClientMaster>(ref Statepacket);
                         if (OnAClientMasterDownload != null) OnAClientMasterDownload(objAClientMaster);
                         break;
 
-                    case 500:
-                    case 550:
+                    case WELVANIXTransCode.AMembermasterDownLoad:
+                    case WELVANIXTransCode.AMemberMaster:
 
                         ZALVIVEL.CtsAdmin.AMemberMaster objAMemberMaster = CTSMethods.RawDataToObject<ZALVIVEL.CtsAdmin.AMemberMaster>(ref Statepacket);
                         if (OnAMemberMasterDownload != null) OnAMemberMasterDownload(objAMemberMaster);
                         break;
 
-                    case 501:
-                    case 551:
+                    case WELVANIXTransCode.AUserMasterDownLoad:
+                    case WELVANIXTransCode.AUserMaster:
 
                         ZALVIVEL.CtsAdmin.AUserMaster objAUserMaster = CTSMethods.RawDataToObject<ZALVIVEL.CtsAdmin.AUserMaster>(ref Statepacket);
                         if (OnAUserMasterDownLoad != null) OnAUserMasterDownLoad(objAUserMaster);
                         break;
 
-                    case 507:
-                    case 555:
+                    case WELVANIXTransCode.AContractMasterDownLoad:
+                    case WELVANIXTransCode.AContractMaster:
 
                         ZALVIVEL.CtsAdmin.AContractMaster objAContractMaster = CTSMethods.RawDataToObject<ZALVIVEL.CtsAdmin.AContractMaster>(ref Statepacket);
                         if (OnAContractMasterDownLoad != null) OnAContractMasterDownLoad(objAContractMaster);
                         break;
 
-                    case 138:
+                    case WELVANIXTransCode.AContractAllocation:
                         ZALVIVEL.CtsAdmin.ContractAllocation objContractAllocation = CTSMethods.RawDataToObject<ZALVIVEL.CtsAdmin.ContractAllocation>(ref Statepacket);
                         if (OnAContractAllocated != null) OnAContractAllocated(objContractAllocation);
                         break;
 
-                    case 134:
+                    case WELVANIXTransCode.EndOfDownload:
                         // This code carries no payload. It only signals that the admin download
                         // has ended.
                         if (OnDownLoadEnd != null) OnDownLoadEnd(true);
                         break;
-                    case 601:
+                    case WELVANIXTransCode.OnlineOffLineClient:
                         ZALVIVEL.CtsAdmin.OnlineOffLineClient objOnlineOfflineClient = CTSMethods.RawDataToObject<ZALVIVEL.CtsAdmin.OnlineOffLineClient>(ref Statepacket);
                         if (OnAOnlineOfflineClient != null) OnAOnlineOfflineClient(objOnlineOfflineClient);
                         break;
-                    case 603:
+                    case WELVANIXTransCode.OnlineOffLineManager:
                         ZALVIVEL.CtsAdmin.OnlineOffLineManager objOnlineOfflineManager = CTSMethods.RawDataToObject<ZALVIVEL.CtsAdmin.OnlineOffLineManager>(ref Statepacket);
                         if (OnAOnlineOfflineManager != null) OnAOnlineOfflineManager(objOnlineOfflineManager);
                         break;
 
-                    case 503:
-                    case 553:
+                    case WELVANIXTransCode.AClientLimitDownLoad:
+                    case WELVANIXTransCode.AClientLimit:
                         CTSPackets.ClientLimit aClientLimit = CTSMethods.RawDataToObject<CTSPackets.ClientLimit>(ref Statepacket);
                         if (OnAClientLimitDownLoad != null) OnAClientLimitDownLoad(aClientLimit);
                         break;
-                    case 557:
+                    case WELVANIXTransCode.AExchangeMsg:
                         CTSPackets.ExchangeMessage aExchangeMsg = CTSMethods.RawDataToObject<CTSPackets.ExchangeMessage>(ref Statepacket);
                         if (OnAExchangeMsg != null) OnAExchangeMsg(aExchangeMsg);
                         break;
-                    case 508:
-                    case 556:
+                    case WELVANIXTransCode.ARefMasterDownload:
+                    case WELVANIXTransCode.ARefMaster:
                         CTSPackets.Parameter aRefMaster = CTSMethods.RawDataToObject<CTSPackets.Parameter>(ref Statepacket);
                         if (OnARefMasterDownLoad != null) OnARefMasterDownLoad(aRefMaster);
                         break;
-                    case 151:
-                    case 161:
-                    case 166:
+                    case WELVANIXTransCode.OrderEntryRequest:
+                    case WELVANIXTransCode.OrderModifyRequest:
+                    case WELVANIXTransCode.OrderCancelRequest:
                         CTSPackets.OrderRequest aOrderEnteryUpCan = CTSMethods.RawDataToObject<CTSPackets.OrderRequest>(ref Statepacket);
                         if (OnAOrderEnteryUpCan != null) OnAOrderEnteryUpCan(aOrderEnteryUpCan);
                         break;

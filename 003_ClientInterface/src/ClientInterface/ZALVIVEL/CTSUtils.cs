@@ -96,31 +96,31 @@ namespace ClientInterface.ZALVIVEL
         {
             var logreq = new CTSPackets.HeartBeat();
             int iLen = Marshal.SizeOf(logreq);
-            logreq.MsgHeader = GetHeader(101, iLen);
+            logreq.MsgHeader = GetHeader(WELVANIXTransCode.HeartBeat, iLen);
             HeartBeat = StructureToByte(logreq, iLen);
             var log = new CTSBcastPackets.HeartBeart();
             iLen = Marshal.SizeOf(log);
             // The broadcast heartbeat sets only TransCode on its header; the other header fields
             // stay at their defaults.
-            log.BcastHeader.TransCode = 101;
+            log.BcastHeader.TransCode = WELVANIXTransCode.HeartBeat;
             BcastHeartBeat = StructureToByte(log, iLen);
 
             // The logoff packets are heartbeat packets with another code, so they take its size.
             iLen = Marshal.SizeOf(logreq);
-            logreq.MsgHeader = GetHeader(122, iLen);
+            logreq.MsgHeader = GetHeader(WELVANIXTransCode.LogoffRequest, iLen);
             LogoffRequest = StructureToByte(logreq, iLen);
-            logreq.MsgHeader = GetHeader(123, iLen);
+            logreq.MsgHeader = GetHeader(WELVANIXTransCode.LogoffResponse, iLen);
             LogoffResponse = StructureToByte(logreq, iLen);
 
             var invalidMsg = new CTSPackets.InvalidMessage();
             iLen = Marshal.SizeOf(invalidMsg);
-            invalidMsg.MsgHeader = GetHeader(100, iLen);
+            invalidMsg.MsgHeader = GetHeader(WELVANIXTransCode.InvalidMessage, iLen);
             // These are kept as structs, not bytes, so callers can fill fields before serialising.
             invalidResp = invalidMsg;
             
             var GatewayMsg = new CTSPackets.GatewayMessage();
             iLen = Marshal.SizeOf(GatewayMsg);
-            GatewayMsg.MsgHeader = GetHeader(102, iLen);
+            GatewayMsg.MsgHeader = GetHeader(WELVANIXTransCode.GatewayMessage, iLen);
             gatewayResp = GatewayMsg;
         }
 
@@ -134,7 +134,7 @@ namespace ClientInterface.ZALVIVEL
         {
             var logreq = new CTSPackets.LogonRequestExchange();
             int iLen = Marshal.SizeOf(logreq);
-            logreq.MsgHeader = GetHeader(118,iLen);
+            logreq.MsgHeader = GetHeader(WELVANIXTransCode.LogonRequestExchange,iLen);
             logreq.MemberID = MemberID;
             logreq.CtclID = CtclID;
             logreq.Password = password;
@@ -153,7 +153,7 @@ namespace ClientInterface.ZALVIVEL
         {
             var logreq = new CTSPackets.LogonRequest();
             int iLen = Marshal.SizeOf(logreq);
-            logreq.MsgHeader = GetHeader(120, iLen);
+            logreq.MsgHeader = GetHeader(WELVANIXTransCode.LogonRequest, iLen);
             logreq.ClientId = ClientID;
             logreq.Password = password;
             logreq.NewPassword = newPassword;
@@ -246,7 +246,7 @@ namespace ClientInterface.ZALVIVEL
                 // One struct is reused for every part. Each array slot receives its own copy,
                 // because a struct is copied on assignment and Data is a new array every time.
                 var downldPack = new CTSPackets.DownLoadData();
-                downldPack.MsgHeader = GetHeader(133, Marshal.SizeOf(downldPack));
+                downldPack.MsgHeader = GetHeader(WELVANIXTransCode.DownloadData, Marshal.SizeOf(downldPack));
                 downldPack.NoOfParts = noOfParts;
                 // Starts at -1 because CurrPart is increased before each part is stored.
                 downldPack.CurrPart = -1;
@@ -280,7 +280,7 @@ namespace ClientInterface.ZALVIVEL
                 // A missing file yields one packet that carries only the FileNotFound error code.
                 downldData = new CTSPackets.DownLoadData[1];
                 var downldPack = new CTSPackets.DownLoadData();
-                downldPack.MsgHeader = GetHeader(133, Marshal.SizeOf(downldPack));
+                downldPack.MsgHeader = GetHeader(WELVANIXTransCode.DownloadData, Marshal.SizeOf(downldPack));
                 downldPack.MsgHeader.ErrorCode = (short)CTSEnums.FileTransferError.FileNotFound;
                 downldData[0] = downldPack;
             }
