@@ -497,7 +497,7 @@ namespace ClientInterface
                         // A non-numeric token or an unknown exchange name throws here. The
                         // exception is logged and nothing is sent.
                         tokenRequest.TokenNo = Convert.ToInt32(tokenNo);
-                        tokenRequest.ExchangeId = (short)(CTSCommon.CTSEnums.ExchangeId)CTSCommon.CTSEnums.StringToEnum<CTSCommon.CTSEnums.ExchangeId>(exchangeName);
+                        tokenRequest.ExchangeId = (short)CTSCommon.CTSEnums.StringToEnum<CTSCommon.CTSEnums.ExchangeId>(exchangeName);
                         SendBcastData(CTSUtils.StructureToByte(tokenRequest, Marshal.SizeOf(tokenRequest)));
                     }
                 }
@@ -506,7 +506,7 @@ namespace ClientInterface
                     CTSPackets.TokenAddRequest tokenRequest = new CTSPackets.TokenAddRequest();
                     tokenRequest.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.TokenDeleteRequest, Marshal.SizeOf(tokenRequest));
                     tokenRequest.TokenNo = Convert.ToInt32(tokenNo);
-                    tokenRequest.ExchangeId = (short)(CTSCommon.CTSEnums.ExchangeId)CTSCommon.CTSEnums.StringToEnum<CTSCommon.CTSEnums.ExchangeId>(exchangeName);
+                    tokenRequest.ExchangeId = (short)CTSCommon.CTSEnums.StringToEnum<CTSCommon.CTSEnums.ExchangeId>(exchangeName);
                     SendBcastData(CTSUtils.StructureToByte(tokenRequest, Marshal.SizeOf(tokenRequest)));
 
                 }
@@ -647,10 +647,9 @@ namespace ClientInterface
 
                             // A null or empty result from decompression is skipped, but the frame
                             // is still removed from the buffer.
-                            object oValidPacket = objZipUnZip.DataUncompress(Packetlen);
-                            if (oValidPacket != null)
+                            byte[] bValidPacket = objZipUnZip.DataUncompress(Packetlen);
+                            if (bValidPacket != null)
                             {
-                                byte[] bValidPacket = (byte[])oValidPacket;
                                 if (bValidPacket.Length > 0)
                                 {
                                     ServerInteractiveDataProcess(bValidPacket, state);
@@ -752,7 +751,7 @@ namespace ClientInterface
                             WriteToErrorLogFile(CTSUtils.ErrorMessage(objLoginResponse.MsgHeader.ErrorCode));
                         }
                         if (OnLogOnResponse != null) OnLogOnResponse(objLoginResponse);
-                        WriteToErrorLogFile(((short)transcode).ToString() +"  Logon Response Case Completed.");
+                        WriteToErrorLogFile(transcode.ToString() +"  Logon Response Case Completed.");
                         // Every logon restarts download tracking. Completion is detected when
                         // CurrentDownloading reaches this total of 4 finished files.
                         TotalDownloadRequest = 0;
@@ -790,7 +789,7 @@ namespace ClientInterface
                             Directory.CreateDirectory(ClientDownloadPath);
                             Directory.CreateDirectory(ClientBhavCopyDownloadPath);
                             CTSUtils.SaveReceivedFile(objDownLoadData, 0, ClientDownloadPath);
-                            if (objDownLoadData.DataType == 7) CTSUtils.SaveReceivedFile(objDownLoadData, 0, ClientBhavCopyDownloadPath);
+                            if (objDownLoadData.DataType == (int)CTSCommon.CTSEnums.FileId.BHAV_COPY_FILE) CTSUtils.SaveReceivedFile(objDownLoadData, 0, ClientBhavCopyDownloadPath);
                         }
                         if (objDownLoadData.CurrPart == 0)
                         {
@@ -834,7 +833,7 @@ namespace ClientInterface
                         if (objDownLoadData.CurrPart == objDownLoadData.NoOfParts - 1 && TotalDownloadRequest == CurrentDownloading)
                         {
                             ReadContractFile();
-                            WriteToErrorLogFile(((short)transcode).ToString() + "  DownloadData Case Completed.");
+                            WriteToErrorLogFile(transcode.ToString() + "  DownloadData Case Completed.");
                         }
                         break;
                     case WELVANIXTransCode.MarketStatusChange:
@@ -930,7 +929,7 @@ namespace ClientInterface
                     case WELVANIXTransCode.OnlineOffLineClient:
                     case WELVANIXTransCode.ADownLoadIntOrdNo:
                     case WELVANIXTransCode.OnlineOffLineManager:
-                        DownloadAdminDataProcess((short)transcode, Statepacket);
+                        DownloadAdminDataProcess(transcode, Statepacket);
                         break;
                     case WELVANIXTransCode.ChatMessage:
                         CTSPackets.ChatMessage chatMessage = CTSMethods.RawDataToObject<CTSPackets.ChatMessage>(ref Statepacket);
@@ -1071,10 +1070,9 @@ namespace ClientInterface
                     {
                         Packetlen = new byte[i];
                         Array.Copy(state.DataBuffer, 5, Packetlen, 0, i);
-                        object oValidPacket = objZipUnZip.DataUncompress(Packetlen);
-                        if (oValidPacket != null)
+                        byte[] bValidPacket = objZipUnZip.DataUncompress(Packetlen);
+                        if (bValidPacket != null)
                         {
-                            byte[] bValidPacket = (byte[])oValidPacket;
                             if (bValidPacket.Length > 0)
                             {
                                 BroadCastDataProcess(bValidPacket, state);
@@ -1162,7 +1160,7 @@ namespace ClientInterface
         {
             // A flags enum formats as "A, B". Removing the spaces and splitting on commas gives
             // one name per flag.
-            string[] strExchangeId = ((CTSCommon.CTSEnums.ExchangeId)ClientInterface.ZALVIVEL.CTSUtils.ExchangeId).ToString().Replace(" ", "").Split(',');
+            string[] strExchangeId = CTSUtils.ExchangeId.ToString().Replace(" ", "").Split(',');
             for (int intExch = 0; intExch < strExchangeId.Length; intExch++)
             {
                 if (!Directory.Exists(ClientDownloadPath))
