@@ -193,7 +193,7 @@ namespace Communication
                 _ipAddress = IPAddress.Parse(RemoteHostname);
                 if (_ipAddress != null)
                     _ipEndPointRemote = new IPEndPoint(_ipAddress, RemotePort);
-                _endPointRemote = (EndPoint)(_ipEndPointRemote);
+                _endPointRemote = _ipEndPointRemote;
 
                 if (_ipAddress != null)
                     _sockMain.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(_ipAddress, ipLocalLan));

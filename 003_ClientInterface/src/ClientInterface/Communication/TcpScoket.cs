@@ -622,8 +622,8 @@ namespace ClientInterface.Communication
                     // A zero-byte receive means the peer closed its side, so the socket is shut
                     // down and removed before OnDisconnect fires, and no further receive is
                     // posted.
-                    int @Length = state.WSocket.EndReceive(iar);
-                    if (@Length == 0)
+                    int length = state.WSocket.EndReceive(iar);
+                    if (length == 0)
                     {
                         state.WSocket.Shutdown(SocketShutdown.Both);
                         state.WSocket.Close();
@@ -636,14 +636,13 @@ namespace ClientInterface.Communication
                     // a connection alive; sends do not refresh it.
                     state.LastPacketTime = DateTime.Now;
 
-                    byte[] @internalBuffer = state.InternalBuffer;
-                    int @OldLength = state.DataBuffer.Length;
+                    int oldLength = state.DataBuffer.Length;
                     // DataBuffer is never cleared here, so each receive appends to all earlier
                     // bytes; consumers of OnDataArrival must trim what they have handled or the
                     // buffer keeps growing. Example: 100 bytes then 40 bytes gives a 140-byte
                     // buffer on the second event.
-                    Array.Resize(ref state.DataBuffer, @Length + @OldLength);
-                    Buffer.BlockCopy(@internalBuffer, 0, state.DataBuffer, @OldLength, @Length);
+                    Array.Resize(ref state.DataBuffer, length + oldLength);
+                    Buffer.BlockCopy(state.InternalBuffer, 0, state.DataBuffer, oldLength, length);
                     if (OnDataArrival != null)
                         OnDataArrival(state);
 
@@ -722,11 +721,11 @@ namespace ClientInterface.Communication
             SockState state = (SockState)iar.AsyncState;
             try
             {
-                int @Length = state.WSocket.EndSend(iar);
+                int length = state.WSocket.EndSend(iar);
                 // OnSendComplete only gets the byte count, not the client; a send that ends with
                 // an error reports OnDisconnect without removing the client from the list.
                 if (OnSendComplete != null)
-                    OnSendComplete(@Length);
+                    OnSendComplete(length);
 
             }
             catch (System.ObjectDisposedException)
@@ -798,8 +797,7 @@ namespace ClientInterface.Communication
 
         public string[] GetOnlineClient()
         {
-            string[] arrayList = new string[0];
-            arrayList = new string[this._serverSockList.SockList.Count];
+            string[] arrayList = new string[this._serverSockList.SockList.Count];
             try
             {
                 for (int I = 0; I < _serverSockList.SockList.Count; I++)
@@ -884,12 +882,11 @@ namespace ClientInterface.Communication
             StringBuilder builder = new StringBuilder();
             foreach (KeyValuePair<string, string> keypair in d)
             {
-                string s = keypair.Value;
                 builder.Append(keypair.Key).Append(":");
             }
             string str = builder.ToString();
             str = str.TrimEnd(':');
-            return ((string)str).Split(new char[] { ':' });
+            return str.Split(new char[] { ':' });
         }
 
         public void ResetSocketList(SockState rfstateRef)
