@@ -35,8 +35,7 @@ namespace ClientInterface.CTSCommon
             //WELVANIX sends the time in seconds, thats staring from 01Jan2000
             //To get the date time equivalent, we need a DateTime object first.
             //Convert the Date Time object into a String object, w.r.t the Date Format
-            String dtStr = SecondsToDateTime(second).ToString("yyyy/MM/dd HH:mm:ss:fff");
-            return dtStr;
+            return SecondsToDateTime(second).ToString("yyyy/MM/dd HH:mm:ss:fff");
         }
 
         /// <summary>
@@ -45,8 +44,7 @@ namespace ClientInterface.CTSCommon
         /// </summary>
         public static String SecondsToGridString(int second)
         {
-            String dtStr = SecondsToDateTime(second).ToString("ddMMMyy");
-            return dtStr;
+            return SecondsToDateTime(second).ToString("ddMMMyy");
         }
         
         /// <summary>
@@ -59,8 +57,7 @@ namespace ClientInterface.CTSCommon
             double result = (dateTime - refDateTime).TotalSeconds;
             // The cast does not check range. Spans beyond Int32 range, about 68 years either side
             // of 2000, give an unspecified value instead of throwing.
-            Int32 intResult = (Int32)result;
-            return intResult;
+            return (Int32)result;
         }
 
         /// <summary>
@@ -117,10 +114,8 @@ namespace ClientInterface.CTSCommon
                 //Create the decompressed file.
                 using (var gzip = new GZipStream(inFile, CompressionMode.Decompress))
                 {
-                    var str1 = Path.GetDirectoryName(path);
-                    string direcotry = str1;
-                    str1 = direcotry + @"\" + Path.GetFileNameWithoutExtension(path) + "." + extension;
-                    using (var outFile = new FileStream(str1, FileMode.Create, FileAccess.Write))
+                    string targetPath = Path.GetDirectoryName(path) + @"\" + Path.GetFileNameWithoutExtension(path) + "." + extension;
+                    using (var outFile = new FileStream(targetPath, FileMode.Create, FileAccess.Write))
                     {
                         byte[] buffer = new byte[4096];
                         int nRead;
@@ -146,8 +141,7 @@ namespace ClientInterface.CTSCommon
                 //Create the decompressed file.
                 using (var gzip = new GZipStream(inFile, CompressionMode.Decompress))
                 {
-                    var str1 = DestinationPath;
-                    using (var outFile = new FileStream(str1, FileMode.Create, FileAccess.Write))
+                    using (var outFile = new FileStream(DestinationPath, FileMode.Create, FileAccess.Write))
                     {
                         byte[] buffer = new byte[4096];
                         int nRead;
@@ -168,7 +162,6 @@ namespace ClientInterface.CTSCommon
         {
             try
             {
-                    string sourcePath = path;
                     string targetPath = Path.GetDirectoryName(path);
                     targetPath = targetPath + @"\" + Path.GetFileNameWithoutExtension(path) + extension;
 
@@ -178,7 +171,7 @@ namespace ClientInterface.CTSCommon
                         // after.
                         using (GZipStream Compress = new GZipStream(outFile, CompressionMode.Compress, true))
                         {
-                            using (FileStream inFile = new FileStream(sourcePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            using (FileStream inFile = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
                             {
                                 // The whole source file is read into one buffer, so memory use
                                 // grows with file size.
