@@ -38,9 +38,9 @@ namespace GaldeRia
        public static  void MenuStripImageStyleSetting(Control ctrl,string ImageForMenuDropdownItems, Color color)
        {
            // The control must be a MenuStrip, or this cast throws InvalidCastException.
-           foreach (ToolStripItem mneSraip in ((MenuStrip)ctrl).Items)
+           foreach (ToolStripItem stripItem in ((MenuStrip)ctrl).Items)
            {
-               ToolStripMenuItem mbase = mneSraip as ToolStripMenuItem;
+               ToolStripMenuItem mbase = stripItem as ToolStripMenuItem;
                // Separators and other non-menu items are skipped, both at the top level and in the
                // drop-downs.
                if (mbase == null) continue;

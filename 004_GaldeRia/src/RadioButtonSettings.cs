@@ -15,14 +15,14 @@ namespace GaldeRia
         /// for T5 buttons, so every themed T5 button follows the most recent settings rather than
         /// the ones it was themed with.
         /// </summary>
-        public static PrefrenceSettings prefeseting = new PrefrenceSettings();
+        public static PrefrenceSettings lastAppliedSettings = new PrefrenceSettings();
         /// <summary>
         /// Styles are chosen by MenuImage, not a separate option-button setting; any other style
         /// leaves the button untouched. The control must be a RadioButton or the cast throws.
         /// </summary>
         public static void RadioButtonApply(Control ctrl, PrefrenceSettings prefrenceSettings)
         {
-            prefeseting = prefrenceSettings;
+            lastAppliedSettings = prefrenceSettings;
             switch (prefrenceSettings.MenuImage)
             {
                 case PrefrenceSettings.MenuStyle.MmBlackshade:
@@ -124,7 +124,7 @@ namespace GaldeRia
             }
             else if (((RadioButton)sender).Tag.ToString() == PrefrenceSettings.MenuStyle.T5.ToString())
             {
-                // Unchecked T5 buttons take their colour from prefeseting, the settings stored by
+                // Unchecked T5 buttons take their colour from lastAppliedSettings, the settings stored by
                 // the latest apply call.
                 if (((RadioButton)sender).Checked)
                 {
@@ -134,7 +134,7 @@ namespace GaldeRia
                 else
                 {
                     ((RadioButton)sender).Image = GlobalMethode.Base64ToImage(GlobalMethode.xTheam3RadioButtonFalse);
-                    ((RadioButton)sender).ForeColor = prefeseting.ForeColor;
+                    ((RadioButton)sender).ForeColor = lastAppliedSettings.ForeColor;
                 }
             }
             else if (((RadioButton)sender).Tag.ToString() == PrefrenceSettings.MenuStyle.Polarize.ToString())
