@@ -45,7 +45,7 @@ namespace GaldeRia
         /// sFormBack; the XmlIgnore here has no effect on it.
         /// </summary>
         [XmlIgnore]
-        private SerializableColor _frmMain = SerializableColor.FromColor(Color.Silver);
+        private SerializableColor _FormBackColor = SerializableColor.FromColor(Color.Silver);
         private SerializableColor _dockMain = SerializableColor.FromColor(Color.Silver);
         private SerializableColor _dockDocActEndColor = SerializableColor.FromColor(Color.Gray);
         private SerializableColor _dockDocInActEndColor = SerializableColor.FromColor(Color.LightGray);
@@ -152,8 +152,8 @@ namespace GaldeRia
         Category("FormUI")]
         public Color FormBack
         {
-            get { return _frmMain.ToColor(); }
-            set { _frmMain = SerializableColor.FromColor(value); }
+            get { return _FormBackColor.ToColor(); }
+            set { _FormBackColor = SerializableColor.FromColor(value); }
         }
 
         [XmlIgnore,
@@ -295,7 +295,7 @@ namespace GaldeRia
 
         [XmlElement("sFormBack")]
         [Browsable(false)]
-        public SerializableColor sFormBack { get { return _frmMain; } set { _frmMain = value; } }
+        public SerializableColor sFormBack { get { return _FormBackColor; } set { _FormBackColor = value; } }
 
         [XmlElement("sFormBackFore")]
         [Browsable(false)]
@@ -610,7 +610,7 @@ namespace GaldeRia
         /// </summary>
         void Default()
         {
-            _frmMain = SerializableColor.FromColor(Color.Silver);
+            _FormBackColor = SerializableColor.FromColor(Color.Silver);
             _dockMain = SerializableColor.FromColor(Color.Silver);
             _dockDocActTextColor = SerializableColor.FromColor(Color.FromArgb(0, 0, 0));
             _dockDocInActTextColor = SerializableColor.FromColor(Color.FromArgb(0, 0, 0));
@@ -629,7 +629,7 @@ namespace GaldeRia
         /// </summary>
         void Pink()
         {
-            _frmMain = SerializableColor.FromColor(Color.FromArgb(240, 226, 241));
+            _FormBackColor = SerializableColor.FromColor(Color.FromArgb(240, 226, 241));
             _dockMain = SerializableColor.FromColor(Color.FromArgb(240, 226, 241));
             _dockDocActTextColor = SerializableColor.FromColor(Color.FromArgb(0, 0, 0));
             _dockDocInActTextColor = SerializableColor.FromColor(Color.FromArgb(0, 0, 0));
@@ -648,7 +648,7 @@ namespace GaldeRia
         /// </summary>
         void Theam3()
         {
-            _frmMain = SerializableColor.FromColor(Color.FromArgb(232, 233, 240));
+            _FormBackColor = SerializableColor.FromColor(Color.FromArgb(232, 233, 240));
             _dockMain = SerializableColor.FromColor(Color.FromArgb(232, 233, 240));
             _dockDocActTextColor = SerializableColor.FromColor(Color.FromArgb(0, 0, 0));
             _dockDocInActTextColor = SerializableColor.FromColor(Color.FromArgb(0, 0, 0));
@@ -667,7 +667,7 @@ namespace GaldeRia
 
         void Black()
         {
-            _frmMain = SerializableColor.FromColor(Color.FromArgb(69, 69, 73));
+            _FormBackColor = SerializableColor.FromColor(Color.FromArgb(69, 69, 73));
             _dockMain = SerializableColor.FromColor(Color.FromArgb(69, 69, 73));
             _dockDocActEndColor = SerializableColor.FromColor(Color.FromArgb(61, 62, 71));
             _dockDocStripEndColor = SerializableColor.FromColor(Color.FromArgb(68, 73, 81));
@@ -686,7 +686,7 @@ namespace GaldeRia
 
         void Polarized()
         {
-            _frmMain = SerializableColor.FromColor(Color.FromArgb(235, 244, 255));
+            _FormBackColor = SerializableColor.FromColor(Color.FromArgb(235, 244, 255));
             _dockMain = SerializableColor.FromColor(Color.FromArgb(235, 244, 255));
             _dockDocActEndColor = SerializableColor.FromColor(Color.FromArgb(28, 100, 125));
             _dockDocStripEndColor = SerializableColor.FromColor(Color.FromArgb(235, 244, 255));
@@ -762,8 +762,8 @@ namespace GaldeRia
                     }
                     else if (item is Label)
                     {
-                        Label btn = item as Label;
-                        btn.ForeColor = prefrenceSettings.ForeColor;
+                        Label lbl = item as Label;
+                        lbl.ForeColor = prefrenceSettings.ForeColor;
                     }
                     else if (item is RichTextBox)
                     {
