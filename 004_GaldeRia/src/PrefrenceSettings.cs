@@ -68,11 +68,11 @@ namespace GaldeRia
         /// </summary>
         public PrefrenceSettings()
         {
-            string BackGaldeRiaerenceFilePath = Application.StartupPath + "\\PrefErr";
-            if (!Directory.Exists(BackGaldeRiaerenceFilePath))
-                Directory.CreateDirectory(BackGaldeRiaerenceFilePath);
+            string prefErrFolder = Application.StartupPath + "\\PrefErr";
+            if (!Directory.Exists(prefErrFolder))
+                Directory.CreateDirectory(prefErrFolder);
             if (sw == null)
-                sw = new StreamWriter(BackGaldeRiaerenceFilePath + "\\PrefErr_" + DateTime.Now.ToString("dd-MMM-yy") + ".txt", true) { AutoFlush = true };
+                sw = new StreamWriter(prefErrFolder + "\\PrefErr_" + DateTime.Now.ToString("dd-MMM-yy") + ".txt", true) { AutoFlush = true };
         }
 
         /// <summary>
