@@ -3,7 +3,6 @@ using System.Linq;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using GaldeRia;
 using System.IO;
 
 
@@ -35,8 +34,7 @@ namespace GaldeRia
             stream.Write(imageBytes, 0, imageBytes.Length);
             // The second argument asks GDI+ to use colour management data embedded in the image.
             // Every call builds a new Image, so each caller owns the one it gets.
-            Image image = Image.FromStream(stream, true);
-            return image;
+            return Image.FromStream(stream, true);
         }
 
         /// <summary>
@@ -55,8 +53,7 @@ namespace GaldeRia
                 // into 4 characters, so 300 bytes become 400 characters.
                 image.Save(stream, format);
                 byte[] imageBytes = stream.ToArray();
-                string base64String = Convert.ToBase64String(imageBytes);
-                return base64String;
+                return Convert.ToBase64String(imageBytes);
             }
         }
 

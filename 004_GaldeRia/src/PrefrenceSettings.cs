@@ -107,7 +107,7 @@ namespace GaldeRia
             /// </summary>
             public Color ToColor()
             {
-                return Color.FromArgb(A, R, G, B); ;
+                return Color.FromArgb(A, R, G, B);
             }
         }
 
@@ -767,7 +767,7 @@ namespace GaldeRia
                     }
                     else if (item is RichTextBox)
                     {
-                        RichTextBox Rtf = item as RichTextBox               ;
+                        RichTextBox Rtf = item as RichTextBox;
                         Rtf.ForeColor = prefrenceSettings.ForeColor;
                         Rtf.BackColor = prefrenceSettings.FormBack;
                     }
