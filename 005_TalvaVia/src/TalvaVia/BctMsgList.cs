@@ -27,7 +27,7 @@ namespace TalvaVia
             InitializeComponent();
             // Made here rather than on Load, so a message counted, or a timer tick, before the list is
             // shown finds its row.
-            IntMsgList_Load(this, EventArgs.Empty);
+            BctMsgList_Load(this, EventArgs.Empty);
             tmrUpdateCounter.Tick += new EventHandler(tmrUpdateCounter_Tick);
         }
 
@@ -37,7 +37,7 @@ namespace TalvaVia
             { return lvMsgDetails.Columns; }
         }
 
-        private void IntMsgList_Load(object sender, EventArgs e)
+        private void BctMsgList_Load(object sender, EventArgs e)
         {
             GenerateListColumnsView();
             InsertListItemsView();
@@ -110,11 +110,11 @@ namespace TalvaVia
                     UpdateCntIndex = UpdateCntIndex + 1;
                 else
                 {
-                    Int32 orderCount;
+                    Int32 count;
                     // The count is read back from the displayed text; an unlisted type yields a
                     // null item and throws here.
-                    orderCount = System.Convert.ToInt32(lvMsgDetails.Items[messgType].SubItems[Counter].Text);
-                    lvMsgDetails.Items[messgType].SubItems[Counter].Text = (++orderCount).ToString();
+                    count = System.Convert.ToInt32(lvMsgDetails.Items[messgType].SubItems[Counter].Text);
+                    lvMsgDetails.Items[messgType].SubItems[Counter].Text = (++count).ToString();
                 }
             }
 
