@@ -51,13 +51,13 @@ namespace TalvaVia.RalrevanGrid
                 // Columns are walked by DisplayIndex, so node order matches what the user sees,
                 // not Columns order.
                 int num = 0;
-                foreach (DataGridViewColumn firstColumn in dgvCol.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
+                foreach (DataGridViewColumn column in dgvCol.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
                 {
-                    this.tv_col.Nodes[dgvCol.Name].Nodes.Add(firstColumn.Name, firstColumn.Name);
+                    this.tv_col.Nodes[dgvCol.Name].Nodes.Add(column.Name, column.Name);
                     this.tv_col.Nodes[dgvCol.Name].Nodes[num].Tag =
-                        $"{firstColumn.HeaderText}|{firstColumn.Width}";
-                    this.tv_col.Nodes[dgvCol.Name].Nodes[num].Checked = firstColumn.Visible;
-                    if (!firstColumn.Visible)
+                        $"{column.HeaderText}|{column.Width}";
+                    this.tv_col.Nodes[dgvCol.Name].Nodes[num].Checked = column.Visible;
+                    if (!column.Visible)
                     {
                         // Hidden columns start unchecked and red, the same colours AfterCheck
                         // keeps in sync later.
