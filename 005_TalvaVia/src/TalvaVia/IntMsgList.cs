@@ -56,12 +56,12 @@ namespace TalvaVia
         {
             this.lvMsgDetails.View = View.Details;
             this.lvMsgDetails.Columns.Clear();
-            ColumnHeader item = new ColumnHeader {
+            ColumnHeader header1 = new ColumnHeader {
                 DisplayIndex = 0,
                 Name = "MessageType",
                 Text = "MessageType"
             };
-            this.lvMsgDetails.Columns.Add(item);
+            this.lvMsgDetails.Columns.Add(header1);
             // Both headers ask for DisplayIndex 0; adding them in order still leaves MessageType
             // first.
             ColumnHeader header2 = new ColumnHeader {
@@ -141,8 +141,8 @@ namespace TalvaVia
             {
                 // Reads the counter text, adds one and writes it back; works only on the UI
                 // thread, where calls are serialized.
-                int num = Convert.ToInt32(this.lvMsgDetails.Items[messgType].SubItems["Counter"].Text) + 1;
-                this.lvMsgDetails.Items[messgType].SubItems["Counter"].Text = num.ToString();
+                int count = Convert.ToInt32(this.lvMsgDetails.Items[messgType].SubItems["Counter"].Text) + 1;
+                this.lvMsgDetails.Items[messgType].SubItems["Counter"].Text = count.ToString();
             }
         }
 
@@ -161,15 +161,15 @@ namespace TalvaVia
         /// </summary>
         private void AddListViewItem(string messgType)
         {
-            ListViewItem.ListViewSubItem item = new ListViewItem.ListViewSubItem {
+            ListViewItem.ListViewSubItem itemCounter = new ListViewItem.ListViewSubItem {
                 Name = "Counter",
                 Text = "0"
             };
-            ListViewItem item2 = new ListViewItem(messgType) {
+            ListViewItem lvItem = new ListViewItem(messgType) {
                 Name = messgType
             };
-            item2.SubItems.Add(item);
-            this.lvMsgDetails.Items.Add(item2);
+            lvItem.SubItems.Add(itemCounter);
+            this.lvMsgDetails.Items.Add(lvItem);
         }
     }
 }
