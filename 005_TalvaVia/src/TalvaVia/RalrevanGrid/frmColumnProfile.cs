@@ -450,10 +450,7 @@ namespace TalvaVia.RalrevanGrid
             this.label4.TabIndex = 8;
             this.label4.Text = "Column Size :";
             this.nu_ColSize.Location = new Point(3, 0x4a);
-            NumericUpDown nu_ColSize = this.nu_ColSize;
-            int[] bits = new int[4];
-            bits[0] = 0x10000;
-            nu_ColSize.Maximum = new decimal(bits);
+            this.nu_ColSize.Maximum = new decimal(new int[] { 65536, 0, 0, 0 });
             this.nu_ColSize.Name = "nu_ColSize";
             this.nu_ColSize.Size = new Size(0x85, 20);
             this.nu_ColSize.TabIndex = 9;
