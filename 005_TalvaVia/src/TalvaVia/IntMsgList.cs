@@ -84,7 +84,7 @@ namespace TalvaVia
             this.lvMsgDetails.Location = new Point(0, 0);
             this.lvMsgDetails.MultiSelect = false;
             this.lvMsgDetails.Name = "lvMsgDetails";
-            this.lvMsgDetails.Size = new Size(0xe5, 0xe9);
+            this.lvMsgDetails.Size = new Size(229, 233);
             this.lvMsgDetails.TabIndex = 2;
             this.lvMsgDetails.UseCompatibleStateImageBehavior = false;
             this.lvMsgDetails.View = View.Details;
@@ -92,7 +92,7 @@ namespace TalvaVia
             base.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.lvMsgDetails);
             base.Name = "IntMsgList";
-            base.Size = new Size(0xe5, 0xe9);
+            base.Size = new Size(229, 233);
             base.ResumeLayout(false);
         }
 
