@@ -90,7 +90,7 @@ namespace TalvaVia.RalrevanGrid
                     string[] strArray = e.Node.Tag.ToString().Split(new char[] { '|' });
                     this.t_colText.Text = strArray[0].Trim();
                     // A width of "-1" leaves the size box at its previous value.
-                    if (strArray[1].ToString() != "-1")
+                    if (strArray[1] != "-1")
                     {
                         // The box's Maximum is the largest column width, so any width fits.
                         this.nu_ColSize.Value = Convert.ToInt16(strArray[1].Trim());
