@@ -51,13 +51,13 @@ namespace TalvaVia.RalrevanGrid
                 // Columns are walked by DisplayIndex, so node order matches what the user sees,
                 // not Columns order.
                 int num = 0;
-                foreach (DataGridViewColumn firstColumn in dgvCol.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
+                foreach (DataGridViewColumn column in dgvCol.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
                 {
-                    this.tv_col.Nodes[dgvCol.Name].Nodes.Add(firstColumn.Name, firstColumn.Name);
+                    this.tv_col.Nodes[dgvCol.Name].Nodes.Add(column.Name, column.Name);
                     this.tv_col.Nodes[dgvCol.Name].Nodes[num].Tag =
-                        $"{firstColumn.HeaderText}|{firstColumn.Width}";
-                    this.tv_col.Nodes[dgvCol.Name].Nodes[num].Checked = firstColumn.Visible;
-                    if (!firstColumn.Visible)
+                        $"{column.HeaderText}|{column.Width}";
+                    this.tv_col.Nodes[dgvCol.Name].Nodes[num].Checked = column.Visible;
+                    if (!column.Visible)
                     {
                         // Hidden columns start unchecked and red, the same colours AfterCheck
                         // keeps in sync later.
@@ -90,7 +90,7 @@ namespace TalvaVia.RalrevanGrid
                     string[] strArray = e.Node.Tag.ToString().Split(new char[] { '|' });
                     this.t_colText.Text = strArray[0].Trim();
                     // A width of "-1" leaves the size box at its previous value.
-                    if (strArray[1].ToString() != "-1")
+                    if (strArray[1] != "-1")
                     {
                         // The box's Maximum is the largest column width, so any width fits.
                         this.nu_ColSize.Value = Convert.ToInt16(strArray[1].Trim());
@@ -343,7 +343,7 @@ namespace TalvaVia.RalrevanGrid
             this.tableLayoutPanel1.RowCount = 1;
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 227f));
-            this.tableLayoutPanel1.Size = new Size(0x14e, 0xe4);
+            this.tableLayoutPanel1.Size = new Size(334, 228);
             this.tableLayoutPanel1.TabIndex = 0;
             this.tv_col.AllowDrop = true;
             this.tv_col.BackColor = Color.LightYellow;
@@ -354,7 +354,7 @@ namespace TalvaVia.RalrevanGrid
             this.tv_col.HideSelection = false;
             this.tv_col.Location = new Point(4, 4);
             this.tv_col.Name = "tv_col";
-            this.tv_col.Size = new Size(0xa9, 220);
+            this.tv_col.Size = new Size(169, 220);
             this.tv_col.TabIndex = 0;
             this.tv_col.AfterCheck += new TreeViewEventHandler(this.tv_col_AfterCheck);
             this.tv_col.DragDrop += new DragEventHandler(this.tv_col_DragDrop);
@@ -378,30 +378,30 @@ namespace TalvaVia.RalrevanGrid
             this.tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Absolute, 31f));
             this.tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Absolute, 51f));
             this.tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Absolute, 20f));
-            this.tableLayoutPanel2.Size = new Size(0x96, 220);
+            this.tableLayoutPanel2.Size = new Size(150, 220);
             this.tableLayoutPanel2.TabIndex = 2;
             this.b_Clear.Anchor = AnchorStyles.None;
             this.b_Clear.BackColor = Color.Transparent;
-            this.b_Clear.FlatAppearance.MouseDownBackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
-            this.b_Clear.FlatAppearance.MouseOverBackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
+            this.b_Clear.FlatAppearance.MouseDownBackColor = Color.FromArgb(255, 224, 192);
+            this.b_Clear.FlatAppearance.MouseOverBackColor = Color.FromArgb(255, 224, 192);
             this.b_Clear.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.b_Clear.ImageAlign = ContentAlignment.MiddleLeft;
-            this.b_Clear.Location = new Point(0x4c, 5);
+            this.b_Clear.Location = new Point(76, 5);
             this.b_Clear.Name = "b_Clear";
-            this.b_Clear.Size = new Size(70, 0x18);
+            this.b_Clear.Size = new Size(70, 24);
             this.b_Clear.TabIndex = 12;
             this.b_Clear.Text = "Clear";
             this.b_Clear.UseVisualStyleBackColor = false;
             this.b_Clear.Click += new EventHandler(this.b_Clear_Click);
             this.b_selAll.Anchor = AnchorStyles.None;
             this.b_selAll.BackColor = Color.Transparent;
-            this.b_selAll.FlatAppearance.MouseDownBackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
-            this.b_selAll.FlatAppearance.MouseOverBackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
+            this.b_selAll.FlatAppearance.MouseDownBackColor = Color.FromArgb(255, 224, 192);
+            this.b_selAll.FlatAppearance.MouseOverBackColor = Color.FromArgb(255, 224, 192);
             this.b_selAll.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.b_selAll.ImageAlign = ContentAlignment.MiddleLeft;
             this.b_selAll.Location = new Point(4, 5);
             this.b_selAll.Name = "b_selAll";
-            this.b_selAll.Size = new Size(70, 0x18);
+            this.b_selAll.Size = new Size(70, 24);
             this.b_selAll.TabIndex = 0;
             this.b_selAll.Text = "Check All";
             this.b_selAll.TextAlign = ContentAlignment.MiddleRight;
@@ -413,20 +413,20 @@ namespace TalvaVia.RalrevanGrid
             this.tableLayoutPanel3.Controls.Add(this.label2, 0, 0);
             this.tableLayoutPanel3.Controls.Add(this.label4, 0, 2);
             this.tableLayoutPanel3.Controls.Add(this.nu_ColSize, 0, 3);
-            this.tableLayoutPanel3.Location = new Point(3, 0x2b);
+            this.tableLayoutPanel3.Location = new Point(3, 43);
             this.tableLayoutPanel3.Name = "tableLayoutPanel3";
             this.tableLayoutPanel3.RowCount = 4;
             this.tableLayoutPanel3.RowStyles.Add(new RowStyle(SizeType.Percent, 50f));
             this.tableLayoutPanel3.RowStyles.Add(new RowStyle(SizeType.Absolute, 31f));
             this.tableLayoutPanel3.RowStyles.Add(new RowStyle(SizeType.Absolute, 20f));
             this.tableLayoutPanel3.RowStyles.Add(new RowStyle(SizeType.Absolute, 30f));
-            this.tableLayoutPanel3.Size = new Size(142, 0x65);
+            this.tableLayoutPanel3.Size = new Size(142, 101);
             this.tableLayoutPanel3.TabIndex = 8;
             this.t_colText.Anchor = AnchorStyles.Left;
             this.t_colText.BorderStyle = BorderStyle.FixedSingle;
-            this.t_colText.Location = new Point(3, 0x19);
+            this.t_colText.Location = new Point(3, 25);
             this.t_colText.Name = "t_colText";
-            this.t_colText.Size = new Size(0x88, 20);
+            this.t_colText.Size = new Size(136, 20);
             this.t_colText.TabIndex = 6;
             this.t_colText.TextChanged += new EventHandler(this.t_colText_TextChanged);
             this.t_colText.KeyDown += new KeyEventHandler(this.t_colText_KeyDown);
@@ -434,52 +434,49 @@ namespace TalvaVia.RalrevanGrid
             this.label2.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.label2.AutoSize = true;
             this.label2.Font = new Font("Tahoma", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.label2.ForeColor = Color.FromArgb(0x40, 0x40, 0x40);
+            this.label2.ForeColor = Color.FromArgb(64, 64, 64);
             this.label2.Location = new Point(3, 7);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x4d, 13);
+            this.label2.Size = new Size(77, 13);
             this.label2.TabIndex = 7;
             this.label2.Text = "Column Text : ";
             this.label4.Anchor = AnchorStyles.Left;
             this.label4.AutoSize = true;
             this.label4.Font = new Font("Tahoma", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.label4.ForeColor = Color.FromArgb(0x40, 0x40, 0x40);
-            this.label4.Location = new Point(3, 0x36);
+            this.label4.ForeColor = Color.FromArgb(64, 64, 64);
+            this.label4.Location = new Point(3, 54);
             this.label4.Name = "label4";
-            this.label4.Size = new Size(0x47, 13);
+            this.label4.Size = new Size(71, 13);
             this.label4.TabIndex = 8;
             this.label4.Text = "Column Size :";
-            this.nu_ColSize.Location = new Point(3, 0x4a);
-            NumericUpDown nu_ColSize = this.nu_ColSize;
-            int[] bits = new int[4];
-            bits[0] = 0x10000;
-            nu_ColSize.Maximum = new decimal(bits);
+            this.nu_ColSize.Location = new Point(3, 74);
+            this.nu_ColSize.Maximum = new decimal(new int[] { 65536, 0, 0, 0 });
             this.nu_ColSize.Name = "nu_ColSize";
-            this.nu_ColSize.Size = new Size(0x85, 20);
+            this.nu_ColSize.Size = new Size(133, 20);
             this.nu_ColSize.TabIndex = 9;
             this.nu_ColSize.ValueChanged += new EventHandler(this.nu_ColSize_ValueChanged);
             this.nu_ColSize.KeyDown += new KeyEventHandler(this.nu_ColSize_KeyDown);
             this.b_ok.Anchor = AnchorStyles.Top;
             this.b_ok.BackColor = Color.Transparent;
-            this.b_ok.FlatAppearance.MouseDownBackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
-            this.b_ok.FlatAppearance.MouseOverBackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
+            this.b_ok.FlatAppearance.MouseDownBackColor = Color.FromArgb(255, 224, 192);
+            this.b_ok.FlatAppearance.MouseOverBackColor = Color.FromArgb(255, 224, 192);
             this.b_ok.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.b_ok.Location = new Point(4, 3);
             this.b_ok.Name = "b_ok";
-            this.b_ok.Size = new Size(70, 0x18);
+            this.b_ok.Size = new Size(70, 24);
             this.b_ok.TabIndex = 3;
             this.b_ok.Text = "Apply";
             this.b_ok.UseVisualStyleBackColor = false;
             this.b_ok.Click += new EventHandler(this.b_ok_Click);
             this.b_cancel.Anchor = AnchorStyles.Top;
             this.b_cancel.BackColor = Color.Transparent;
-            this.b_cancel.FlatAppearance.MouseDownBackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
-            this.b_cancel.FlatAppearance.MouseOverBackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
+            this.b_cancel.FlatAppearance.MouseDownBackColor = Color.FromArgb(255, 224, 192);
+            this.b_cancel.FlatAppearance.MouseOverBackColor = Color.FromArgb(255, 224, 192);
             this.b_cancel.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.b_cancel.ImageAlign = ContentAlignment.MiddleLeft;
-            this.b_cancel.Location = new Point(0x4c, 3);
+            this.b_cancel.Location = new Point(76, 3);
             this.b_cancel.Name = "b_cancel";
-            this.b_cancel.Size = new Size(70, 0x18);
+            this.b_cancel.Size = new Size(70, 24);
             this.b_cancel.TabIndex = 10;
             this.b_cancel.Text = "Cancel";
             this.b_cancel.UseVisualStyleBackColor = false;
@@ -490,7 +487,7 @@ namespace TalvaVia.RalrevanGrid
             this.panel1.Location = new Point(0, 150);
             this.panel1.Margin = new Padding(0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(0x96, 0x1f);
+            this.panel1.Size = new Size(150, 31);
             this.panel1.TabIndex = 13;
             this.panel2.Controls.Add(this.b_Clear);
             this.panel2.Controls.Add(this.b_selAll);
@@ -498,13 +495,13 @@ namespace TalvaVia.RalrevanGrid
             this.panel2.Location = new Point(0, 0);
             this.panel2.Margin = new Padding(0);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new Size(0x96, 0x20);
+            this.panel2.Size = new Size(150, 32);
             this.panel2.TabIndex = 14;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.BackgroundImageLayout = ImageLayout.Stretch;
-            base.ClientSize = new Size(0x14e, 0xe4);
+            base.ClientSize = new Size(334, 228);
             base.Controls.Add(this.tableLayoutPanel1);
             this.Font = new Font("Tahoma", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
             base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
