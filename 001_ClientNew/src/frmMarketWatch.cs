@@ -284,7 +284,7 @@ namespace Client_New
             try
             {
                 //---Double Buffered True for Grid
-                AppClass.dfg.DoubleBuffered(dgvPortFolio, true);
+                AppClass.DataGridViewExtensions.DoubleBuffered(dgvPortFolio, true);
 
                 AppGlobal.CTSClient.OnMarketPictureReceive += new CTSClient.MarketPictureReceive(CTSClient_OnMarketPictureReceive);
 

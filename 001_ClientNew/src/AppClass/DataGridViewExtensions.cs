@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Client_New.AppClass
 {
-    public static class dfg
+    public static class DataGridViewExtensions
     {
         public static void DoubleBuffered(this DataGridView dgv, bool setting)
         {
