@@ -25,8 +25,8 @@ namespace Client_New
     public partial class frmMain : Form
     {
         #region Members
-        public System.Drawing.PointConverter X;
-        public System.Drawing.SizeConverter Y;
+        public System.Drawing.PointConverter pointConverter;
+        public System.Drawing.SizeConverter sizeConverter;
         #endregion
      #region Designer Instance Variables
 
@@ -253,8 +253,8 @@ namespace Client_New
                 OrderTableMethods.OnOrderCount += new OrderTableMethods.OrderCount(OrderTableMethods_OnOrderCount);
                 TradeTableMethods.OnTradeCount += new TradeTableMethods.TradeCount(TradeTableMethods_OnTradeCount);
 
-                X = new System.Drawing.PointConverter();
-                Y = new System.Drawing.SizeConverter();
+                pointConverter = new System.Drawing.PointConverter();
+                sizeConverter = new System.Drawing.SizeConverter();
 
                 tlsmiVersion.Text = Application.ProductName + " ( " + FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).FileVersion + " )";
             }

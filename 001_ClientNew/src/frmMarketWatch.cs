@@ -939,14 +939,14 @@ namespace Client_New
             }
         }
 
-        private delegate void dlcTideClient_OnDprChange(ChangeOfDPRForBroadCast DprChange);
+        private delegate void dlCTSClient_OnDprChange(ChangeOfDPRForBroadCast DprChange);
         private void CTSClient_OnDprChange(ChangeOfDPRForBroadCast DprChange)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dlcTideClient_OnDprChange _dlCTSClient_OnReceive = CTSClient_OnDprChange;
+                    dlCTSClient_OnDprChange _dlCTSClient_OnReceive = CTSClient_OnDprChange;
                     this.Invoke(_dlCTSClient_OnReceive, new object[] { DprChange });
                 }
                 else
