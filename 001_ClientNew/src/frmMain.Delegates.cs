@@ -15,9 +15,9 @@ namespace Client_New
         /// <summary>
         /// Status change delegate
         /// </summary>
-        /// <param name="isStatusChanged">boolean</param>
+        /// <param name="isOnline">boolean</param>
         /// <returns>void</returns>
-        public delegate void dlSetStatus(bool isStatusChanged);
+        public delegate void dlSetStatus(bool isOnline);
 
         /// <summary>
         /// Form Close  Delegate
@@ -33,8 +33,8 @@ namespace Client_New
         /// <summary>
         /// Called on logon.
         /// </summary>
-        /// <param name="isLogin">If set to <c>true</c> [is login].</param>
-        public delegate void dlChangeStatus(bool isLogin);
+        /// <param name="loggedOut">If set to <c>true</c> [logged out].</param>
+        public delegate void dlChangeStatus(bool loggedOut);
 
          /// <summary>
          /// Matches methods that take no arguments and return nothing, so one delegate serves any

@@ -678,52 +678,52 @@ namespace Client_New
         /// books and workspace controls are hidden or disabled. Passing false applies the logged-in
         /// layout.
         /// </summary>
-        public void ChangeStatus(bool isLogin)
+        public void ChangeStatus(bool loggedOut)
         {
             try
             {
                 if (InvokeRequired)
                 {
                     dlChangeStatus CD = ChangeStatus;
-                    Invoke(CD, new object[] { isLogin });
+                    Invoke(CD, new object[] { loggedOut });
 
                 }
                 else
                 {
-                    tlsmilogin.Enabled = isLogin;
-                    tlsmlogout.Enabled = !isLogin;
-                    btnlgn.Visible =isLogin;
-                    btnlgn.Enabled = isLogin;
-                    btnlOut.Visible = !isLogin;
-                    btnlOut.Enabled = !isLogin;
-                    TlsmisaveWorkSpace.Enabled = !isLogin;
-                    btnSaveWorkspace.Enabled = !isLogin;
+                    tlsmilogin.Enabled = loggedOut;
+                    tlsmlogout.Enabled = !loggedOut;
+                    btnlgn.Visible =loggedOut;
+                    btnlgn.Enabled = loggedOut;
+                    btnlOut.Visible = !loggedOut;
+                    btnlOut.Enabled = !loggedOut;
+                    TlsmisaveWorkSpace.Enabled = !loggedOut;
+                    btnSaveWorkspace.Enabled = !loggedOut;
 
-                    tlsmibuy.Enabled = !isLogin;
-                    tlsmisell.Enabled = !isLogin;
+                    tlsmibuy.Enabled = !loggedOut;
+                    tlsmisell.Enabled = !loggedOut;
 
-                    TlsmiPreference.Enabled = !isLogin;
-                    TlsmiMessageSetting.Enabled = !isLogin;
-                    tlsmiexit.Enabled = isLogin;
-                    btnExit.Enabled = isLogin;
-                    tlsMiTheam.Enabled = !isLogin;
-                    tlsMenuBook.Visible = !isLogin;
-                    tlsMenuTrading.Visible = !isLogin;
+                    TlsmiPreference.Enabled = !loggedOut;
+                    TlsmiMessageSetting.Enabled = !loggedOut;
+                    tlsmiexit.Enabled = loggedOut;
+                    btnExit.Enabled = loggedOut;
+                    tlsMiTheam.Enabled = !loggedOut;
+                    tlsMenuBook.Visible = !loggedOut;
+                    tlsMenuTrading.Visible = !loggedOut;
 
-                    utilityToolStripMenuItem.Visible = !isLogin;
-                    tlsbtnMarkerWatch.Visible = !isLogin;
-                    tlsbtnOBook.Visible = !isLogin;
-                    tlsbtnTBook.Visible = !isLogin;
-                    btnRMSWatch.Visible = !isLogin;
-                    tlsbtnNPosition.Visible = !isLogin;
+                    utilityToolStripMenuItem.Visible = !loggedOut;
+                    tlsbtnMarkerWatch.Visible = !loggedOut;
+                    tlsbtnOBook.Visible = !loggedOut;
+                    tlsbtnTBook.Visible = !loggedOut;
+                    btnRMSWatch.Visible = !loggedOut;
+                    tlsbtnNPosition.Visible = !loggedOut;
 
-                    btnSaveWorkspace.Visible = !isLogin;
-                    btnCalculator.Visible = !isLogin;
-                    btnNotePad.Visible = !isLogin;
-                    btnMessageLog.Visible = !isLogin;
+                    btnSaveWorkspace.Visible = !loggedOut;
+                    btnCalculator.Visible = !loggedOut;
+                    btnNotePad.Visible = !loggedOut;
+                    btnMessageLog.Visible = !loggedOut;
 
-                    tlsmiCheckBox.Enabled = !isLogin;
-                    tlsmiCheckBox.Visible = !isLogin;
+                    tlsmiCheckBox.Enabled = !loggedOut;
+                    tlsmiCheckBox.Visible = !loggedOut;
 
                 }
             }

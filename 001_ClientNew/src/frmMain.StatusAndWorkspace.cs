@@ -22,8 +22,8 @@ namespace Client_New
         /// <summary>
         /// Set application status
         /// </summary>
-        /// <param name="isStatusChanged">true = online / false = offline</param>
-        public void SetStatus(bool isStatusChanged)
+        /// <param name="isOnline">true = online / false = offline</param>
+        public void SetStatus(bool isOnline)
         {
             // Any exception in the status update is logged and swallowed, so a failure never
             // reaches the thread that reported the change.
@@ -34,13 +34,13 @@ namespace Client_New
                 if (this.InvokeRequired)
                 {
                     dlSetStatus d = new dlSetStatus(SetStatus);
-                    this.Invoke(d, new object[] { isStatusChanged });  // invoke the same function on main thread.
+                    this.Invoke(d, new object[] { isOnline });  // invoke the same function on main thread.
                 }
                 else
                 {
                     // Online builds the title from the logged-in session's IDs. Offline resets the
                     // title and every status-bar counter.
-                    if (isStatusChanged)
+                    if (isOnline)
                     {
                         AppGlobal.frmMain.Text = "SelteLor Client : " + AppGlobal.CTSClient.UserID + " || Ctcl : " + AppGlobal.CTSClient.CtclID + " || Membr : " + AppGlobal.CTSClient.MemberID;
                     }
