@@ -84,7 +84,7 @@ namespace Client_New
 				// The header length is the marshalled size of the whole struct, so it must be
 				// computed after every field is set and must match the byte count built in
 				// SendToManager.
-				cp.MsgHeader = CTSUtils.GetHeader(108, Marshal.SizeOf(cp));
+				cp.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.ChatMessage, Marshal.SizeOf(cp));
 				return cp;
 			}
 			catch (Exception)

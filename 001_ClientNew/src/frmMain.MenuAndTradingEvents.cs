@@ -1,4 +1,5 @@
 using ClientInterface.CTSCommon;
+using ClientInterface.ZALVIVEL;
 using Client_New.AppClass;
 using System;
 using System.Diagnostics;
@@ -495,17 +496,17 @@ namespace Client_New
                     // logged, 164 to 166 are ignored, and any other code does nothing.
                     switch (Order.MsgHeader.TransCode)
                     {
-                        case 152:
-                        case 153:   //Order Entry Error
-                        case 154:
-                        case 162:
-                        case 167:
+                        case WELVANIXTransCode.OrderEntryConfirm:
+                        case WELVANIXTransCode.OrderEntryError:
+                        case WELVANIXTransCode.OrderFreeze:
+                        case WELVANIXTransCode.OrderModifyConfirm:
+                        case WELVANIXTransCode.OrderCancelConfirm:
 
                             // For a known order, 167 and 153 remove its reference; the other codes
                             // in this group confirm it.
                             if (AppGlobal.dctOrdPacket.ContainsKey(Order.IntOrderNo))
                             {
-                                if (Order.MsgHeader.TransCode == 167 || Order.MsgHeader.TransCode == 153)
+                                if (Order.MsgHeader.TransCode == WELVANIXTransCode.OrderCancelConfirm || Order.MsgHeader.TransCode == WELVANIXTransCode.OrderEntryError)
                                     AppGlobal.dctOrdPacket.Remove(Order.IntOrderNo);
                                 else
                                     AppGlobal.OrderConfirm(Order);
@@ -518,7 +519,7 @@ namespace Client_New
                                 objOrderRef.Index = 0;
                                 AppGlobal.dctOrdPacket.Add(Order.IntOrderNo, objOrderRef);
 
-                                if (Order.MsgHeader.TransCode == 152)
+                                if (Order.MsgHeader.TransCode == WELVANIXTransCode.OrderEntryConfirm)
                                 {
                                     AppGlobal.OrderConfirm(Order);
                                     // The next internal order number is set to one past a
@@ -540,7 +541,7 @@ namespace Client_New
                             // message in this group.
                             CalcClientLimit.CalculateParameter(Order.ContractInfo.TokenNo);
                             GlobalFunctions.WriteMessage(ref Order);
-                            if (Order.MsgHeader.TransCode == 153)
+                            if (Order.MsgHeader.TransCode == WELVANIXTransCode.OrderEntryError)
                             {
                                 // Only 153 adds its exchange remarks to the log. The expiry is
                                 // stored in seconds and shown as a date in ddMMMyyyy form.
@@ -548,12 +549,12 @@ namespace Client_New
                             }
 
                             break;
-                        case 163: //MODREJT
+                        case WELVANIXTransCode.OrderModifyError:
                             LogWriter.WriteLog("Modify Rejected " + Order.ContractInfo.Symbol.Trim() + "  " + CTSMethods.SecondsToDateTime(Order.ContractInfo.ExpiryDate).ToString("ddMMMyyyy") + " " + Order.ContractInfo.TokenNo + " " + Order.IntOrderNo);
                             GlobalFunctions.WriteMessage(ref Order);
                             break;
 
-                        case 168: //CANCPREJ
+                        case WELVANIXTransCode.OrderCancelError:
                             LogWriter.WriteLog("OrderCancel Reject " + Order.ContractInfo.Symbol.Trim() + "  " + CTSMethods.SecondsToDateTime(Order.ContractInfo.ExpiryDate).ToString("ddMMMyyyy") + " " + Order.ContractInfo.TokenNo + " " + Order.IntOrderNo);
                             GlobalFunctions.WriteMessage(ref Order);
                             break;
@@ -561,7 +562,7 @@ namespace Client_New
                             break;
                         case 165:
                             break;
-                        case 166:
+                        case WELVANIXTransCode.OrderCancelRequest:
                             break;
                     }
                 }

@@ -328,8 +328,8 @@ namespace Client_New
                             // The cancel and modify packets each get their own message code in the
                             // header. The length comes from Marshal.SizeOf, so it follows the
                             // packet's marshalled layout.
-                            orp.OrderCancelpacket.MsgHeader = CTSUtils.GetHeader((short)166, System.Runtime.InteropServices.Marshal.SizeOf(orp.OrderCancelpacket));
-                            orp.OrderModifyPacket.MsgHeader = CTSUtils.GetHeader((short)161, System.Runtime.InteropServices.Marshal.SizeOf(orp.OrderModifyPacket));
+                            orp.OrderCancelpacket.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.OrderCancelRequest, System.Runtime.InteropServices.Marshal.SizeOf(orp.OrderCancelpacket));
+                            orp.OrderModifyPacket.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.OrderModifyRequest, System.Runtime.InteropServices.Marshal.SizeOf(orp.OrderModifyPacket));
 
 
                             // The internal order number is the key. Only the first row for a

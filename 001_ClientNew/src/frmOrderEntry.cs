@@ -271,7 +271,7 @@ namespace Client_New
                             // The header is built from the packet size, so it is computed after
                             // the request is created. It has to stay in step with the struct
                             // layout that Marshal.SizeOf measures.
-                            OrderRequest.MsgHeader = ZALVIVEL.CTSUtils.GetHeader(151, Marshal.SizeOf(OrderRequest));
+                            OrderRequest.MsgHeader = ZALVIVEL.CTSUtils.GetHeader(WELVANIXTransCode.OrderEntryRequest, Marshal.SizeOf(OrderRequest));
                             OrderRequest.ExchangeOrderNo = 0;
                             OrderRequest.EntryTime = CTSCommon.CTSMethods.DateTimeToSecond(DateTime.Now);
                             OrderRequest.AvgPrice = Convert.ToInt16(contractPanel1.dtGetData.Rows[0]["Multiplier"]);

@@ -57,8 +57,8 @@ namespace Client_New.AppClass
             reference.OrderPacket = order;
             reference.OrderModifyPacket = order;
             reference.OrderCancelpacket = order;
-            reference.OrderModifyPacket.MsgHeader = CTSUtils.GetHeader((short)161, Marshal.SizeOf(order));
-            reference.OrderCancelpacket.MsgHeader = CTSUtils.GetHeader((short)166, Marshal.SizeOf(order));
+            reference.OrderModifyPacket.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.OrderModifyRequest, Marshal.SizeOf(order));
+            reference.OrderCancelpacket.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.OrderCancelRequest, Marshal.SizeOf(order));
         }
 
         /// <summary>

@@ -129,13 +129,13 @@ namespace Client_New.AppClass
         {
             switch (transCode)
             {
-                case 152: return "Order Confirmed";
-                case 153: return "Order Rejected";
-                case 154: return "Order Freezed";
-                case 162: return "Order Modified";
-                case 163: return "Modify Rejected";
-                case 167: return "Order Cancelled";
-                case 168: return "Cancel Rejected";
+                case WELVANIXTransCode.OrderEntryConfirm: return "Order Confirmed";
+                case WELVANIXTransCode.OrderEntryError: return "Order Rejected";
+                case WELVANIXTransCode.OrderFreeze: return "Order Freezed";
+                case WELVANIXTransCode.OrderModifyConfirm: return "Order Modified";
+                case WELVANIXTransCode.OrderModifyError: return "Modify Rejected";
+                case WELVANIXTransCode.OrderCancelConfirm: return "Order Cancelled";
+                case WELVANIXTransCode.OrderCancelError: return "Cancel Rejected";
                 default: return transCode.ToString();
             }
         }

@@ -66,11 +66,11 @@ namespace Client_New.AppClass
         private static void SetOrderFields(DataRow row, CTSPackets.OrderRequest order)
         {
             short status = order.OrderStatus;
-            if (order.MsgHeader.TransCode == 153)
+            if (order.MsgHeader.TransCode == WELVANIXTransCode.OrderEntryError)
                 status = (short)CTSEnums.OrderStatus.ERejected;
-            else if (order.MsgHeader.TransCode == 154)
+            else if (order.MsgHeader.TransCode == WELVANIXTransCode.OrderFreeze)
                 status = (short)CTSEnums.OrderStatus.Freezed;
-            else if (order.MsgHeader.TransCode == 167)
+            else if (order.MsgHeader.TransCode == WELVANIXTransCode.OrderCancelConfirm)
                 status = (short)CTSEnums.OrderStatus.ECancelled;
             SetColumn(row, "OrderStatus", status);
             SetColumn(row, "ExchangeOrderNo", order.ExchangeOrderNo);
