@@ -380,7 +380,7 @@ namespace Client_New
                 {
                     // Only a status of exactly 1 counts as open; any other value shows the red
                     // indicator.
-                    if (AppGlobal.CTSClient.MarketStatus == 1)
+                    if (AppGlobal.CTSClient.MarketStatus == (short)CTSEnums.MarketStatus.Open)
                     {
                         lblMkt.BackgroundImage = SelteLor.Properties.Resources.GreenSmall1;
                         LogWriter.WriteLog("Market Status is Open..");

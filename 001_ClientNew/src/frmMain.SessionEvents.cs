@@ -278,7 +278,7 @@ namespace Client_New
                                             MessageBoxButtons.OK, MessageBoxIcon.Question);
                             // For error code 115, the password fields on the login form are
                             // cleared so the user has to type them again.
-                            if (LogOnResponse.MsgHeader.ErrorCode == Convert.ToInt16("115"))
+                            if (LogOnResponse.MsgHeader.ErrorCode == (short)CTSEnums.ValidationErrorCode.ChangePasswordSuccess)
                             {
                                 if (AppGlobal.FrmLogin != null)
                                 {

@@ -194,7 +194,7 @@ namespace Client_New
                         }
                     }
                 }
-                else if (e.KeyValue == 93)
+                else if (e.KeyCode == Keys.Apps)
                 {
                     // This branch opens the context menu next to the current cell, moved right by
                     // the cell width plus 10 and down by 120, in coordinates taken from the form's

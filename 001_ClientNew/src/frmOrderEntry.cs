@@ -147,7 +147,7 @@ namespace Client_New
 
                 // Every check and every send happens only while the market status is non-zero.
                 // Otherwise the trader is told the market is closed.
-                if (AppClass.AppGlobal.CTSClient.MarketStatus != 0)
+                if (AppClass.AppGlobal.CTSClient.MarketStatus != (short)CTSEnums.MarketStatus.Close)
                 {
                     // Validation returns true when a rule has failed, so the order goes on only
                     // when it returns false.
@@ -266,7 +266,7 @@ namespace Client_New
 
                             // New orders always start with status 1 and an exchange order number
                             // of 0.
-                            OrderRequest.OrderStatus = 1;
+                            OrderRequest.OrderStatus = (short)CTSEnums.OrderStatus.Submitted;
 
                             // The header is built from the packet size, so it is computed after
                             // the request is created. It has to stay in step with the struct
@@ -398,7 +398,7 @@ namespace Client_New
                         // the buy offset. With LTP 100.00 and offset 2.00, any price of 98.00 or
                         // more sets the message. The check is skipped for a zero price and for a
                         // zero offset, and the message is only set when no client code is shown.
-                        if (OrderRequest.BuySell == 1 && BuyOffset != 0 && OrderRequest.Price!=0)
+                        if (OrderRequest.BuySell == (short)CTSEnums.BuySell.Buy && BuyOffset != 0 && OrderRequest.Price!=0)
                         {
                             if ((decimal)OrderRequest.Price / OrderRequest.PriceDivisor >= (LTP - BuyOffset))
                             {
@@ -409,7 +409,7 @@ namespace Client_New
                                 }
                             }
                         }
-                        else if (OrderRequest.BuySell == 2 && SellOffset != 0 && OrderRequest.Price != 0)
+                        else if (OrderRequest.BuySell == (short)CTSEnums.BuySell.Sell && SellOffset != 0 && OrderRequest.Price != 0)
                         {
                             // A sell limit order is held back when its price is at or below LTP
                             // plus the sell offset. With LTP 100.00 and offset 2.00, any price of
@@ -1191,8 +1191,8 @@ namespace Client_New
                         // number and status 4 or 256, are loaded for modification. Any other
                         // selected order falls back to a plain new-order setup.
                         if (drModify != null && drModify.Length > 0 && drModify[0].Table.Columns.Contains("ExchangeOrderNo") && Convert.ToInt64(drModify[0]["ExchangeOrderNo"]) != 0
-                            && drModify[0].Table.Columns.Contains("OrderStatus") && (Convert.ToInt16(drModify[0]["OrderStatus"]) == 4
-                            || Convert.ToInt16(drModify[0]["OrderStatus"]) == 256))
+                            && drModify[0].Table.Columns.Contains("OrderStatus") && (Convert.ToInt16(drModify[0]["OrderStatus"]) == (short)CTSEnums.OrderStatus.Pending
+                            || Convert.ToInt16(drModify[0]["OrderStatus"]) == (short)CTSEnums.OrderStatus.PartExecuted))
                         {
                             if (drModify[0]["Qty"] != DBNull.Value)
                             {

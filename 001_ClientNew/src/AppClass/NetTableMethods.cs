@@ -139,7 +139,7 @@ namespace Client_New.AppClass
 
 
                     // Only BuySell == 1 counts as a buy. Any other value goes to the sell side.
-                    if (trade.BuySell == 1)
+                    if (trade.BuySell == (short)CTSEnums.BuySell.Buy)
                     {
                         if (NewRow)
                         {
