@@ -3,7 +3,6 @@ namespace Client_New
     using ClientInterface.CTSCommon;
     using TalvaVia.RalrevanGrid;
     using System;
-    using System.Collections;
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Drawing;
@@ -60,7 +59,7 @@ namespace Client_New
 
         private void dgvTradeBook_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.KeyValue == 0x5d) && (this.dgvTradeBook.CurrentCell != null))
+            if ((e.KeyCode == Keys.Apps) && (this.dgvTradeBook.CurrentCell != null))
             {
                 int columnIndex = this.dgvTradeBook.CurrentCell.ColumnIndex;
                 int index = this.dgvTradeBook.CurrentCell.RowIndex;
@@ -114,18 +113,18 @@ namespace Client_New
             {
                 try
                 {
-                    int num = Enumerable.Cast<DataGridViewRow>((IEnumerable) this.dgvTradeBook.Rows).Where<DataGridViewRow>(r => (((CTSEnums.BuySell)r.Cells["BuyorSell"].Value) == CTSEnums.BuySell.Buy)).Sum<DataGridViewRow>(r => Convert.ToInt32(r.Cells["QtyTraded"].Value));
-                    decimal num2 = Enumerable.Cast<DataGridViewRow>((IEnumerable) this.dgvTradeBook.Rows).Where<DataGridViewRow>(r => (((CTSEnums.BuySell)r.Cells["BuyorSell"].Value) == CTSEnums.BuySell.Buy)).Sum<DataGridViewRow>(r => ((decimal) ((Convert.ToInt32(r.Cells["QtyTraded"].Value) * Convert.ToDecimal(r.Cells["TradePrice"].Value)) * Convert.ToInt32(r.Cells["PriceDivisor"].Value))));
-                    int num3 = Enumerable.Cast<DataGridViewRow>((IEnumerable) this.dgvTradeBook.Rows).Where<DataGridViewRow>(r => (((CTSEnums.BuySell)r.Cells["BuyorSell"].Value) == CTSEnums.BuySell.Sell)).Sum<DataGridViewRow>(r => Convert.ToInt32(r.Cells["QtyTraded"].Value));
-                    decimal num4 = Enumerable.Cast<DataGridViewRow>((IEnumerable) this.dgvTradeBook.Rows).Where<DataGridViewRow>(r => (((CTSEnums.BuySell)r.Cells["BuyorSell"].Value) == CTSEnums.BuySell.Sell)).Sum<DataGridViewRow>(r => ((decimal) ((Convert.ToInt32(r.Cells["QtyTraded"].Value) * Convert.ToDecimal(r.Cells["TradePrice"].Value)) * Convert.ToInt32(r.Cells["PriceDivisor"].Value))));
-                    this.tlsb_BuyTrade.Text = num2.ToString("F2");
-                    this.tlsl_BuyTradeQty.Text = num.ToString("N0");
-                    this.tlsl_SellTrade.Text = num4.ToString("F2");
-                    this.tlsl_SellTradeQty.Text = num3.ToString("N0");
+                    int buyQty = this.dgvTradeBook.Rows.Cast<DataGridViewRow>().Where(r => (((CTSEnums.BuySell)r.Cells["BuyorSell"].Value) == CTSEnums.BuySell.Buy)).Sum(r => Convert.ToInt32(r.Cells["QtyTraded"].Value));
+                    decimal buyValue = this.dgvTradeBook.Rows.Cast<DataGridViewRow>().Where(r => (((CTSEnums.BuySell)r.Cells["BuyorSell"].Value) == CTSEnums.BuySell.Buy)).Sum(r => Convert.ToInt32(r.Cells["QtyTraded"].Value) * Convert.ToDecimal(r.Cells["TradePrice"].Value) * Convert.ToInt32(r.Cells["PriceDivisor"].Value));
+                    int sellQty = this.dgvTradeBook.Rows.Cast<DataGridViewRow>().Where(r => (((CTSEnums.BuySell)r.Cells["BuyorSell"].Value) == CTSEnums.BuySell.Sell)).Sum(r => Convert.ToInt32(r.Cells["QtyTraded"].Value));
+                    decimal sellValue = this.dgvTradeBook.Rows.Cast<DataGridViewRow>().Where(r => (((CTSEnums.BuySell)r.Cells["BuyorSell"].Value) == CTSEnums.BuySell.Sell)).Sum(r => Convert.ToInt32(r.Cells["QtyTraded"].Value) * Convert.ToDecimal(r.Cells["TradePrice"].Value) * Convert.ToInt32(r.Cells["PriceDivisor"].Value));
+                    this.tlsb_BuyTrade.Text = buyValue.ToString("F2");
+                    this.tlsl_BuyTradeQty.Text = buyQty.ToString("N0");
+                    this.tlsl_SellTrade.Text = sellValue.ToString("F2");
+                    this.tlsl_SellTradeQty.Text = sellQty.ToString("N0");
                 }
                 catch (Exception exception)
                 {
-                    AppClass.LogWriter.WriteErrorLog(string.Concat(new object[] { exception.Message, Environment.NewLine, "Source :", exception.Source, Environment.NewLine, Environment.NewLine, exception.TargetSite, Environment.NewLine, "     ", exception.StackTrace, Environment.NewLine, "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------" }));
+                    AppClass.LogWriter.WriteErrorLog(exception.Message + Environment.NewLine + "Source :" + exception.Source + Environment.NewLine + Environment.NewLine + exception.TargetSite + Environment.NewLine + "     " + exception.StackTrace + Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
                 }
             }
         }
@@ -148,7 +147,7 @@ namespace Client_New
                         int index = AppGlobal.frmMarketWatch.dgvPortFolio.SelectedRows[0].Index;
                         if (!string.IsNullOrEmpty(AppGlobal.MarketWatchStruct[index].Exchange) && (AppGlobal.MarketWatchStruct[index].TokenNo != 0))
                         {
-                            this._filter = " (TokenNo='" + Convert.ToInt32(AppGlobal.MarketWatchStruct[index].TokenNo) + "'  AND ExchangeId='" + Convert.ToInt32((object) CTSEnums.StringToEnum<CTSEnums.ExchangeId>(Convert.ToString(AppGlobal.MarketWatchStruct[index].Exchange))) + "' )";
+                            this._filter = " (TokenNo='" + Convert.ToInt32(AppGlobal.MarketWatchStruct[index].TokenNo) + "'  AND ExchangeId='" + Convert.ToInt32(CTSEnums.StringToEnum<CTSEnums.ExchangeId>(Convert.ToString(AppGlobal.MarketWatchStruct[index].Exchange))) + "' )";
                             str = string.Empty;
                             if ((AppGlobal.MarketWatchStruct[index].ExpiryDate != DateTime.MinValue))
                             {
@@ -166,7 +165,7 @@ namespace Client_New
             }
             catch (Exception exception)
             {
-                AppClass.LogWriter.WriteErrorLog(string.Concat(new object[] { exception.Message, Environment.NewLine, "Source :", exception.Source, "     ", exception.TargetSite, Environment.NewLine, "     ", exception.StackTrace, Environment.NewLine, "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------" }));
+                AppClass.LogWriter.WriteErrorLog(exception.Message + Environment.NewLine + "Source :" + exception.Source + "     " + exception.TargetSite + Environment.NewLine + "     " + exception.StackTrace + Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
             }
         }
 
@@ -199,51 +198,51 @@ namespace Client_New
             ((ISupportInitialize) this.dgvTradeBook).BeginInit();
             base.SuspendLayout();
             this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripStatusLabel4, this.tlsb_BuyTrade, this.toolStripStatusLabel2, this.tlsl_SellTrade, this.toolStripStatusLabel1, this.tlsl_BuyTradeQty, this.toolStripStatusLabel6, this.tlsl_SellTradeQty });
-            this.statusStrip1.Location = new Point(0, 0x101);
+            this.statusStrip1.Location = new Point(0, 257);
             this.statusStrip1.Name = "statusStrip1";
-            this.statusStrip1.Padding = new Padding(1, 0, 0x10, 0);
-            this.statusStrip1.Size = new Size(0x364, 0x18);
+            this.statusStrip1.Padding = new Padding(1, 0, 16, 0);
+            this.statusStrip1.Size = new Size(868, 24);
             this.statusStrip1.TabIndex = 15;
             this.statusStrip1.Text = "statusStrip1";
             this.toolStripStatusLabel4.BorderSides = ToolStripStatusLabelBorderSides.Left | ToolStripStatusLabelBorderSides.Top | ToolStripStatusLabelBorderSides.Bottom;
             this.toolStripStatusLabel4.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.toolStripStatusLabel4.Margin = new Padding(5, 3, -1, 2);
             this.toolStripStatusLabel4.Name = "toolStripStatusLabel4";
-            this.toolStripStatusLabel4.Size = new Size(0x4e, 0x13);
+            this.toolStripStatusLabel4.Size = new Size(78, 19);
             this.toolStripStatusLabel4.Text = "Buy Trade :";
             this.tlsb_BuyTrade.BorderSides = ToolStripStatusLabelBorderSides.Right | ToolStripStatusLabelBorderSides.Top | ToolStripStatusLabelBorderSides.Bottom;
             this.tlsb_BuyTrade.Name = "tlsb_BuyTrade";
-            this.tlsb_BuyTrade.Size = new Size(0x11, 0x13);
+            this.tlsb_BuyTrade.Size = new Size(17, 19);
             this.tlsb_BuyTrade.Text = "0";
             this.toolStripStatusLabel2.BorderSides = ToolStripStatusLabelBorderSides.Left | ToolStripStatusLabelBorderSides.Top | ToolStripStatusLabelBorderSides.Bottom;
             this.toolStripStatusLabel2.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.toolStripStatusLabel2.Margin = new Padding(5, 3, -1, 2);
             this.toolStripStatusLabel2.Name = "toolStripStatusLabel2";
-            this.toolStripStatusLabel2.Size = new Size(0x4d, 0x13);
+            this.toolStripStatusLabel2.Size = new Size(77, 19);
             this.toolStripStatusLabel2.Text = "Sell Trade :";
             this.tlsl_SellTrade.BorderSides = ToolStripStatusLabelBorderSides.Right | ToolStripStatusLabelBorderSides.Top | ToolStripStatusLabelBorderSides.Bottom;
             this.tlsl_SellTrade.Name = "tlsl_SellTrade";
-            this.tlsl_SellTrade.Size = new Size(0x11, 0x13);
+            this.tlsl_SellTrade.Size = new Size(17, 19);
             this.tlsl_SellTrade.Text = "0";
             this.toolStripStatusLabel1.BorderSides = ToolStripStatusLabelBorderSides.Left | ToolStripStatusLabelBorderSides.Top | ToolStripStatusLabelBorderSides.Bottom;
             this.toolStripStatusLabel1.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.toolStripStatusLabel1.Margin = new Padding(5, 3, -1, 2);
             this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
-            this.toolStripStatusLabel1.Size = new Size(0x66, 0x13);
+            this.toolStripStatusLabel1.Size = new Size(102, 19);
             this.toolStripStatusLabel1.Text = "Buy Trade Qty :";
             this.tlsl_BuyTradeQty.BorderSides = ToolStripStatusLabelBorderSides.Right | ToolStripStatusLabelBorderSides.Top | ToolStripStatusLabelBorderSides.Bottom;
             this.tlsl_BuyTradeQty.Name = "tlsl_BuyTradeQty";
-            this.tlsl_BuyTradeQty.Size = new Size(0x11, 0x13);
+            this.tlsl_BuyTradeQty.Size = new Size(17, 19);
             this.tlsl_BuyTradeQty.Text = "0";
             this.toolStripStatusLabel6.BorderSides = ToolStripStatusLabelBorderSides.Left | ToolStripStatusLabelBorderSides.Top | ToolStripStatusLabelBorderSides.Bottom;
             this.toolStripStatusLabel6.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.toolStripStatusLabel6.Margin = new Padding(5, 3, -1, 2);
             this.toolStripStatusLabel6.Name = "toolStripStatusLabel6";
-            this.toolStripStatusLabel6.Size = new Size(0x65, 0x13);
+            this.toolStripStatusLabel6.Size = new Size(101, 19);
             this.toolStripStatusLabel6.Text = "Sell Trade Qty :";
             this.tlsl_SellTradeQty.BorderSides = ToolStripStatusLabelBorderSides.Right | ToolStripStatusLabelBorderSides.Top | ToolStripStatusLabelBorderSides.Bottom;
             this.tlsl_SellTradeQty.Name = "tlsl_SellTradeQty";
-            this.tlsl_SellTradeQty.Size = new Size(0x11, 0x13);
+            this.tlsl_SellTradeQty.Size = new Size(17, 19);
             this.tlsl_SellTradeQty.Text = "0";
             this.dgvTradeBook.AllowUserToAddRows = false;
             this.dgvTradeBook.AllowUserToDeleteRows = false;
@@ -285,12 +284,12 @@ namespace Client_New
             this.dgvTradeBook.RowHeadersVisible = false;
             this.dgvTradeBook.RowHeadersWidth = 11;
             this.dgvTradeBook.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dgvTradeBook.Size = new Size(0x364, 0x101);
-            this.dgvTradeBook.TabIndex = 0x11;
+            this.dgvTradeBook.Size = new Size(868, 257);
+            this.dgvTradeBook.TabIndex = 17;
             this.dgvTradeBook.UniqueName = "";
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x364, 0x119);
+            base.ClientSize = new Size(868, 281);
             base.Controls.Add(this.dgvTradeBook);
             base.Controls.Add(this.statusStrip1);
             this.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -331,20 +330,20 @@ namespace Client_New
                 AppGlobal.CTSClient.DtTradeBook.DefaultView.ListChanged += this.DtTradeBook_ListChanged;
                 this.dgvTradeBook.UniqueName = ClientInterface.ZALVIVEL.CTSUtils.UniqueId + "TB";
                 this.dgvTradeBook.LoadSaveSettings();
-                ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["ExchangeId"]).FilteringEnabled = true;
-                ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["Symbol"]).FilteringEnabled = true;
-                ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["IntOrderNo"]).FilteringEnabled = true;
-                ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["ExpiryDate"]).FilteringEnabled = true;
-                ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["LoginId"]).FilteringEnabled = true;
-                ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["BookType"]).FilteringEnabled = true;
-                ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["BuyorSell"]).FilteringEnabled = true;
-                ((DataGridViewAutoFilterTextBoxColumn) (object) this.dgvTradeBook.Columns["ExchangeOrderNo"]).FilteringEnabled = true;
+                ((DataGridViewAutoFilterTextBoxColumn) this.dgvTradeBook.Columns["ExchangeId"]).FilteringEnabled = true;
+                ((DataGridViewAutoFilterTextBoxColumn) this.dgvTradeBook.Columns["Symbol"]).FilteringEnabled = true;
+                ((DataGridViewAutoFilterTextBoxColumn) this.dgvTradeBook.Columns["IntOrderNo"]).FilteringEnabled = true;
+                ((DataGridViewAutoFilterTextBoxColumn) this.dgvTradeBook.Columns["ExpiryDate"]).FilteringEnabled = true;
+                ((DataGridViewAutoFilterTextBoxColumn) this.dgvTradeBook.Columns["LoginId"]).FilteringEnabled = true;
+                ((DataGridViewAutoFilterTextBoxColumn) this.dgvTradeBook.Columns["BookType"]).FilteringEnabled = true;
+                ((DataGridViewAutoFilterTextBoxColumn) this.dgvTradeBook.Columns["BuyorSell"]).FilteringEnabled = true;
+                ((DataGridViewAutoFilterTextBoxColumn) this.dgvTradeBook.Columns["ExchangeOrderNo"]).FilteringEnabled = true;
                 if (((AppGlobal.frmMarketWatch != null) && (AppGlobal.frmMain.ActiveMdiChild == AppGlobal.frmMarketWatch)) && (((AppGlobal.frmMarketWatch.dgvPortFolio.Rows.Count > 0) && (AppGlobal.frmMarketWatch.dgvPortFolio.SelectedRows.Count > 0)) && ((AppGlobal.MarketWatchStruct != null) && (AppGlobal.MarketWatchStruct.Length > 0))))
                 {
                     int index = AppGlobal.frmMarketWatch.dgvPortFolio.SelectedRows[0].Index;
                     if (!string.IsNullOrEmpty(AppGlobal.MarketWatchStruct[index].Exchange) && (AppGlobal.MarketWatchStruct[index].TokenNo != 0))
                     {
-                        this._filter = " (TokenNo='" + Convert.ToInt32(AppGlobal.MarketWatchStruct[index].TokenNo) + "'  AND ExchangeId='" + Convert.ToInt32((object) CTSEnums.StringToEnum<CTSEnums.ExchangeId>(Convert.ToString(AppGlobal.MarketWatchStruct[index].Exchange))) + "' )";
+                        this._filter = " (TokenNo='" + Convert.ToInt32(AppGlobal.MarketWatchStruct[index].TokenNo) + "'  AND ExchangeId='" + Convert.ToInt32(CTSEnums.StringToEnum<CTSEnums.ExchangeId>(Convert.ToString(AppGlobal.MarketWatchStruct[index].Exchange))) + "' )";
                         string str = string.Empty;
                         if ((AppGlobal.MarketWatchStruct[index].ExpiryDate != DateTime.MinValue))
                         {
@@ -363,7 +362,7 @@ namespace Client_New
                     this.Text = "TradeBook : ";
                     if ((AppGlobal.frmOrderBook.dgvOrderBook.SelectedRows[0].Cells["ExchangeId"].Value != DBNull.Value))
                     {
-                        this.Text = this.Text + Convert.ToString((object) (CTSEnums.ExchangeId) (short) Convert.ToInt32(AppGlobal.frmOrderBook.dgvOrderBook.SelectedRows[0].Cells["ExchangeId"].Value));
+                        this.Text = this.Text + Convert.ToString((CTSEnums.ExchangeId) Convert.ToInt32(AppGlobal.frmOrderBook.dgvOrderBook.SelectedRows[0].Cells["ExchangeId"].Value));
                     }
                     if ((AppGlobal.frmOrderBook.dgvOrderBook.SelectedRows[0].Cells["Symbol"].Value != DBNull.Value))
                     {
@@ -421,7 +420,7 @@ namespace Client_New
             }
             catch (Exception exception)
             {
-                AppClass.LogWriter.WriteErrorLog(string.Concat(new object[] { exception.Message, Environment.NewLine, "Source :", exception.Source, Environment.NewLine, Environment.NewLine, exception.TargetSite, Environment.NewLine, "     ", exception.StackTrace, Environment.NewLine, "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------" }));
+                AppClass.LogWriter.WriteErrorLog(exception.Message + Environment.NewLine + "Source :" + exception.Source + Environment.NewLine + Environment.NewLine + exception.TargetSite + Environment.NewLine + "     " + exception.StackTrace + Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
             }
         }
 
