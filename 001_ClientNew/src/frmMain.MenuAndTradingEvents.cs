@@ -584,11 +584,11 @@ namespace Client_New
             {
                 AppGlobal.ClientTradingStatus = TradingStatus.ClientStatus;
                 // Only 'D' and 'A' are logged; any other character is stored without a log line.
-                if (TradingStatus.ClientStatus == Convert.ToChar("D"))
+                if (TradingStatus.ClientStatus == 'D')
                 {
                     LogWriter.WriteLog("Your Trading status is Deactivated...", Color.Red);
                 }
-                else if (TradingStatus.ClientStatus == Convert.ToChar("A"))
+                else if (TradingStatus.ClientStatus == 'A')
                 {
                     LogWriter.WriteLog("Your Trading status is Activated...", Color.Blue);
                 }

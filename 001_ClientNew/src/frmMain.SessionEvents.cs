@@ -102,16 +102,16 @@ namespace Client_New
                             LogWriter.WriteErrorLog(" Now   Downloading  " + objDownLoadData.FileName);
                             if (objDownLoadData.DataType == (byte) DATALOGTYPE.DLT_NETPOSITION)
                                 AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbNetposition,
-                                                                     (int) objDownLoadData.NoOfParts);
+                                                                     objDownLoadData.NoOfParts);
                             else if (objDownLoadData.DataType == (byte) DATALOGTYPE.DLT_ORDER)
                                 AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbOrder,
-                                                                     (int) objDownLoadData.NoOfParts);
+                                                                     objDownLoadData.NoOfParts);
                             else if (objDownLoadData.DataType == (byte) DATALOGTYPE.DLT_TRADE)
                                 AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbTrade,
-                                                                     (int) objDownLoadData.NoOfParts);
+                                                                     objDownLoadData.NoOfParts);
                             else if (objDownLoadData.DataType == (byte) DATALOGTYPE.DLT_CONTRACT)
                                 AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbContract,
-                                                                     (int) objDownLoadData.NoOfParts, objDownLoadData.FileName);
+                                                                     objDownLoadData.NoOfParts, objDownLoadData.FileName);
                         }
 
                         // Parts are numbered from zero, so CurrPart + 1 is the count done. With
@@ -144,7 +144,7 @@ namespace Client_New
                         if (AppGlobal.CTSClient.TotalDownloadRequest == AppGlobal.CTSClient.CurrentDownloading)
                         {
                             AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbContract,
-                                                                 (int) objDownLoadData.NoOfParts,
+                                                                 objDownLoadData.NoOfParts,
                                                                  " Minus  Unzipping   Files   please   Wait ....");
                             AppGlobal.frmProgressGif.ChangePBStyle(ProgressBarStyle.Marquee);
 
@@ -241,7 +241,7 @@ namespace Client_New
 
                         // The session ids are copied into CTSUtils first, before any form opened
                         // below sends requests.
-                        CTSUtils.UniqueId = (int)AppGlobal.CTSClient.UniqueID;
+                        CTSUtils.UniqueId = AppGlobal.CTSClient.UniqueID;
                         CTSUtils.ExchangeId = AppGlobal.CTSClient.ExchangeId;
                       
 
@@ -250,7 +250,7 @@ namespace Client_New
                         LogWriter.WriteLog("Login Success........");
                         // A deactivated status ('D') only raises a warning. The login still
                         // completes.
-                        if (LogOnResponse.Status == Convert.ToChar("D"))
+                        if (LogOnResponse.Status == 'D')
                         {
                             MessageBox.Show("Your trading Status is Deactivated...");
                         }

@@ -320,10 +320,9 @@ namespace Client_New
                             // One reference holds the original order plus the cancel and modify
                             // packets. All three start from the same request fields.
                             OrderReference orp = new OrderReference();
-                            CTSPackets.OrderRequest sor = sop;
-                            orp.OrderPacket = sor;
-                            orp.OrderCancelpacket = sor;
-                            orp.OrderModifyPacket = sor;
+                            orp.OrderPacket = sop;
+                            orp.OrderCancelpacket = sop;
+                            orp.OrderModifyPacket = sop;
 
                             // The cancel and modify packets each get their own message code in the
                             // header. The length comes from Marshal.SizeOf, so it follows the

@@ -1066,7 +1066,7 @@ namespace Client_New
                                         // Sell price is the best ask in display units plus the
                                         // sell mark-up, for example OrderPrice 150050 with Divisor
                                         // 100 gives 1500.50, and with sPriceRef 2 gives 1502.50.
-                                        dgvPortFolio["SellPrice", i].Value = AppGlobal.MarketWatchStruct[i].SellPrice = (decimal)MarketPicture.Best5Sell[0].OrderPrice / (decimal)MarketPicture.Divisor + sPriceRef;
+                                        dgvPortFolio["SellPrice", i].Value = AppGlobal.MarketWatchStruct[i].SellPrice = (decimal)MarketPicture.Best5Sell[0].OrderPrice / MarketPicture.Divisor + sPriceRef;
                                         if (bVAT != 0)
                                         {
                                             // VAT is added on top of the marked-up price and
@@ -1080,7 +1080,7 @@ namespace Client_New
                                     {
                                         // An empty side (price 0) is shown without mark-up or VAT,
                                         // so it stays 0 instead of showing the mark-up alone.
-                                        dgvPortFolio["SellPrice", i].Value = AppGlobal.MarketWatchStruct[i].SellPrice = (decimal)MarketPicture.Best5Sell[0].OrderPrice / (decimal)MarketPicture.Divisor;
+                                        dgvPortFolio["SellPrice", i].Value = AppGlobal.MarketWatchStruct[i].SellPrice = (decimal)MarketPicture.Best5Sell[0].OrderPrice / MarketPicture.Divisor;
                                     }
                                 }
                                 if (dgvPortFolio.Columns.Contains("BuyPrice"))
@@ -1090,7 +1090,7 @@ namespace Client_New
                                         // Buy price follows the same rule as the sell price, but
                                         // with the buy mark-up: best bid divided by Divisor, plus
                                         // bPriceRef, then VAT rounded up.
-                                        dgvPortFolio["BuyPrice", i].Value = AppGlobal.MarketWatchStruct[i].BuyPrice = (decimal)MarketPicture.Best5Buy[0].OrderPrice / (decimal)MarketPicture.Divisor + bPriceRef;
+                                        dgvPortFolio["BuyPrice", i].Value = AppGlobal.MarketWatchStruct[i].BuyPrice = (decimal)MarketPicture.Best5Buy[0].OrderPrice / MarketPicture.Divisor + bPriceRef;
                                         if (bVAT != 0)
                                         {
                                             dgvPortFolio["BuyPrice", i].Value = AppGlobal.MarketWatchStruct[i].BuyPrice = AppGlobal.MarketWatchStruct[i].BuyPrice + (Math.Ceiling(AppGlobal.MarketWatchStruct[i].BuyPrice * bVAT / 100));
@@ -1098,7 +1098,7 @@ namespace Client_New
                                     }
                                     else
                                     {
-                                        dgvPortFolio["BuyPrice", i].Value = AppGlobal.MarketWatchStruct[i].BuyPrice = (decimal)MarketPicture.Best5Buy[0].OrderPrice / (decimal)MarketPicture.Divisor;
+                                        dgvPortFolio["BuyPrice", i].Value = AppGlobal.MarketWatchStruct[i].BuyPrice = (decimal)MarketPicture.Best5Buy[0].OrderPrice / MarketPicture.Divisor;
                                     }
                                 }
 
@@ -1109,7 +1109,7 @@ namespace Client_New
                                         // Last traded price takes the average of the two mark-ups,
                                         // for example bPriceRef 2 and sPriceRef 4 add 3 to the
                                         // traded price before VAT.
-                                        dgvPortFolio["LTP", i].Value = AppGlobal.MarketWatchStruct[i].LTP = (decimal)MarketPicture.LastTradedPrice / (decimal)MarketPicture.Divisor + (bPriceRef + sPriceRef) / 2;
+                                        dgvPortFolio["LTP", i].Value = AppGlobal.MarketWatchStruct[i].LTP = (decimal)MarketPicture.LastTradedPrice / MarketPicture.Divisor + (bPriceRef + sPriceRef) / 2;
                                         if (bVAT != 0)
                                         {
                                             dgvPortFolio["LTP", i].Value = AppGlobal.MarketWatchStruct[i].LTP = AppGlobal.MarketWatchStruct[i].LTP + (Math.Ceiling(AppGlobal.MarketWatchStruct[i].LTP * bVAT / 100));
@@ -1117,7 +1117,7 @@ namespace Client_New
                                     }
                                     else
                                     {
-                                        dgvPortFolio["LTP", i].Value = AppGlobal.MarketWatchStruct[i].LTP = (decimal)MarketPicture.LastTradedPrice / (decimal)MarketPicture.Divisor;
+                                        dgvPortFolio["LTP", i].Value = AppGlobal.MarketWatchStruct[i].LTP = (decimal)MarketPicture.LastTradedPrice / MarketPicture.Divisor;
                                     }
                                 }
 
@@ -1126,12 +1126,12 @@ namespace Client_New
                                 {
                                     // The day high carries the sell mark-up and the day low the
                                     // buy mark-up, and neither gets VAT.
-                                    dgvPortFolio["TradeHigh", i].Value = AppGlobal.MarketWatchStruct[i].TradeHigh = (decimal)MarketPicture.HighPrice / (decimal)MarketPicture.Divisor + sPriceRef;
+                                    dgvPortFolio["TradeHigh", i].Value = AppGlobal.MarketWatchStruct[i].TradeHigh = (decimal)MarketPicture.HighPrice / MarketPicture.Divisor + sPriceRef;
                                 }
 
                                 if(dgvPortFolio.Columns.Contains("TradeLow"))
                                 {
-                                    dgvPortFolio["TradeLow", i].Value = AppGlobal.MarketWatchStruct[i].TradeLow = (decimal)MarketPicture.LowPrice / (decimal)MarketPicture.Divisor + bPriceRef;
+                                    dgvPortFolio["TradeLow", i].Value = AppGlobal.MarketWatchStruct[i].TradeLow = (decimal)MarketPicture.LowPrice / MarketPicture.Divisor + bPriceRef;
                                 }
 
                                 if (dgvPortFolio.Columns.Contains("BuyQty"))
@@ -1153,11 +1153,11 @@ namespace Client_New
                                 {
                                     // HighPrice and LowPrice repeat the TradeHigh and TradeLow
                                     // values, for grids that show these columns instead.
-                                    dgvPortFolio["HighPrice", i].Value = AppGlobal.MarketWatchStruct[i].HighPrice = (decimal)MarketPicture.HighPrice / (decimal)MarketPicture.Divisor + sPriceRef;
+                                    dgvPortFolio["HighPrice", i].Value = AppGlobal.MarketWatchStruct[i].HighPrice = (decimal)MarketPicture.HighPrice / MarketPicture.Divisor + sPriceRef;
                                 }
                                 if (dgvPortFolio.Columns.Contains("LowPrice"))
                                 {
-                                    dgvPortFolio["LowPrice", i].Value = AppGlobal.MarketWatchStruct[i].LowPrice = (decimal)MarketPicture.LowPrice / (decimal)MarketPicture.Divisor + bPriceRef;
+                                    dgvPortFolio["LowPrice", i].Value = AppGlobal.MarketWatchStruct[i].LowPrice = (decimal)MarketPicture.LowPrice / MarketPicture.Divisor + bPriceRef;
                                 }
                                 #endregion
 

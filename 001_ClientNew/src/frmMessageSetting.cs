@@ -375,7 +375,7 @@ namespace Client_New
                     // Each field entry is separated by '#'. Inside an entry, the saved separator
                     // splits the parts: part 1 becomes the node's hint text (Tag) and part 2
                     // becomes its checked state.
-                    string[] inputarr = inputstr.Split(Convert.ToChar("#"));
+                    string[] inputarr = inputstr.Split('#');
 
                     // The separator is restored before the entries are parsed, so the textbox
                     // matches the character used to split them.

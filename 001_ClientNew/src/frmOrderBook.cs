@@ -250,7 +250,7 @@ namespace Client_New
                                     // The cancel packet is taken from the cached order packets by
                                     // internal order number. Orders not in the cache are logged
                                     // and skipped.
-                                    GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, (short)0, 0);
+                                    GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, 0, 0);
 
                                     #endregion
                                 }
@@ -428,7 +428,7 @@ namespace Client_New
                                 {
                                     #region CancelOrder
 
-                                    GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, (short)0, 0);
+                                    GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, 0, 0);
 
                                     #endregion
                                 }
@@ -485,7 +485,7 @@ namespace Client_New
                             {
                                 #region CancelOrder
 
-                                GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, (short)0, 0);
+                                GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, 0, 0);
 
                                 #endregion
                             }

@@ -139,7 +139,7 @@ namespace Client_New
 
                 // A client whose status is 'D' can place no orders. The attempt is only logged,
                 // and the trader is shown no message.
-                if (AppClass.AppGlobal.ClientTradingStatus == Convert.ToChar("D"))
+                if (AppClass.AppGlobal.ClientTradingStatus == 'D')
                 {
                     AppClass.LogWriter.WriteLog("Your trading Status is Deactivated.");
                     return;
