@@ -373,12 +373,12 @@ namespace Client_New
                     ADDUpdateLimitDictionary(s_ClientLimit, AClientLimit.Operation);
 
             }
-            catch (Exception r)
+            catch (Exception exp)
             {
-                LogWriter.WriteErrorLog(r.Message + System.Environment.NewLine + "Source :" +
-                                        r.Source + "     " +
-                                        r.TargetSite + System.Environment.NewLine + "     " +
-                                        r.StackTrace + System.Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
+                LogWriter.WriteErrorLog(exp.Message + System.Environment.NewLine + "Source :" +
+                                        exp.Source + "     " +
+                                        exp.TargetSite + System.Environment.NewLine + "     " +
+                                        exp.StackTrace + System.Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
 
             }
         }

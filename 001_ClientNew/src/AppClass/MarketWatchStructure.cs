@@ -149,13 +149,13 @@ namespace Client_New.AppClass
             return AppGlobal.MarketWatchStruct;
         }
 
-        public static void WriteXmlProfile(ref MarketWatchStructure[] DietStructMkt)
+        public static void WriteXmlProfile(ref MarketWatchStructure[] marketWatch)
         {
             try
             {
                 XmlSerializer oXmlSerialize = new XmlSerializer(typeof(MarketWatchStructure[]));
                 using (StreamWriter oWrite = new StreamWriter(Application.StartupPath + "\\MktWatchStruct.MAS"))
-                    oXmlSerialize.Serialize(oWrite, DietStructMkt);
+                    oXmlSerialize.Serialize(oWrite, marketWatch);
 
             }
             catch (Exception ex)
