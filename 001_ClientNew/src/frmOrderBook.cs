@@ -194,7 +194,7 @@ namespace Client_New
                         }
                     }
                 }
-                else if (e.KeyValue == 93)
+                else if (e.KeyCode == Keys.Apps)
                 {
                     // This branch opens the context menu next to the current cell, moved right by
                     // the cell width plus 10 and down by 120, in coordinates taken from the form's
@@ -250,7 +250,7 @@ namespace Client_New
                                     // The cancel packet is taken from the cached order packets by
                                     // internal order number. Orders not in the cache are logged
                                     // and skipped.
-                                    GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, (short)0, 0);
+                                    GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, 0, 0);
 
                                     #endregion
                                 }
@@ -428,7 +428,7 @@ namespace Client_New
                                 {
                                     #region CancelOrder
 
-                                    GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, (short)0, 0);
+                                    GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, 0, 0);
 
                                     #endregion
                                 }
@@ -485,7 +485,7 @@ namespace Client_New
                             {
                                 #region CancelOrder
 
-                                GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, (short)0, 0);
+                                GlobalFunctions.SendOrderToManager(AppGlobal.dctOrdPacket[OrdNo].OrderCancelpacket, 0, 0);
 
                                 #endregion
                             }

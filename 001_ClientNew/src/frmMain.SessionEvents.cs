@@ -102,16 +102,16 @@ namespace Client_New
                             LogWriter.WriteErrorLog(" Now   Downloading  " + objDownLoadData.FileName);
                             if (objDownLoadData.DataType == (byte) DATALOGTYPE.DLT_NETPOSITION)
                                 AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbNetposition,
-                                                                     (int) objDownLoadData.NoOfParts);
+                                                                     objDownLoadData.NoOfParts);
                             else if (objDownLoadData.DataType == (byte) DATALOGTYPE.DLT_ORDER)
                                 AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbOrder,
-                                                                     (int) objDownLoadData.NoOfParts);
+                                                                     objDownLoadData.NoOfParts);
                             else if (objDownLoadData.DataType == (byte) DATALOGTYPE.DLT_TRADE)
                                 AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbTrade,
-                                                                     (int) objDownLoadData.NoOfParts);
+                                                                     objDownLoadData.NoOfParts);
                             else if (objDownLoadData.DataType == (byte) DATALOGTYPE.DLT_CONTRACT)
                                 AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbContract,
-                                                                     (int) objDownLoadData.NoOfParts, objDownLoadData.FileName);
+                                                                     objDownLoadData.NoOfParts, objDownLoadData.FileName);
                         }
 
                         // Parts are numbered from zero, so CurrPart + 1 is the count done. With
@@ -144,7 +144,7 @@ namespace Client_New
                         if (AppGlobal.CTSClient.TotalDownloadRequest == AppGlobal.CTSClient.CurrentDownloading)
                         {
                             AppGlobal.frmProgressGif.setProgress(AppGlobal.frmProgressGif.pbContract,
-                                                                 (int) objDownLoadData.NoOfParts,
+                                                                 objDownLoadData.NoOfParts,
                                                                  " Minus  Unzipping   Files   please   Wait ....");
                             AppGlobal.frmProgressGif.ChangePBStyle(ProgressBarStyle.Marquee);
 
@@ -241,7 +241,7 @@ namespace Client_New
 
                         // The session ids are copied into CTSUtils first, before any form opened
                         // below sends requests.
-                        CTSUtils.UniqueId = (int)AppGlobal.CTSClient.UniqueID;
+                        CTSUtils.UniqueId = AppGlobal.CTSClient.UniqueID;
                         CTSUtils.ExchangeId = AppGlobal.CTSClient.ExchangeId;
                       
 
@@ -250,7 +250,7 @@ namespace Client_New
                         LogWriter.WriteLog("Login Success........");
                         // A deactivated status ('D') only raises a warning. The login still
                         // completes.
-                        if (LogOnResponse.Status == Convert.ToChar("D"))
+                        if (LogOnResponse.Status == 'D')
                         {
                             MessageBox.Show("Your trading Status is Deactivated...");
                         }
@@ -278,7 +278,7 @@ namespace Client_New
                                             MessageBoxButtons.OK, MessageBoxIcon.Question);
                             // For error code 115, the password fields on the login form are
                             // cleared so the user has to type them again.
-                            if (LogOnResponse.MsgHeader.ErrorCode == Convert.ToInt16("115"))
+                            if (LogOnResponse.MsgHeader.ErrorCode == (short)CTSEnums.ValidationErrorCode.ChangePasswordSuccess)
                             {
                                 if (AppGlobal.FrmLogin != null)
                                 {
@@ -373,12 +373,12 @@ namespace Client_New
                     ADDUpdateLimitDictionary(s_ClientLimit, AClientLimit.Operation);
 
             }
-            catch (Exception r)
+            catch (Exception exp)
             {
-                LogWriter.WriteErrorLog(r.Message + System.Environment.NewLine + "Source :" +
-                                        r.Source + "     " +
-                                        r.TargetSite + System.Environment.NewLine + "     " +
-                                        r.StackTrace + System.Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
+                LogWriter.WriteErrorLog(exp.Message + System.Environment.NewLine + "Source :" +
+                                        exp.Source + "     " +
+                                        exp.TargetSite + System.Environment.NewLine + "     " +
+                                        exp.StackTrace + System.Environment.NewLine + "--------------------------------------------------------------------------------------------------------------------------------------------------------------------------");
 
             }
         }
@@ -678,52 +678,52 @@ namespace Client_New
         /// books and workspace controls are hidden or disabled. Passing false applies the logged-in
         /// layout.
         /// </summary>
-        public void ChangeStatus(bool isLogin)
+        public void ChangeStatus(bool loggedOut)
         {
             try
             {
                 if (InvokeRequired)
                 {
                     dlChangeStatus CD = ChangeStatus;
-                    Invoke(CD, new object[] { isLogin });
+                    Invoke(CD, new object[] { loggedOut });
 
                 }
                 else
                 {
-                    tlsmilogin.Enabled = isLogin;
-                    tlsmlogout.Enabled = !isLogin;
-                    btnlgn.Visible =isLogin;
-                    btnlgn.Enabled = isLogin;
-                    btnlOut.Visible = !isLogin;
-                    btnlOut.Enabled = !isLogin;
-                    TlsmisaveWorkSpace.Enabled = !isLogin;
-                    btnSaveWorkspace.Enabled = !isLogin;
+                    tlsmilogin.Enabled = loggedOut;
+                    tlsmlogout.Enabled = !loggedOut;
+                    btnlgn.Visible =loggedOut;
+                    btnlgn.Enabled = loggedOut;
+                    btnlOut.Visible = !loggedOut;
+                    btnlOut.Enabled = !loggedOut;
+                    TlsmisaveWorkSpace.Enabled = !loggedOut;
+                    btnSaveWorkspace.Enabled = !loggedOut;
 
-                    tlsmibuy.Enabled = !isLogin;
-                    tlsmisell.Enabled = !isLogin;
+                    tlsmibuy.Enabled = !loggedOut;
+                    tlsmisell.Enabled = !loggedOut;
 
-                    TlsmiPreference.Enabled = !isLogin;
-                    TlsmiMessageSetting.Enabled = !isLogin;
-                    tlsmiexit.Enabled = isLogin;
-                    btnExit.Enabled = isLogin;
-                    tlsMiTheam.Enabled = !isLogin;
-                    tlsMenuBook.Visible = !isLogin;
-                    tlsMenuTrading.Visible = !isLogin;
+                    TlsmiPreference.Enabled = !loggedOut;
+                    TlsmiMessageSetting.Enabled = !loggedOut;
+                    tlsmiexit.Enabled = loggedOut;
+                    btnExit.Enabled = loggedOut;
+                    tlsMiTheam.Enabled = !loggedOut;
+                    tlsMenuBook.Visible = !loggedOut;
+                    tlsMenuTrading.Visible = !loggedOut;
 
-                    utilityToolStripMenuItem.Visible = !isLogin;
-                    tlsbtnMarkerWatch.Visible = !isLogin;
-                    tlsbtnOBook.Visible = !isLogin;
-                    tlsbtnTBook.Visible = !isLogin;
-                    btnRMSWatch.Visible = !isLogin;
-                    tlsbtnNPosition.Visible = !isLogin;
+                    utilityToolStripMenuItem.Visible = !loggedOut;
+                    tlsbtnMarkerWatch.Visible = !loggedOut;
+                    tlsbtnOBook.Visible = !loggedOut;
+                    tlsbtnTBook.Visible = !loggedOut;
+                    btnRMSWatch.Visible = !loggedOut;
+                    tlsbtnNPosition.Visible = !loggedOut;
 
-                    btnSaveWorkspace.Visible = !isLogin;
-                    btnCalculator.Visible = !isLogin;
-                    btnNotePad.Visible = !isLogin;
-                    btnMessageLog.Visible = !isLogin;
+                    btnSaveWorkspace.Visible = !loggedOut;
+                    btnCalculator.Visible = !loggedOut;
+                    btnNotePad.Visible = !loggedOut;
+                    btnMessageLog.Visible = !loggedOut;
 
-                    tlsmiCheckBox.Enabled = !isLogin;
-                    tlsmiCheckBox.Visible = !isLogin;
+                    tlsmiCheckBox.Enabled = !loggedOut;
+                    tlsmiCheckBox.Visible = !loggedOut;
 
                 }
             }

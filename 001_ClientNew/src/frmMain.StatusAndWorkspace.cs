@@ -22,8 +22,8 @@ namespace Client_New
         /// <summary>
         /// Set application status
         /// </summary>
-        /// <param name="isStatusChanged">true = online / false = offline</param>
-        public void SetStatus(bool isStatusChanged)
+        /// <param name="isOnline">true = online / false = offline</param>
+        public void SetStatus(bool isOnline)
         {
             // Any exception in the status update is logged and swallowed, so a failure never
             // reaches the thread that reported the change.
@@ -34,13 +34,13 @@ namespace Client_New
                 if (this.InvokeRequired)
                 {
                     dlSetStatus d = new dlSetStatus(SetStatus);
-                    this.Invoke(d, new object[] { isStatusChanged });  // invoke the same function on main thread.
+                    this.Invoke(d, new object[] { isOnline });  // invoke the same function on main thread.
                 }
                 else
                 {
                     // Online builds the title from the logged-in session's IDs. Offline resets the
                     // title and every status-bar counter.
-                    if (isStatusChanged)
+                    if (isOnline)
                     {
                         AppGlobal.frmMain.Text = "SelteLor Client : " + AppGlobal.CTSClient.UserID + " || Ctcl : " + AppGlobal.CTSClient.CtclID + " || Membr : " + AppGlobal.CTSClient.MemberID;
                     }
@@ -320,16 +320,15 @@ namespace Client_New
                             // One reference holds the original order plus the cancel and modify
                             // packets. All three start from the same request fields.
                             OrderReference orp = new OrderReference();
-                            CTSPackets.OrderRequest sor = sop;
-                            orp.OrderPacket = sor;
-                            orp.OrderCancelpacket = sor;
-                            orp.OrderModifyPacket = sor;
+                            orp.OrderPacket = sop;
+                            orp.OrderCancelpacket = sop;
+                            orp.OrderModifyPacket = sop;
 
                             // The cancel and modify packets each get their own message code in the
                             // header. The length comes from Marshal.SizeOf, so it follows the
                             // packet's marshalled layout.
-                            orp.OrderCancelpacket.MsgHeader = CTSUtils.GetHeader((short)166, System.Runtime.InteropServices.Marshal.SizeOf(orp.OrderCancelpacket));
-                            orp.OrderModifyPacket.MsgHeader = CTSUtils.GetHeader((short)161, System.Runtime.InteropServices.Marshal.SizeOf(orp.OrderModifyPacket));
+                            orp.OrderCancelpacket.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.OrderCancelRequest, System.Runtime.InteropServices.Marshal.SizeOf(orp.OrderCancelpacket));
+                            orp.OrderModifyPacket.MsgHeader = CTSUtils.GetHeader(WELVANIXTransCode.OrderModifyRequest, System.Runtime.InteropServices.Marshal.SizeOf(orp.OrderModifyPacket));
 
 
                             // The internal order number is the key. Only the first row for a
