@@ -535,15 +535,7 @@ namespace ClientInterface.Communication
                         {
                             if (clientId.Trim() == _serverSockList.SockList[I].LoginId.Trim())
                             {
-                                SockState stateRef = _serverSockList.SockList[I];
-                                if (_serverSockList.SockList[I].WSocket.Connected)
-                                    _serverSockList.SockList[I].WSocket.Shutdown(SocketShutdown.Both);
-                                _serverSockList.SockList[I].WSocket.Close();
-                                this._serverSockList.CloseSocket(ref stateRef);
-
-                                if (OnDisconnect != null)
-                                    OnDisconnect(stateRef);
-
+                                ResetSocket(_serverSockList.SockList[I]);
                                 break;
                             }
                         }
