@@ -92,6 +92,12 @@ namespace Tests
             Application.Idle -= yes;
         }
 
+        /// <summary>The index of the first row whose column shows the value, or -1.</summary>
+        public static int Row(DataGridView grid, string column, object value)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[column].Value) == Convert.ToString(value)).Select(r => r.Index).DefaultIfEmpty(-1).First();
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -127,7 +133,7 @@ namespace Tests
 
         private static int Row(DataGridView grid, string symbol)
         {
-            return grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells["Symbol"].Value) == symbol).Select(r => r.Index).DefaultIfEmpty(-1).First();
+            return MarketFixture.Row(grid, "Symbol", symbol);
         }
 
         /// <summary>Deletes a watch row with the Delete key, answering Yes.</summary>

@@ -417,11 +417,6 @@ namespace Tests
             Assert.Equal(errors, OrderTests.LogLines("ErrorFolder", "Error_*").Length);
         }
 
-        private static int Row(DataGridView grid, string column, object value)
-        {
-            return grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells[column].Value) == Convert.ToString(value)).Select(r => r.Index).DefaultIfEmpty(-1).First();
-        }
-
         private static bool New(long intOrderNo)
         {
             return Convert.ToInt16(AppGlobal.CTSClient.DtOrderBook.Select("IntOrderNo = " + intOrderNo)[0]["OrderStatus"]) == (short)CTSEnums.OrderStatus.NEW;
@@ -430,7 +425,7 @@ namespace Tests
         /// <summary>Selects the order's row and presses a key in the book, answering Yes.</summary>
         private static void Press(frmOrderBook book, DataGridView grid, long intOrderNo, Keys key)
         {
-            grid.CurrentCell = grid["Symbol", Row(grid, "IntOrderNo", intOrderNo)];
+            grid.CurrentCell = grid["Symbol", MarketFixture.Row(grid, "IntOrderNo", intOrderNo)];
             MarketFixture.Confirming(() => typeof(frmOrderBook).GetMethod("dgvOrderBook_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(book, new object[] { grid, new KeyEventArgs(key) }));
         }
 
@@ -442,8 +437,8 @@ namespace Tests
             DataGridView grid = MarketFixture.Field<DataGridView>(book, "dgvOrderBook");
             decimal high = Convert.ToDecimal(OrderTests.Contract["DprHigh"]);
             long first = OrderTests.Send(CTSEnums.BuySell.Sell, high, 3), second = OrderTests.Send(CTSEnums.BuySell.Sell, high, 4);
-            f.Wait(() => Row(grid, "IntOrderNo", first) >= 0 && Row(grid, "IntOrderNo", second) >= 0 && AppGlobal.dctOrdPacket.ContainsKey(first) && AppGlobal.dctOrdPacket.ContainsKey(second));
-            long lower = Row(grid, "IntOrderNo", first) > Row(grid, "IntOrderNo", second) ? first : second, upper = lower == first ? second : first;
+            f.Wait(() => MarketFixture.Row(grid, "IntOrderNo", first) >= 0 && MarketFixture.Row(grid, "IntOrderNo", second) >= 0 && AppGlobal.dctOrdPacket.ContainsKey(first) && AppGlobal.dctOrdPacket.ContainsKey(second));
+            long lower = MarketFixture.Row(grid, "IntOrderNo", first) > MarketFixture.Row(grid, "IntOrderNo", second) ? first : second, upper = lower == first ? second : first;
             Press(book, grid, lower, Keys.C);
             f.Wait(() => !New(lower));
             Assert.True(New(upper));
@@ -462,9 +457,9 @@ namespace Tests
             DataGridView grid = MarketFixture.Field<DataGridView>(book, "dgvOrderBook");
             ToolStripItem sellQty = MarketFixture.Field<ToolStripItem>(book, "tlsl_SellOrderQty");
             long order = OrderTests.Send(CTSEnums.BuySell.Sell, Convert.ToDecimal(OrderTests.Contract["DprHigh"]), 6);
-            f.Wait(() => Row(grid, "IntOrderNo", order) >= 0 && sellQty.Text == "6" && AppGlobal.dctOrdPacket.ContainsKey(order));
+            f.Wait(() => MarketFixture.Row(grid, "IntOrderNo", order) >= 0 && sellQty.Text == "6" && AppGlobal.dctOrdPacket.ContainsKey(order));
             Press(book, grid, order, Keys.C);
-            f.Wait(() => Row(grid, "IntOrderNo", order) < 0 && sellQty.Text == "0");
+            f.Wait(() => MarketFixture.Row(grid, "IntOrderNo", order) < 0 && sellQty.Text == "0");
             book.Close();
         }
 
@@ -474,7 +469,7 @@ namespace Tests
             bool watchOpen = AppGlobal.frmMarketWatch != null;
             f.Click("tlsmimarketWatch");
             DataGridView watch = MarketFixture.Field<DataGridView>(AppGlobal.frmMarketWatch, "dgvPortFolio");
-            bool added = Row(watch, "Symbol", "RELIANCE") < 0;
+            bool added = MarketFixture.Row(watch, "Symbol", "RELIANCE") < 0;
             if (added)
             {
                 ContractPanel panel = MarketFixture.Field<ContractPanel>(AppGlobal.frmMarketWatch, "contractPanel1");
@@ -482,14 +477,14 @@ namespace Tests
                 panel.cmbSymbol.Text = "RELIANCE";
                 panel.btnAdd.PerformClick();
             }
-            f.Wait(() => Row(watch, "Symbol", "RELIANCE") >= 0);
-            watch.CurrentCell = watch["Symbol", Row(watch, "Symbol", "RELIANCE")];
+            f.Wait(() => MarketFixture.Row(watch, "Symbol", "RELIANCE") >= 0);
+            watch.CurrentCell = watch["Symbol", MarketFixture.Row(watch, "Symbol", "RELIANCE")];
             f.Click("TlsmiorderBook");
             frmOrderBook book = AppGlobal.frmOrderBook;
             DataGridView grid = MarketFixture.Field<DataGridView>(book, "dgvOrderBook");
             long order = OrderTests.Send(CTSEnums.BuySell.Sell, Convert.ToDecimal(OrderTests.Contract["DprHigh"]), 5);
-            f.Wait(() => Row(grid, "IntOrderNo", order) >= 0 && AppGlobal.dctOrdPacket.ContainsKey(order));
-            grid.CurrentCell = grid["Symbol", Row(grid, "IntOrderNo", order)];
+            f.Wait(() => MarketFixture.Row(grid, "IntOrderNo", order) >= 0 && AppGlobal.dctOrdPacket.ContainsKey(order));
+            grid.CurrentCell = grid["Symbol", MarketFixture.Row(grid, "IntOrderNo", order)];
             if (AppGlobal.frmTradeBook != null)
                 AppGlobal.frmTradeBook.Close();
             // A trade book restored with the workspace is only loaded, with no menu filter after it.
@@ -503,7 +498,7 @@ namespace Tests
             book.Close();
             if (added)
             {
-                watch.CurrentCell = watch["Symbol", Row(watch, "Symbol", "RELIANCE")];
+                watch.CurrentCell = watch["Symbol", MarketFixture.Row(watch, "Symbol", "RELIANCE")];
                 MarketFixture.Confirming(() => typeof(frmMarketWatch).GetMethod("dgvPortFolio_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppGlobal.frmMarketWatch, new object[] { watch, new KeyEventArgs(Keys.Delete) }));
             }
             if (!watchOpen)
